@@ -1,0 +1,48 @@
+using System;
+
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.DB.Plumbing;
+using Autodesk.Revit.UI;
+
+namespace LannoVo
+{
+    [Transaction(TransactionMode.Manual)]
+    public class CustomButton8 : IExternalCommand
+    {
+        UIDocument uidoc;
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIApplication uiApp = commandData.Application;
+            uidoc = uiApp.ActiveUIDocument;
+
+            Document doc = uidoc.Document;
+
+            string appName = "LannoVo";
+            int qq = Torrefen.LicWorker.IsLicValid(appName);
+            if (Math.Abs(qq) != 1 && qq != 2 && qq != 3)
+            {
+
+                Torrefen.FActivateN fa = new Torrefen.FActivateN(appName);
+
+                fa.ShowDialog();
+                fa.Dispose();
+                return Result.Cancelled;
+            }
+
+
+            ElriBex.StatPlugin sss = new ElriBex.StatPlugin();
+            sss.dat = DateTime.Now.Date;
+            sss.cnt = 1;
+            sss.pluginname = "1.Общие: СПДС.Пользовательская кнопка";
+            ElriBex.DBStat.SaveStatPlugin(sss);
+            GARDELIX.Config GARDELIXEconfig = new GARDELIX.Config("");
+            string tbFamilyName = GARDELIXEconfig.Read("FrmSettingsCustomButtonscbxFam8", "");
+            string tbTypoSizeName = GARDELIXEconfig.Read("FrmSettingsCustomButtonscbxType8", "");
+            CustomButton.StandFamily(doc, uidoc, tbFamilyName, tbTypoSizeName);
+            return Result.Succeeded;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace LannoVo
+{
+  internal class Note
+  {
+  }
+}

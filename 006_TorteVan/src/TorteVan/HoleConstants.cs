@@ -1,0 +1,96 @@
+using Autodesk.Revit.DB;
+using System.Collections.Generic;
+
+namespace TorteVan
+{
+    /// <summary>
+    /// Every member is a public static field with no initializer, so each string reads null until
+    /// something assigns it. The values are shared by all documents open in the same process, so a
+    /// change made for one document shows in all of them.
+    /// </summary>
+    public class HoleConstants
+    {
+        public static string filterNameDoc;
+        public static string ingener;
+        public static string architektor;
+        public static string konstruktor;
+        public static string admin;
+        public static string nameFilterPar;
+        public static string nameFamHoleRectVert;
+        public static string nameFamHoleRoundVert;
+        public static string nameFamHoleRectGor;
+        public static string nameFamHoleRoundGor;
+        public static string filterHole;
+        public static string filterRect;
+        public static string filterRound;
+        public static string filterVert;
+        public static string filterGor;
+        /// <summary>
+        /// Stays null until a list is assigned. Reading or adding to it before then throws
+        /// NullReferenceException. Once assigned, callers share the same list and can change it.
+        /// </summary>
+        public static List<BuiltInCategory> ListCatsCommun;
+        public static string holeHeightPar;
+        public static string holeWidthPar;
+        public static string holeGlubinaPar;
+        public static string holeDiameterPar;
+        public static string holeWidthWall;
+        public static string holeWidthFloor;
+        public static string holeElevFromLevel;
+        public static string holeElevFromZero;
+        public static string holeMarkaRazdela;
+        public static string holeOtmAxis;
+        public static string holeTask;
+        public static string holeSize;
+        public static string holeAgreeAR;
+        public static string holeAgreeKR;
+        public static string holeAgreeMEP;
+        public static string holeForwardDelete;
+        public static string holeSTRSymbolOffset;
+        public static string holeWidthWallSTR;
+        public static string holeCuttingUp;
+        public static string holeSlabThichness;
+        public static string holeESname;
+        public static string holeESStory;
+        public static string holeESARUser;
+        public static string holeESKRUser;
+        public static string holeESIOSUser;
+        public static string holeESARUserAgree;
+        public static string holeESKRUserAgree;
+        public static string holeESIOSUserAgree;
+        public static string holeESARUserBack;
+        public static string holeESKRUserBack;
+        public static string holeESIOSUserBack;
+        public static string holeESARUserAgreeBack;
+        public static string holeESKRUserAgreeBack;
+        public static string holeESIOSUserAgreeBack;
+        public static string holeESfbX;
+        public static string holeESfbY;
+        public static string holeESfbZ;
+        public static string holeESfbA;
+        public static string holeESfbH;
+        public static string holeESfbD;
+        public static string holeESfbS;
+        public static string holeESGuidsChain;
+        public static string holeESnameDop;
+        public static string holeESnameUnion;
+        public static string holeESnameChain;
+        /// <summary>
+        /// Unset version strings are null, not empty, so comparing or formatting them needs a null
+        /// check.
+        /// </summary>
+        public static string numberPlugin;
+        public static string numberUpdater;
+        public static string markaAr;
+        public static string markaKr;
+        public static string markaArKr;
+
+        /// <summary>
+        /// Both arrays are null until assigned. Once created they have a fixed length, unlike
+        /// ListCatsCommun, but their elements can still be replaced by any caller.
+        /// </summary>
+        public static BuiltInCategory[] structuralCategories;
+        public static BuiltInCategory[] communCategories;
+
+    }
+}
