@@ -32,6 +32,8 @@ namespace BIMInstall
             {
                 // если обычный EXE, то используем код ниже    
             Global.AddWindow(w7);
+            Win1 win1 = new Win1();
+            Global.AddWindow(win1);
             // Every remaining wizard window is created and registered with Global before the first
             // one is shown.
             Win2 win2 = new Win2();
@@ -50,7 +52,7 @@ namespace BIMInstall
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Win1());
+            Application.Run(win1);
         }
         }
     }

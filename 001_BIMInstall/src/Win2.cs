@@ -37,22 +37,16 @@ namespace BIMInstall
 
         private void T4_Click(object sender, EventArgs e)
         {
-            if (!T4.Checked)
-            {
-                T4.Checked = true;
-                T5.Checked = false;
-                BUp.Enabled = false;
-            }
+            T4.Checked = true;
+            T5.Checked = false;
+            BUp.Enabled = false;
         }
 
         private void T5_Click(object sender, EventArgs e)
         {
-            if (!T5.Checked)
-            {
-                T5.Checked = true;
-                T4.Checked = false;
-                BUp.Enabled = true;
-            }
+            T5.Checked = true;
+            T4.Checked = false;
+            BUp.Enabled = true;
         }
 
         private void BDown_Click(object sender, EventArgs e)

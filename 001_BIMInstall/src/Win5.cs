@@ -50,12 +50,12 @@ namespace BIMInstall
         {
             // The designer turns AutoCheck off on both radio buttons, so these handlers keep
             // exactly one checked; T4 starts checked.
-            if (!T4.Checked) { T4.Checked = true; T5.Checked = false; } 
+            T4.Checked = true; T5.Checked = false; 
         }
 
         private void T5_Click(object sender, EventArgs e)
         {
-            if (!T5.Checked) { T5.Checked = true; T4.Checked = false; }
+            T5.Checked = true; T4.Checked = false;
         }
 
         private void BDown_Click(object sender, EventArgs e)
