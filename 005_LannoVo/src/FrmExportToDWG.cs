@@ -19,16 +19,16 @@ namespace LannoVo
             InitializeComponent();
             // KeyPreview is on in the designer, so this handler sees keys before the focused
             // control does.
-            this.KeyDown += (sender, e) => global::LannoVo.HelpForms.Form1_KeyDown(e, this);                                              // Обработчик действий при нажатии клавиш в форме
-            btnYouTube.Click += (sender, e) => global::LannoVo.HelpForms.btnYouTube_Click(global::LannoVo.HelpYouTubeVideos.GetLink(namePlug, 1));      // Обработчик действий при нажатии кнопки YouTube
-            btnYouTube.MouseEnter += (sender, e) => global::LannoVo.HelpForms.btnYouTube_MouseEnter(namePlug, this.btnYouTube);           // Обработчик при наведении на кнопку YouTube
-            btnYouTube.MouseLeave += new System.EventHandler(global::LannoVo.HelpForms.btnYouTube_MouseLeave);                            // Обработчик после ухода мыши с кнопки YouTube
+            this.KeyDown += (sender, e) => global::DorriTia_Библиотека.HelpForms.Form1_KeyDown(e, this);                                              // Обработчик действий при нажатии клавиш в форме
+            btnYouTube.Click += (sender, e) => global::DorriTia_Библиотека.HelpForms.btnYouTube_Click(global::LannoVo.HelpYouTubeVideos.GetLink(namePlug, 1));      // Обработчик действий при нажатии кнопки YouTube
+            btnYouTube.MouseEnter += (sender, e) => global::DorriTia_Библиотека.HelpForms.btnYouTube_MouseEnter(namePlug, this.btnYouTube);           // Обработчик при наведении на кнопку YouTube
+            btnYouTube.MouseLeave += new System.EventHandler(global::DorriTia_Библиотека.HelpForms.btnYouTube_MouseLeave);                            // Обработчик после ухода мыши с кнопки YouTube
             btnYouTube.Image = new System.Drawing.Bitmap(Properties.Resources.YouTube_Серый);                                                               // Изменили цвет кнопки YouTube на серый
-            btnSelect.Click += (sender, e) => global::LannoVo.HelpForms.btnSelectFolder(textBox1);
-            tvw1.AfterCheck += (sender, e) => global::LannoVo.HelpForms.treeView1_AfterCheck(sender, e);
-            this.Location = global::LannoVo.HelpForms.Position();                                                                        // Положение формы на экране
-            btnGuide.MouseEnter += new System.EventHandler(global::LannoVo.HelpForms.btnGuide_MouseEnter);
-            btnGuide.MouseLeave += new System.EventHandler(global::LannoVo.HelpForms.btnGuide_MouseLeave);
+            btnSelect.Click += (sender, e) => global::DorriTia_Библиотека.HelpForms.btnSelectFolder(textBox1);
+            tvw1.AfterCheck += (sender, e) => global::DorriTia_Библиотека.HelpForms.treeView1_AfterCheck(sender, e);
+            this.Location = global::DorriTia_Библиотека.HelpForms.Position();                                                                        // Положение формы на экране
+            btnGuide.MouseEnter += new System.EventHandler(global::DorriTia_Библиотека.HelpForms.btnGuide_MouseEnter);
+            btnGuide.MouseLeave += new System.EventHandler(global::DorriTia_Библиотека.HelpForms.btnGuide_MouseLeave);
             btnGuide.Image = new System.Drawing.Bitmap(Properties.Resources.BS_info_grey_24);
             btnGuide.Click += (sender, e) => HelpForms.OpenInstruction(namePlug);
 
@@ -248,7 +248,7 @@ namespace LannoVo
                         }
                     }
 
-                    foreach (var item in global::LannoVo.HelpForms.GetAllNodes(this.tvw1))
+                    foreach (var item in global::DorriTia_Библиотека.HelpForms.GetAllNodes(this.tvw1))
                     {
                         if (item.Checked)
                         {
@@ -288,7 +288,7 @@ namespace LannoVo
             tvw1.CollapseAll();
             // All checks are cleared first, so afterwards only the sets stored in the chosen entry
             // are checked.
-            foreach (var item in global::LannoVo.HelpForms.GetAllNodes(this.tvw1)) item.Checked = false;
+            foreach (var item in global::DorriTia_Библиотека.HelpForms.GetAllNodes(this.tvw1)) item.Checked = false;
             for (int i = 0; i <= chlb1.Items.Count - 1; i++)
             {
                 chlb1.SetItemChecked(i, false);

@@ -4,7 +4,7 @@ using System.Linq;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using HelpForms = LannoVo.HelpForms;
+using HelpForms = DorriTia_Библиотека.HelpForms;
 
 namespace LannoVo
 {

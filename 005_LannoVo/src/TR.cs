@@ -173,7 +173,7 @@ namespace LannoVo
             }
             int e = 0;
             var bf = new Torrefen.DownloadFile();
-            var ini = new Torrefen.Ini();
+            var ini = new Ini();
             bf.Download(ini.URL + "DorriTia/Translate/VersionTranslate.txt", dirVersionTranslate);
 
             // Unlike the local read, this read is not guarded, so a non-numeric server file throws

@@ -80,13 +80,13 @@ namespace BriraRel
 
             // StartPosition is Manual in the designer code, so this location is kept when the form
             // is shown.
-            this.Location = BriraRel.HelpForms.Position();
+            this.Location = HelpForms.Position();
             TR.TranslateForm(this);
 
             // Привязка кнопки ИНСТРУКЦИЯ
-            btnGuide.Click       += (sender, e) => BriraRel.HelpForms.OpenInstruction("Отделка");
-            btnGuide.MouseEnter  += BriraRel.HelpForms.btnGuide_MouseEnter;
-            btnGuide.MouseLeave  += BriraRel.HelpForms.btnGuide_MouseLeave;
+            btnGuide.Click       += (sender, e) => HelpForms.OpenInstruction("Отделка");
+            btnGuide.MouseEnter  += HelpForms.btnGuide_MouseEnter;
+            btnGuide.MouseLeave  += HelpForms.btnGuide_MouseLeave;
             btnGuide.Image        = new Bitmap(Properties.Resources.BS_info_grey_24);
 
             btnVverh.Click += (sender, e) => HelpForms.MoveItem(-1, lbxOrderFinishing);

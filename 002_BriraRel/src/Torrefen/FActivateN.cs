@@ -7,7 +7,8 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using BriraRel;
+using LannoVo;
+using ElriBex;
 
 namespace Torrefen
 {
@@ -16,7 +17,7 @@ namespace Torrefen
 	/// online account, and a licence server on the local network. The constructor fills every tab
 	/// from stored data, and the button handlers update the status labels in place.
 	/// </summary>
-	public class FActivateN : BriraRel.BimForm
+	public class FActivateN : BimForm
     {
         private TabControl tabControl;
         private TabPage tabLoc;
@@ -167,7 +168,7 @@ namespace Torrefen
             string lic_path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\";
             if ("DorriTia".Length > 0)
                 lic_path += "DorriTia\\";
-            string file = lic_path + "RevitLicAR.lic";
+            string file = lic_path + LicWorker.FLicName;
             if (File.Exists(file))
             {
                 using (StreamReader streamReader = new StreamReader(file))
@@ -1662,7 +1663,7 @@ namespace Torrefen
             this.btnBuy.FlatStyle = FlatStyle.Flat;
             this.btnBuy.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 204);
             this.btnBuy.ForeColor = SystemColors.ButtonHighlight;
-            this.btnBuy.Image = global::BriraRel.Properties.Resources.BS_Buy;
+            this.btnBuy.Image = global::LannoVo.Properties.Resources.BS_Buy;
             this.btnBuy.Location = new Point(690, 294);
             this.btnBuy.Name = "btnBuy";
             this.btnBuy.Size = new Size(126, 81);
@@ -1676,7 +1677,7 @@ namespace Torrefen
             this.btn_Telegramm.FlatStyle = FlatStyle.Flat;
             this.btn_Telegramm.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 204);
             this.btn_Telegramm.ForeColor = SystemColors.ButtonHighlight;
-            this.btn_Telegramm.Image = global::BriraRel.Properties.Resources.BS_Telegram;
+            this.btn_Telegramm.Image = global::LannoVo.Properties.Resources.BS_Telegram;
             this.btn_Telegramm.Location = new Point(707, 218);
             this.btn_Telegramm.Name = "btn_Telegramm";
             this.btn_Telegramm.Size = new Size(97, 74);
@@ -1690,7 +1691,7 @@ namespace Torrefen
             this.btnYouTube.FlatStyle = FlatStyle.Flat;
             this.btnYouTube.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 204);
             this.btnYouTube.ForeColor = SystemColors.ButtonHighlight;
-            this.btnYouTube.Image = global::BriraRel.Properties.Resources.BS_Youtube;
+            this.btnYouTube.Image = global::LannoVo.Properties.Resources.BS_Youtube;
             this.btnYouTube.Location = new Point(707, 151);
             this.btnYouTube.Name = "btnYouTube";
             this.btnYouTube.Size = new Size(97, 61);

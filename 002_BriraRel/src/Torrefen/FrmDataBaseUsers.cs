@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using BriraRel;
+using LannoVo;
 using System.Drawing;
 
 namespace Torrefen
@@ -35,7 +35,7 @@ namespace Torrefen
         {
             if (finit) return;
             string where = "";
-            where = " user.email='" + DB.ReplaceSQLChars(mail) + "' ";
+            where = " user.email='" + ElriBex.DBStat.ReplaceSQLChars(mail) + "' ";
             ldataTableBS.DataSource = new LdataTable(where);
         }
 

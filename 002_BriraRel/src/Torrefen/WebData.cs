@@ -1,5 +1,5 @@
 using Autodesk.Revit.DB;
-using BriraRel;
+using LannoVo;
 using ElriBex;
 using System.Net;
 using System.Collections.Specialized;

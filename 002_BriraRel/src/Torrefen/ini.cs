@@ -147,9 +147,9 @@ namespace Torrefen
                             if (dat[0] == "URL")
                             {
                                 URL = dat[1];
-                                if (URL != BriraRel.Const.URL)
+                                if (URL != Const.URL)
                                 {
-                                    URL = BriraRel.Const.URL;
+                                    URL = Const.URL;
                                     f = true;
                                 }
                             }

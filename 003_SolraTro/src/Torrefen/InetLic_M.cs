@@ -5,6 +5,7 @@ using System.Text;
 using Microsoft.Win32;
 using System.Collections.Generic;
 using System.Net.Sockets;
+using ElriBex;
 
 namespace Torrefen
 {

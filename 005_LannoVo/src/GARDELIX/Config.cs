@@ -68,7 +68,7 @@ namespace GARDELIX
         }
     public string Read(
       string key,
-      string defaultValue)
+      string defaultValue = "")
         {
             if (d.ContainsKey(key))
                 return d[key];

@@ -94,7 +94,7 @@ namespace PrisaVio
                                 if (vals[0] == "URL")
                                 {
                                     URL = vals[1];
-                                    if (URL != LannoVo.Const.URL) URL = LannoVo.Const.URL;
+                                    if (URL != Const.URL) URL = Const.URL;
                                 }
                                 if (vals[0] == "PKey")
                                 {

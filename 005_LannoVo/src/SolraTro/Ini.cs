@@ -99,8 +99,8 @@ namespace SolraTro
               if (ss1[0] == "URL")
               {
                 URL = ss1[1];
-                if (URL != LannoVo.Const.URL)
-                    URL = LannoVo.Const.URL;
+                if (URL != Const.URL)
+                    URL = Const.URL;
               }
               if (ss1[0] == "PKey")
                 PKey = FromHex(ss1[1]);

@@ -9,7 +9,7 @@ namespace ElriBex {
     /// <summary>
     /// класс, который обеспечивает доступ к DB
     /// </summary>
-    static class DBStat {
+    public static class DBStat {
         /// <summary>
         /// ссылка на URL для обращения по ней
         /// </summary>
@@ -74,7 +74,7 @@ namespace ElriBex {
         /// </summary>
         /// <param name="s">строка с данными</param>
         /// <returns>таблица данных</returns>
-        static System.Data.DataTable GetDataTable(string s) {
+        internal static System.Data.DataTable GetDataTable(string s) {
             DataTable ldt = new DataTable();
             DataColumn dc;
             DataRow dr;

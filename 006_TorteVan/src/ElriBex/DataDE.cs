@@ -65,5 +65,15 @@ namespace ElriBex {
             //строка с шестнадцатеричным представлением байтового массива
             return GetHex(enc);
         }
+        /// <summary>
+        /// Данные офлайн-ключа лицензии (кодировка та же, что у GenLicLoc); "" если ключ не читается
+        /// </summary>
+        public static string GetData(string sin) {
+            try {
+                return Torrefen.GenLicLoc.GetDecodedString(sin);
+            } catch {
+                return "";
+            }
+        }
     }
 }

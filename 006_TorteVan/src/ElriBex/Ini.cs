@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using TorteVan;
 
 namespace ElriBex {
     /// <summary>
@@ -122,8 +121,8 @@ namespace ElriBex {
                             }
                             if (mass[0] == "URL") {
                                 URL = mass[1];
-                                if (URL != TorteVan.Const.URL) {
-                                    URL = TorteVan.Const.URL;
+                                if (URL != Const.URL) {
+                                    URL = Const.URL;
                                     need_save = true;
                                 }
                             }

@@ -1,7 +1,6 @@
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using TorteVan;
 using Torrefen;
 
 
@@ -15,7 +14,7 @@ namespace Torrefen
     {
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
-            string plgname = "TorteVan";
+            string plgname = "LannoVo";
             FActivateN frm = new FActivateN(plgname);
             frm.ShowDialog();
             frm.Dispose();

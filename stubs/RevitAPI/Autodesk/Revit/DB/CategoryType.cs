@@ -1,0 +1,5 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.CategoryType.
+namespace Autodesk.Revit.DB
+{
+    public enum CategoryType { Invalid, Model, Annotation, Internal, AnalyticalModel }
+}

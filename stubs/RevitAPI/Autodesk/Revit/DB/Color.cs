@@ -1,0 +1,11 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.Color.
+namespace Autodesk.Revit.DB
+{
+    public class Color
+    {
+        public Color(byte red, byte green, byte blue) { Red = red; Green = green; Blue = blue; }
+        public byte Red { get; set; }
+        public byte Green { get; set; }
+        public byte Blue { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.DefinitionBindingMap.
+namespace Autodesk.Revit.DB
+{
+    public abstract class DefinitionBindingMap
+    {
+    }
+}

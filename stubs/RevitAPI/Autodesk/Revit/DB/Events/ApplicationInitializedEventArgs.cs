@@ -1,0 +1,7 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.Events.ApplicationInitializedEventArgs.
+using System;
+
+namespace Autodesk.Revit.DB.Events
+{
+    public class ApplicationInitializedEventArgs : EventArgs { }
+}

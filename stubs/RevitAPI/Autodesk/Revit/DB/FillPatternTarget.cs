@@ -1,0 +1,5 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.FillPatternTarget.
+namespace Autodesk.Revit.DB
+{
+    public enum FillPatternTarget { Drafting, Model }
+}

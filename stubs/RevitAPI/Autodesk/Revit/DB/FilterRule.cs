@@ -1,0 +1,11 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.FilterRule.
+namespace Autodesk.Revit.DB
+{
+    public abstract class FilterRule
+    {
+        public abstract bool ElementPasses(Element element);
+        public ElementId GetRuleParameter() => ParameterId;
+        internal ElementId ParameterId { get; set; }
+        internal Parameter Find(Element e) => e.parameters.Find(p => p.Id == ParameterId);
+    }
+}

@@ -1,0 +1,9 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.ImageType.
+namespace Autodesk.Revit.DB
+{
+    public class ImageType : ElementType
+    {
+        public ImageType(Document document) : base(document) { }
+        public string Path { get; set; } = "";
+    }
+}

@@ -1,0 +1,11 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.LabelUtils.
+namespace Autodesk.Revit.DB
+{
+    // Подписи совпадают с именами, под которыми заглушка создаёт встроенные параметры и категории
+    public static class LabelUtils
+    {
+        public static string GetLabelFor(BuiltInParameter parameterId) => parameterId.ToString();
+        public static string GetLabelFor(BuiltInCategory categoryId) => categoryId.ToString().Replace("OST_", "");
+        public static string GetLabelFor(BuiltInParameterGroup parameterGroup) => parameterGroup.ToString();
+    }
+}

@@ -1,0 +1,9 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.PaperSize.
+namespace Autodesk.Revit.DB
+{
+    public class PaperSize
+    {
+        public PaperSize(string name) { Name = name; }
+        public string Name { get; }
+    }
+}

@@ -1,0 +1,8 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.Revision.
+namespace Autodesk.Revit.DB
+{
+    public class Revision : Element
+    {
+        public Revision(Document document) : base(document) { }
+    }
+}

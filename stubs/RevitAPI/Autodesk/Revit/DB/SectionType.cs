@@ -1,0 +1,5 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.SectionType.
+namespace Autodesk.Revit.DB
+{
+    public enum SectionType { None = -1, Header = 0, Body = 1, Summary = 2, Footer = 3 }
+}

@@ -1,0 +1,5 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.Surface.
+namespace Autodesk.Revit.DB
+{
+    public abstract class Surface { }
+}

@@ -1,0 +1,13 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.TableMergedCell.
+namespace Autodesk.Revit.DB
+{
+    public class TableMergedCell
+    {
+        public TableMergedCell() { }
+        public TableMergedCell(int top, int left, int bottom, int right) { Top = top; Left = left; Bottom = bottom; Right = right; }
+        public int Top { get; set; }
+        public int Left { get; set; }
+        public int Bottom { get; set; }
+        public int Right { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.TransactWithCentralOptions.
+namespace Autodesk.Revit.DB
+{
+    public class TransactWithCentralOptions
+    {
+        ICentralLockedCallback callback;
+    }
+}

@@ -1,0 +1,5 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.WorksetFilter.
+namespace Autodesk.Revit.DB
+{
+    public abstract class WorksetFilter { }
+}

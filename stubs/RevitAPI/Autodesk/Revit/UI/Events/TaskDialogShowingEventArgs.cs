@@ -1,0 +1,9 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.UI.Events.TaskDialogShowingEventArgs.
+namespace Autodesk.Revit.UI.Events
+{
+    public class TaskDialogShowingEventArgs : DialogBoxShowingEventArgs
+    {
+        public TaskDialogShowingEventArgs(string dialogId, string message) : base(dialogId) { Message = message; }
+        public string Message { get; }
+    }
+}

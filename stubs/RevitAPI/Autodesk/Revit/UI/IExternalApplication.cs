@@ -1,0 +1,9 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.UI.IExternalApplication.
+namespace Autodesk.Revit.UI
+{
+    public interface IExternalApplication
+    {
+        Result OnStartup(UIControlledApplication application);
+        Result OnShutdown(UIControlledApplication application);
+    }
+}

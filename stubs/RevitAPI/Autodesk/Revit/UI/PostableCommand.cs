@@ -1,0 +1,5 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.UI.PostableCommand.
+namespace Autodesk.Revit.UI
+{
+    public enum PostableCommand { Close, FittingGraphics, ThreeDView, ZoomToFit }
+}

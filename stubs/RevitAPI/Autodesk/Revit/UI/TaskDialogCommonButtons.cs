@@ -1,0 +1,8 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.UI.TaskDialogCommonButtons.
+using System;
+
+namespace Autodesk.Revit.UI
+{
+    [Flags]
+    public enum TaskDialogCommonButtons { None = 0, Ok = 1, Yes = 2, No = 4, Cancel = 8, Retry = 16, Close = 32 }
+}

@@ -1,0 +1,7 @@
+// Заглушка (stand-in) типа AdWindows Autodesk.Windows.RibbonItemCollection.
+using System.Collections.ObjectModel;
+
+namespace Autodesk.Windows
+{
+    public class RibbonItemCollection : Collection<RibbonItem> { }
+}
