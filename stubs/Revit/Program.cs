@@ -86,13 +86,14 @@ namespace RevitHost
                 catch (Exception ex) { Print(ex); }
             }
 
-            // Цикл сообщений, пока открыты формы; в простое - Idling и обработчики ExternalEvent
-            while (System.Windows.Forms.Application.OpenForms.Count > 0)
+            // Цикл сообщений, пока открыты формы; в простое - Idling и обработчики ExternalEvent (хотя бы один простой)
+            do
             {
                 System.Windows.Forms.Application.DoEvents();
                 try { uiapp.RaiseIdling(); } catch (Exception ex) { Print(ex); }
                 Thread.Sleep(20);
             }
+            while (System.Windows.Forms.Application.OpenForms.Count > 0);
             return 0;
         }
 

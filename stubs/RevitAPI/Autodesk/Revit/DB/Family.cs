@@ -7,7 +7,7 @@ namespace Autodesk.Revit.DB
     public class Family : Element
     {
         public Family(Document document) : base(document) { }
-        public Category FamilyCategory { get => Category; set => Category = value; }
+        public Category FamilyCategory { get; set; }
         public bool IsEditable { get; set; } = true;
         public bool IsInPlace { get; set; }
         public bool IsUserCreated => true;

@@ -7,7 +7,6 @@ namespace Autodesk.Revit.DB
     public class View : Element
     {
         internal HashSet<ElementId> hidden = new HashSet<ElementId>();
-        internal HashSet<ElementId> hiddenCategories = new HashSet<ElementId>();
         internal List<ElementId> filters = new List<ElementId>();
         internal Dictionary<ElementId, bool> filterVisibility = new Dictionary<ElementId, bool>();
         internal Dictionary<ElementId, OverrideGraphicSettings> overrides = new Dictionary<ElementId, OverrideGraphicSettings>();
@@ -52,7 +51,6 @@ namespace Autodesk.Revit.DB
         internal override void AfterCopy()
         {
             hidden = new HashSet<ElementId>(hidden);
-            hiddenCategories = new HashSet<ElementId>(hiddenCategories);
             filters = filters.ToList();
             filterVisibility = new Dictionary<ElementId, bool>(filterVisibility);
             overrides = new Dictionary<ElementId, OverrideGraphicSettings>(overrides);
@@ -75,9 +73,8 @@ namespace Autodesk.Revit.DB
         internal HashSet<ElementId> temporaryHidden = new HashSet<ElementId>();
         public void DisableTemporaryViewMode(TemporaryViewMode mode) { isolated = null; temporaryHidden.Clear(); }
 
-        // Видим ли элемент на виде (скрытие, категории, изоляция)
+        // Видим ли элемент на виде (скрытие, изоляция)
         internal bool Shows(Element e) =>
-            !(e is ElementType) && (!e.ViewSpecific || e.OwnerViewId == Id) && !hidden.Contains(e.Id) && !temporaryHidden.Contains(e.Id)
-            && (isolated == null || isolated.Contains(e.Id)) && (e.Category == null || !hiddenCategories.Contains(e.Category.Id));
+            !(e is ElementType) && (!e.ViewSpecific || e.OwnerViewId == Id) && !hidden.Contains(e.Id) && !temporaryHidden.Contains(e.Id) && (isolated == null || isolated.Contains(e.Id));
     }
 }
