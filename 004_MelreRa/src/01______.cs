@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using MelreRa.Справка;
 using ListView = System.Windows.Controls.ListView;
 
 namespace MelreRa
@@ -172,7 +171,7 @@ namespace MelreRa
                 // The data goes to the handler before the event is raised, because the handler
                 // runs later in Revit's API context and reads it then.
                 handler.InputData(outElData);
-                handler.Request.Make(RequestId.StandPoints);
+                handler.Request.Make(RequestIdSleeves.StandPoints);
                 exEvent.Raise();
             }
         }

@@ -70,5 +70,10 @@ namespace MelreRa
             // A new request overwrites any one not yet taken.
             Interlocked.Exchange(ref m_request, request);
         }
+
+        public void Make(Enum request)
+        {
+            Make(Convert.ToInt32(request));
+        }
     }
 }

@@ -6,7 +6,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.ApplicationServices;
-using MelreRa.Resources.Localization;
 
 namespace MelreRa
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using Autodesk.Revit.DB.Mechanical;
 using System.Data;
 using Autodesk.Revit.DB.Electrical;
-using static MelreRa.Models;
 namespace MelreRa
 {
     public static class CombineCommsHelper

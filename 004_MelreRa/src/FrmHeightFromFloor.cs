@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
-using RUIApplication = Autodesk.Revit.UI.Application;
 
 namespace MelreRa
 {

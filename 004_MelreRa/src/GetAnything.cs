@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Electrical;
-using MelreRa.Models;
 using static Autodesk.Revit.DB.SpecTypeId;
 
 namespace MelreRa

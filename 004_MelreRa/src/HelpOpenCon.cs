@@ -3,7 +3,6 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Plumbing;
-using MelreRa.Resources.Localization;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.UI;
-using MelreRa.Resources.Localization;
 using Autodesk.Revit.DB.Structure;
 
 namespace MelreRa

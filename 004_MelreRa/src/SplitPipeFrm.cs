@@ -1,9 +1,7 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.Exceptions;
-using BIM;
 using MelreRa.Properties;
 using Microsoft.Win32;
-using Scripting.BIM.Glull;
 using GARDELIX;
 using System;
 using System.Collections.Generic;

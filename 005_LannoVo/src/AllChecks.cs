@@ -3,9 +3,7 @@ using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.Exceptions;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
-using PluginDLL;
 using System.Windows.Forms;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 
 
@@ -14,13 +12,10 @@ using System.Windows.Controls;
 using Autodesk.Revit.UI.Selection;
 using Microsoft.Win32;
 
-using ALM_LIB;
 
 
 
 
-using BIMlibrary;
-using DorriTia;
 using System.Configuration.Provider;
 using System.Security.Principal;
 

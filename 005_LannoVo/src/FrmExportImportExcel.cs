@@ -1,7 +1,3 @@
-using BimForms;
-using LannoVo.Core.GoogleSheets;
-using LannoVo.Core.MepCore;
-using LannoVo.Library.Managers;
 using LannoVo.Properties;
 using HtmlAgilityPack;
 using Newtonsoft.Json;

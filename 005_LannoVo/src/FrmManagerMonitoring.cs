@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB.ExtensibleStorage;
 using LannoVo.Properties;
-using Controls;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,3 @@
-using LannoVo.PluginsExtended.SPDS;
 
 namespace LannoVo
 {

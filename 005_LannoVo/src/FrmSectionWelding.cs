@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using LannoVo.PluginsExtended.SPDS;
 using GARDELIX;
 
 namespace LannoVo

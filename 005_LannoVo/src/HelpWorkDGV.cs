@@ -1,6 +1,5 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 
 namespace LannoVo
 {

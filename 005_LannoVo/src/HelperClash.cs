@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Xml;
 using Font = Microsoft.Office.Interop.Excel.Font;
-using Autodesk.Revit.DB.Collaboration;
 using System.Text.RegularExpressions;
 
 namespace LannoVo

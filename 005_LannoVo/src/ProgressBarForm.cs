@@ -9,6 +9,8 @@ namespace LannoVo
     public class ProgressBarForm : BimForm
     {
         public ProgressBar progressBar1;
+        // Подпись над полосой: что сейчас выполняется (MelreRa: листы спецификаций)
+        public Label label1;
 
 
         private System.ComponentModel.IContainer components = null;
@@ -27,6 +29,9 @@ namespace LannoVo
             this.progressBar1.TabIndex = 0;
             this.progressBar1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Controls.Add(this.progressBar1);
+            this.label1 = new Label() { Dock = DockStyle.Top };
+            this.Controls.Add(this.label1);
+            this.ClientSize = new Size(500, 30 + this.label1.Height);
             // Range comes straight from the caller.
             this.progressBar1.Minimum = min;
             this.progressBar1.Maximum = max;

@@ -11,6 +11,11 @@ namespace LannoVo
     public static class ReWriteParameter
     {
         /// <summary>
+        /// Копирует p1 в p2 без пересчёта (koeff = 1)
+        /// </summary>
+        public static void FillParameter(Parameter p1, Parameter p2) => FillParameter(p1, p2, 1);
+
+        /// <summary>
         /// Copies p1 into p2, scaling numbers by koeff; the cases are not else-linked, so at most
         /// one matching storage pair runs and other pairs do nothing.
         /// </summary>

@@ -4,8 +4,6 @@ using System.Linq;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using DorriTiaGeneral.CommonClasses;
-using DorriTiaGeneral.CommonClasses2;
 
 namespace LannoVo 
 { 

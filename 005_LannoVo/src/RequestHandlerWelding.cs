@@ -5,7 +5,6 @@ using Autodesk.Revit.UI;
 using Autodesk.Windows;
  
 
-using LannoVo.PluginsExtended.SPDS;
 using System.Windows.Forms;
 
 

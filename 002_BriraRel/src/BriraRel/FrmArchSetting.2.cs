@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using SelectionFilter;
 
 namespace BriraRel
 {
@@ -44,9 +43,9 @@ namespace BriraRel
             btnGuide3.Click += (sender, e) => HelpForms.OpenInstruction("Квартирография");
             HT ht = new HT();
             if (ht.GetLan() == "RU")
-                LoadInsBall.Click += (sender, e) => DownloadFamilyFromServer.GetOrDownloadFamily(_doc, "Инсоляционный шарик", @"AR\Инсоляция", null, false);
+                LoadInsBall.Click += (sender, e) => new DownloadFamilyFromServer().GetOrDownloadFamily(_doc, "Инсоляционный шарик", @"AR\Инсоляция", null, false);
             else
-                LoadInsBall.Click += (sender, e) => DownloadFamilyFromServer.GetOrDownloadFamily(_doc, "Insolation Ball", @"AR\Инсоляция", null, false);
+                LoadInsBall.Click += (sender, e) => new DownloadFamilyFromServer().GetOrDownloadFamily(_doc, "Insolation Ball", @"AR\Инсоляция", null, false);
 
             // These handlers are attached before the finishing check boxes are restored below.
             // Each restored value that differs from the designer default raises CheckedChanged and

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using TR = BriraRel.TranslatorAr;
 
 namespace BriraRel
 {
@@ -203,11 +202,11 @@ namespace BriraRel
             cbxValueForCeilingSpace.Items.Clear();
 
             // Получение значений параметров
-            List<string> allValues = HelpParameters.GetValues(cbxNameTypeParForFinish.Text, _doc, BuiltInCategory.OST_Rooms);
+            List<string> allValues = GetAnything.GetValuesRoomsParameters(cbxNameTypeParForFinish.Text, _doc, BuiltInCategory.OST_Rooms);
             // Values are collected from rooms, areas and stairs under the same type parameter
             // name, so each list offers values used in any of the three categories.
-            List<string> areaValues = HelpParameters.GetValues(cbxNameTypeParForFinish.Text, _doc, BuiltInCategory.OST_Areas);
-            List<string> stairsValues = HelpParameters.GetValues(cbxNameTypeParForFinish.Text, _doc, BuiltInCategory.OST_Stairs);
+            List<string> areaValues = GetAnything.GetValuesRoomsParameters(cbxNameTypeParForFinish.Text, _doc, BuiltInCategory.OST_Areas);
+            List<string> stairsValues = GetAnything.GetValuesRoomsParameters(cbxNameTypeParForFinish.Text, _doc, BuiltInCategory.OST_Stairs);
 
             // Добавление значений в список
             allValues.AddRange(areaValues.ToArray());
@@ -308,16 +307,16 @@ namespace BriraRel
         {
             if (new HT().GetLan() == "RU")
             {
-                DownloadFamilyFromServer.GetOrDownloadFamily(_doc, "BS_Марка_Помещение_Квартира",
+                new DownloadFamilyFromServer().GetOrDownloadFamily(_doc, "BS_Марка_Помещение_Квартира",
                     @"AR\Annotation", null, false);
-                DownloadFamilyFromServer.GetOrDownloadFamily(_doc, "BS_Марка_Помещение_Площадь помещения округленная",
+                new DownloadFamilyFromServer().GetOrDownloadFamily(_doc, "BS_Марка_Помещение_Площадь помещения округленная",
                     @"AR\Annotation", null, false);
             }
             else
             {
-                DownloadFamilyFromServer.GetOrDownloadFamily(_doc, "BS_Mark_Room_Flat",
+                new DownloadFamilyFromServer().GetOrDownloadFamily(_doc, "BS_Mark_Room_Flat",
                     @"AR\Annotation", null, false);
-                DownloadFamilyFromServer.GetOrDownloadFamily(_doc, "BS_Mark_Room_Area room rounded",
+                new DownloadFamilyFromServer().GetOrDownloadFamily(_doc, "BS_Mark_Room_Area room rounded",
                     @"AR\Annotation", null, false);
             }
 

@@ -6,6 +6,7 @@ namespace BriraRel
 {
     public partial class FrmArchSetting : BimForm
     {
+        private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// Shared parameter definitions held by the form. Only the Definition objects are stored
         /// here, so any binding or category data has to be looked up elsewhere.

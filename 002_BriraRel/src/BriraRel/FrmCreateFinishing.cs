@@ -10,7 +10,6 @@ using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI;
 using System.Data;
 using BriraRel.Properties;
-using Autodesk.Revit.Utility;
 using DataTable = System.Data.DataTable;
 using FormClosingEventArgs = System.Windows.Forms.FormClosingEventArgs;
 using Color = System.Drawing.Color;

@@ -881,13 +881,13 @@ namespace BriraRel
             //get the minimum point of the bounding box
             double l1 = 0;
             BoundingBoxXYZ bb = glav.get_BoundingBox(legend);
-            XYZ vertTemp = bb.Min;
+            XYZ vertMin = bb.Min;
             //перемещаем выноски перемычек в нужное положение
             for (int i = 0; i < ListInfoAboutLintelVsist.Count; i++)
             {
                 // Each label's leader points at the top centre of its lintel: l1 is the total
                 // width of the previous lintels plus a gap t for each.
-                XYZ vertNew = new XYZ(vertTemp.X + l1 + ListInfoAboutLintelVsist[i].l / (2 * intVal), vertTemp.Y + ListInfoAboutLintelVsist[i].h / intVal, 0);
+                XYZ vertNew = new XYZ(vertMin.X + l1 + ListInfoAboutLintelVsist[i].l / (2 * intVal), vertMin.Y + ListInfoAboutLintelVsist[i].h / intVal, 0);
                 string number = "#" + Convert.ToString(i + 1);
                 AnnotationSymbol vynoskaSteel = ListVynosky.Where(x =>
                     x.GetParameters(paramVynoskaVerh).Count() != 0 &&

@@ -41,4 +41,23 @@ namespace BriraRel
             }
         }
     }
+
+    /// <summary>
+    /// Полоса прогресса с заголовком операции слева
+    /// </summary>
+    public class NewProgressBarNew : NewProgressBar
+    {
+        public string nameTitle;
+
+        public NewProgressBarNew(string nameTitle)
+        {
+            this.nameTitle = nameTitle;
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            base.OnPaint(pe);
+            TextRenderer.DrawText(pe.Graphics, nameTitle, Font, new Point(4, 4), Color.Black);
+        }
+    }
 }

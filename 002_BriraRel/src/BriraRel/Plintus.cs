@@ -227,7 +227,7 @@ namespace BriraRel
             // The progress bar runs from 0 to the number of rooms and advances once per room that
             // reaches the end of the loop. Rooms zeroed above skip the advance.
             FrmPB frmPb = new FrmPB(0, RoomsWork.Count);
-            frmPb.Name = TR.GT("Подсчет плинтуса");
+            frmPb.Text = TR.GT("Подсчет плинтуса");
             int i = 0;
 
             frmPb.Show();

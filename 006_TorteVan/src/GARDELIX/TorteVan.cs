@@ -6,6 +6,8 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 
+// Копия GARDELIX.Log и GARDELIX.Config: собираются один раз в базе (005_LannoVo/src/GARDELIX)
+#if GARDELIX_COPY
 namespace GARDELIX
 {
    /// <summary>
@@ -357,6 +359,7 @@ using ProgressBarSample;
         }
     }
 }
+#endif
 namespace ProgressBarSample
 {
         using System;

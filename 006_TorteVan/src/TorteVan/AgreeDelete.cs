@@ -166,7 +166,7 @@ namespace TorteVan
                     else
                     {
                         AddStrory(Hole, curSchema, curEntityHole, workuser, userName);
-                        string mes = TR.GT("Для полного удаления отверстия необходимо, чтобы конструктор " + userKRBack + " подтвердил удаление");
+                        string mes = TR.GT("Для полного удаления отверстия необходимо, чтобы конструктор ") + userKRBack + TR.GT(" подтвердил удаление");
                         MessageBox.Show(mes);
                     }
 
@@ -199,11 +199,11 @@ namespace TorteVan
                     string userARBack = curEntityHole.Get<string>(fieldARBack);
                     if (BaseUsers.ConnectUsers.Contains(userARBack.ToUpper()))
                     { doc.Delete(Hole.Id); }
-                    else if ((agreeAr == 0 || userName == userARAgree.ToUpper()) || userName == userARBack.ToUpper()) doc.Delete(Hole.Id);
+                    else if ((agreeAr == 0 || userName == userAR.ToUpper()) || userName == userARBack.ToUpper()) doc.Delete(Hole.Id);
                     else
                     {
                         AddStrory(Hole, curSchema, curEntityHole, workuser, userName);
-                        string mes = TR.GT("Для полного удаления отверстия необходимо, чтобы архитектор " + userARBack + " подтвердил удаление");
+                        string mes = TR.GT("Для полного удаления отверстия необходимо, чтобы архитектор ") + userARBack + TR.GT(" подтвердил удаление");
                         MessageBox.Show(mes);
                     }
 

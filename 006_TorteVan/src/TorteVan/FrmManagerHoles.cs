@@ -388,7 +388,7 @@ namespace TorteVan
 
             List<DataGridViewColumn> listClolumn = new List<DataGridViewColumn>
             {
-                numberHole, Number, status, cat1, cat2, Osnova, id2, agreeAR, agreeKR, agreeIOS, lastDateTime, lastUser, holeToDelete
+                numberHole, Number, status, cat2, cat1, Osnova, id2, agreeAR, agreeKR, agreeIOS, lastDateTime, lastUser, holeToDelete
             };
 
             // ListOpen and listClolumn are paired by index. An entry added to one needs one at the

@@ -15,7 +15,7 @@ namespace TorteVan
         /// Must be assigned before the form is built: SetTreeConstruct loops over it, and a null
         /// array throws there.
         /// </summary>
-        public static BuiltInCategory[] structuralCategories;
+        public static BuiltInCategory[] structuralCategories = HoleConstants.structuralCategories;
 
         public FrmSettingCut(Document _doc)
         {

@@ -12,7 +12,6 @@ using static System.Net.Mime.MediaTypeNames;
 using System.Windows.Media.Media3D;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using System.Windows.Controls;
-using TorteVan.Copy;
 using Application = Autodesk.Revit.ApplicationServices.Application;
 using Document = Autodesk.Revit.DB.Document;
 using Element = Autodesk.Revit.DB.Element;

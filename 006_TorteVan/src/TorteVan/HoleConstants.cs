@@ -4,9 +4,9 @@ using System.Collections.Generic;
 namespace TorteVan
 {
     /// <summary>
-    /// Every member is a public static field with no initializer, so each string reads null until
-    /// something assigns it. The values are shared by all documents open in the same process, so a
-    /// change made for one document shows in all of them.
+    /// Every member is a public static field assigned once by the static constructor below on first
+    /// use. The values are shared by all documents open in the same process, so a change made for
+    /// one document shows in all of them.
     /// </summary>
     public class HoleConstants
     {
@@ -91,6 +91,81 @@ namespace TorteVan
         /// </summary>
         public static BuiltInCategory[] structuralCategories;
         public static BuiltInCategory[] communCategories;
+
+        /// <summary>
+        /// Имена параметров семейств отверстий, схем хранилища, роли и категории
+        /// </summary>
+        static HoleConstants()
+        {
+            filterNameDoc = "Отверстия";
+            ingener = "Инженер";
+            architektor = "Архитектор";
+            konstruktor = "Конструктор";
+            admin = "Администратор";
+            nameFilterPar = "Фильтр_Отверстие";
+            nameFamHoleRectVert = "Отверстие_Прямоугольное_Стена";
+            nameFamHoleRoundVert = "Отверстие_Круглое_Стена";
+            nameFamHoleRectGor = "Отверстие_Прямоугольное_Перекрытие";
+            nameFamHoleRoundGor = "Отверстие_Круглое_Перекрытие";
+            filterHole = "Отверстие";
+            filterRect = "Прямоугольное";
+            filterRound = "Круглое";
+            filterVert = "Стена";
+            filterGor = "Перекрытие";
+            ListCatsCommun = new List<BuiltInCategory> { BuiltInCategory.OST_PipeCurves, BuiltInCategory.OST_DuctCurves, BuiltInCategory.OST_CableTray };
+            holeHeightPar = "Высота";
+            holeWidthPar = "Ширина";
+            holeGlubinaPar = "Глубина";
+            holeDiameterPar = "Диаметр";
+            holeWidthWall = "Толщина стены";
+            holeWidthFloor = "Толщина перекрытия";
+            holeElevFromLevel = "Отметка от уровня";
+            holeElevFromZero = "Отметка от нуля";
+            holeMarkaRazdela = "Марка раздела";
+            holeOtmAxis = "Отметка оси";
+            holeTask = "Задание";
+            holeSize = "Размер";
+            holeAgreeAR = "Согласовано АР";
+            holeAgreeKR = "Согласовано КР";
+            holeAgreeMEP = "Согласовано ИОС";
+            holeForwardDelete = "На удаление";
+            holeSTRSymbolOffset = "Смещение условного обозначения";
+            holeWidthWallSTR = "Толщина стены КР";
+            holeCuttingUp = "Вырез сверху";
+            holeSlabThichness = "Толщина плиты";
+            holeESname = "StorageHole";
+            holeESStory = "Story";
+            holeESARUser = "ARUser";
+            holeESKRUser = "KRUser";
+            holeESIOSUser = "IOSUser";
+            holeESARUserAgree = "ARUserAgree";
+            holeESKRUserAgree = "KRUserAgree";
+            holeESIOSUserAgree = "IOSUserAgree";
+            holeESARUserBack = "ARUserBack";
+            holeESKRUserBack = "KRUserBack";
+            holeESIOSUserBack = "IOSUserBack";
+            holeESARUserAgreeBack = "ARUserAgreeBack";
+            holeESKRUserAgreeBack = "KRUserAgreeBack";
+            holeESIOSUserAgreeBack = "IOSUserAgreeBack";
+            holeESfbX = "fbX";
+            holeESfbY = "fbY";
+            holeESfbZ = "fbZ";
+            holeESfbA = "fbA";
+            holeESfbH = "fbH";
+            holeESfbD = "fbD";
+            holeESfbS = "fbS";
+            holeESGuidsChain = "GuidsChain";
+            holeESnameDop = "StorageHoleLog";
+            holeESnameUnion = "StorageHoleUnion";
+            holeESnameChain = "StorageHoleChain";
+            numberPlugin = "355a3cd6-6de9-47b7-b857-c33bb0b4efb9";
+            numberUpdater = "63CDBB88-5CC4-4ac3-AD24-52DD435AAB25";
+            markaAr = "АР";
+            markaKr = "КР";
+            markaArKr = "АР/КР";
+            structuralCategories = new[] { BuiltInCategory.OST_Walls, BuiltInCategory.OST_Floors, BuiltInCategory.OST_Roofs, BuiltInCategory.OST_Ceilings, BuiltInCategory.OST_StructuralFraming };
+            communCategories = ListCatsCommun.ToArray();
+        }
 
     }
 }

@@ -157,7 +157,7 @@ namespace TorteVan
                     }
 
                     ListAllHoleInfos = ListAllHoleInfos.Where(x => x.hole.IsValidObject).ToList();
-                    List<Element> ListElems = ListAllHoleInfos.Select(x => x.hole).ToList();
+                    List<Element> ListElems = ListAllHoleInfos.Select(x => (Element)x.hole).ToList();
                     // Rewrites the chain data on the remaining holes so it lists only the members
                     // still in the shaft.
                     HelperCopyByLevels.WriteGuidsChainInElem(ListElems);
@@ -274,7 +274,7 @@ namespace TorteVan
 
                 f1.ListAllHoleInfos.AddRange(ListFiHoleInfo.ToArray());
 
-                List<Element> ListElems = f1.ListAllHoleInfos.Where(x=>x.hole.IsValidObject).Select(x=>x.hole).ToList();
+                List<Element> ListElems = f1.ListAllHoleInfos.Where(x=>x.hole.IsValidObject).Select(x=>(Element)x.hole).ToList();
                 
                 HelperCopyByLevels.WriteGuidsChainInElem(ListElems);
 

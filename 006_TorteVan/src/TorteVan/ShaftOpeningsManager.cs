@@ -39,6 +39,8 @@ namespace TorteVan
 
             handler = new RequestHandlerShaftOpenings();
             exEvent = ExternalEvent.Create(handler);
+            // Синхронизация шахт в простое (IdlingShaftHoles.holeInfoClass задают команда и обновитель)
+            IdlingShaftHoles.Subscribe(uiapp);
 
             // Scans every open shaft window, from any document, so a new one can be placed beside
             // them.

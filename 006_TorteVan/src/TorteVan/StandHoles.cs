@@ -225,7 +225,7 @@ namespace TorteVan
                             }
                             if (listCommuni[i].Category.Id.IntegerValue == (int)BuiltInCategory.OST_DuctCurves)
                             {
-                                MEPCurve pipe = listCommuni[i] as Duct;
+                                Duct pipe = listCommuni[i] as Duct;
                                 if ((pipe.DuctType as MEPCurveType).Shape == ConnectorProfileType.Rectangular)
                                 {
                                     step1 = listCommuni[i].get_Parameter(BuiltInParameter.RBS_CURVE_WIDTH_PARAM).AsDouble() / 2;

@@ -11,7 +11,6 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using DorriTia;
 using Torrefen;
 using System.Security.Principal;
 using ElriBex;

@@ -191,7 +191,7 @@ namespace TorteVan
             FamilySymbol typeRectGor;
             int ownMarkPlate;
 
-            HelperHoles.GelHoleFamiliesForWork(doc, out typeRound, out typeRoundGor, out typeRectVert, out typeRectGor, out ownMarkPlate, false);
+            HelperHoles.GelHoleFamiliesForWork(doc, out typeRectVert, out typeRound, out typeRoundGor, out typeRectGor, out ownMarkPlate, false);
 
             CopyPasteOptions copPasOpt = new CopyPasteOptions();
 

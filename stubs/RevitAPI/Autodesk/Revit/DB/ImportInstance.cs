@@ -4,5 +4,6 @@ namespace Autodesk.Revit.DB
     public class ImportInstance : Instance
     {
         public ImportInstance(Document document) : base(document) { }
+        public bool IsLinked { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace Autodesk.Revit.DB
         public int Size => items.Count;
         public bool IsEmpty => items.Count == 0;
         public void Append(IntersectionResult item) => items.Add(item);
-        public IntersectionResult get_Item(int index) => items[index];
+        public IntersectionResult this[int index] => items[index];
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 }

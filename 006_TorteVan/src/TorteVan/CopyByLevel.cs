@@ -1,0 +1,66 @@
+using Autodesk.Revit.DB;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace TorteVan
+{
+    /// <summary>
+    /// Копирование отверстий шахты на другие уровни: копия ставится над исходным отверстием на той же высоте от
+    /// своего уровня, получает новую историю и входит в шахту исходного отверстия
+    /// </summary>
+    public static class CopyByLevel
+    {
+        /// <summary>
+        /// Уровни документа с указанными именами
+        /// </summary>
+        public static List<Level> GelListWorkLevels(List<string> ListNamesLevels, Document doc)
+        {
+            return new FilteredElementCollector(doc).OfClass(typeof(Level)).Cast<Level>()
+                .Where(x => ListNamesLevels.Contains(x.Name)).OrderBy(x => x.ProjectElevation).ToList();
+        }
+
+        /// <summary>
+        /// Копирует каждое отверстие из ListElems на каждый уровень; withTransaction - открыть свою транзакцию
+        /// </summary>
+        public static List<FamilyInstance> CopyHolesByLevelsMain(Document doc, List<Level> ListLevels, string workuser, List<Element> ListElems, bool withTransaction)
+        {
+            List<FamilyInstance> newHoles = new List<FamilyInstance>();
+            Transaction t = null;
+            if (withTransaction)
+            {
+                t = new Transaction(doc);
+                t.Start("TorteVan" + TR.GT(" Копирование отверстий по уровням"));
+            }
+            foreach (Element el in ListElems)
+            {
+                Level levelSource = doc.GetElement(el.LevelId) as Level;
+                if (levelSource == null) continue;
+                List<Element> chain = HelperCopyByLevels.GetListElsChain(el);
+                chain.Add(el);
+                foreach (Level level in ListLevels)
+                {
+                    // Уровень, где отверстие шахты уже есть, пропускается
+                    if (chain.Any(x => x.LevelId == level.Id)) continue;
+                    XYZ move = new XYZ(0, 0, level.ProjectElevation - levelSource.ProjectElevation);
+                    ElementId id = ElementTransformUtils.CopyElement(doc, el.Id, move).FirstOrDefault();
+                    FamilyInstance fi = doc.GetElement(id) as FamilyInstance;
+                    if (fi == null) continue;
+                    fi.get_Parameter(BuiltInParameter.FAMILY_LEVEL_PARAM)?.Set(level.Id);
+                    ChangeHole.UpdateStory(fi, "");
+                    ChangeHole.RemoveAllAgreements(fi);
+                    newHoles.Add(fi);
+                    chain.Add(fi);
+                }
+                HelperCopyByLevels.WriteGuidsChainInElem(chain);
+            }
+            if (newHoles.Count > 0)
+                HelperHoles.WriteInESAboutCreatingHole(doc, newHoles, BaseUsers.GetUserName(), workuser);
+            if (t != null)
+            {
+                t.Commit();
+                t.Dispose();
+            }
+            return newHoles;
+        }
+    }
+}
