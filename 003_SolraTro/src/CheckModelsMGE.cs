@@ -7,6 +7,7 @@ using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
+using View = Autodesk.Revit.DB.View;
 
 namespace SolraTro
 {
@@ -170,7 +171,6 @@ namespace SolraTro
             if (viewModel == null)
             {
                 MessageBox.Show("В модели " + newDoc.Title + " не был найден вид " + model.nameView + "!");
-                newDoc.Close();
                 return;
             }
 

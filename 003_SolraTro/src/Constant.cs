@@ -3,12 +3,12 @@ using Autodesk.Revit.UI;
 namespace SolraTro
 {
     // запрашиваемая операция
-    enum RequestModelCheck
+    public enum RequestElementsBp
     {
-        Select,     // выделить в модели выбранные элементы
-        Isolate,    // изолировать элементы на активном виде
-        Hide,       // скрыть в модели выбранные элементы
-        ReturnView  // восстановить вид до работы плагина
+        selectElements,     // выделить в модели выбранные элементы
+        isolateElements,    // изолировать элементы на активном виде
+        hideElements,       // скрыть в модели выбранные элементы
+        returnElements  // восстановить вид до работы плагина
     }
 
     /// <summary>

@@ -203,7 +203,6 @@ namespace SolraTro
                         throw new Exception("Excel не установлен.");
                     }
                     dApp = Activator.CreateInstance(oType);
-                    dApp = new Microsoft.Office.Interop.Excel.Application();
                 }
                 catch
                 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using SolraTro.Languages;
 using Autodesk.Revit.UI;
 
 namespace SolraTro

@@ -315,7 +315,7 @@ namespace MelreRa
             using (Transaction t = new Transaction(doc))
             {
                 t.Start("MelreRa" + TR.GT(" Добавление или изменение параметра фильтрации"));
-                HelpParFilterSystem.GetParameter(f1.cbx5.Text, out ParFilter, doc);
+                HelpParFilterSystem.GetParameter(f1.cbx5.Text, ref ParFilter, doc);
 
                 // Returning inside the using block disposes the transaction uncommitted, so the
                 // parameter changes made in it are rolled back.
@@ -327,7 +327,7 @@ namespace MelreRa
 
                 if (f1.chbx2.Checked)
                 {
-                    HelpParFilterSystem.GetParameter(f1.cbx8.Text, out ParFilterWS, doc);
+                    HelpParFilterSystem.GetParameter(f1.cbx8.Text, ref ParFilterWS, doc);
                     if (ParFilterWS == null)
                     {
                         return;

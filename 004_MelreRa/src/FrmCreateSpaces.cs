@@ -9,6 +9,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using Panel = System.Windows.Forms.Panel;
+using Color = System.Drawing.Color;
 
 namespace MelreRa
 {

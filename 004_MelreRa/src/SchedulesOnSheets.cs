@@ -722,7 +722,7 @@ namespace MelreRa
                                     // The number after "###" in the last piece of a group is its
                                     // row index; it becomes the upper bound of the first piece's
                                     // filter, which then covers the whole group on this sheet.
-                                    int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { eeee }, StringSplitOptions.None)[1].Split(char.Parse("_"), StringSplitOptions.None)[0]);
+                                    int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { eeee }, StringSplitOptions.None)[1].Split(new[] { char.Parse("_") }, StringSplitOptions.None)[0]);
 
                                     IList<ScheduleFilter> filters = listSchedulesToAlign[0].Definition.GetFilters();
                                     // Filters are added in pairs (<= i, then > i-1), so Count-2 is
@@ -772,7 +772,7 @@ namespace MelreRa
                                 }
 
                                 string eeee = "###";
-                                int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { eeee }, StringSplitOptions.None)[1].Split(char.Parse("_"), StringSplitOptions.None)[0]);
+                                int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { eeee }, StringSplitOptions.None)[1].Split(new[] { char.Parse("_") }, StringSplitOptions.None)[0]);
 
                                 IList<ScheduleFilter> filters = listSchedulesToAlign[0].Definition.GetFilters();
                                 filters[filters.Count - 2].SetValue(Convert.ToString(str));

@@ -12,6 +12,7 @@ using TreeView = System.Windows.Forms.TreeView;
 using System.Runtime.InteropServices;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 using TreeViewEventArgs=System.Windows.Forms.TreeViewEventArgs;
+using Point = System.Drawing.Point;
 
 
 namespace MelreRa {

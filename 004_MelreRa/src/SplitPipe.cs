@@ -12,6 +12,7 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.ApplicationServices;
 using MelreRa;
 using ElriBex; 
+using Application = Autodesk.Revit.ApplicationServices.Application;
 
 
 namespace MelreRa
@@ -494,11 +495,11 @@ namespace MelreRa
                                             }
                                         }
                                     }
-                                    foreach (Connector connector2 in currentPipeConnectors1)
+                                    foreach (Connector connector5 in currentPipeConnectors1)
                                     {
-                                        if (Math.Round(connector2.Origin.X * 304.8) == Math.Round(endPointOfCurvePipe.X * 304.8) && Math.Round(connector2.Origin.Y * 304.8) == Math.Round(endPointOfCurvePipe.Y * 304.8) && Math.Round(connector2.Origin.Z * 304.8) == Math.Round(endPointOfCurvePipe.Z * 304.8))
+                                        if (Math.Round(connector5.Origin.X * 304.8) == Math.Round(endPointOfCurvePipe.X * 304.8) && Math.Round(connector5.Origin.Y * 304.8) == Math.Round(endPointOfCurvePipe.Y * 304.8) && Math.Round(connector5.Origin.Z * 304.8) == Math.Round(endPointOfCurvePipe.Z * 304.8))
                                         {
-                                            sideBreakPipeConnector = connector2;
+                                            sideBreakPipeConnector = connector5;
                                         }
                                     }
                                 }

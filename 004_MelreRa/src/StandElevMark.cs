@@ -75,9 +75,8 @@ namespace MelreRa
             }
 
             f1 = new FrmStandElemMarks(stylemarks);
-            f1.ShowDialog();
-            // This field is never set inside this class, so this check does not stop the run by
-            // itself.
+            // Closing the window without "Готово" stops the run.
+            flag = f1.ShowDialog() != DialogResult.OK;
             if (flag == true)
             {
                 return Result.Succeeded;

@@ -73,15 +73,13 @@ namespace LannoVo
             //магия длины линий
             ParameterUpdaterChangeDetailLines updaterLines = new ParameterUpdaterChangeDetailLines(a.ActiveAddInId);
             UpdaterRegistry.RegisterUpdater(updaterLines, true);
-            ElementCategoryFilter genericSpecCategoryFilterLines = new ElementCategoryFilter(BuiltInCategory.OST_DetailComponents);
-            // Any-change includes geometry changes, so moving a detail component fires both this
-            // updater and the one above.
+            ElementCategoryFilter genericSpecCategoryFilterLines = new ElementCategoryFilter(BuiltInCategory.OST_Lines);
+            // This updater handles detail lines, so its trigger is on the lines category.
             UpdaterRegistry.AddTrigger(updaterLines.GetUpdaterId(), genericSpecCategoryFilterLines, Element.GetChangeTypeAny());
             //магия перенумерации узлов при удалении линий умного узла, ато при удалении линии не работает механизм и приходится перезапускать плагин
             ParameterUpdaterDeleteDetailLines updaterLinesD = new ParameterUpdaterDeleteDetailLines(a.ActiveAddInId);
             UpdaterRegistry.RegisterUpdater(updaterLinesD, true);
-            // Deletion uses a separate updater that shares the same detail component filter
-            // object.
+            // Deletion uses a separate updater that shares the same lines filter object.
             UpdaterRegistry.AddTrigger(updaterLinesD.GetUpdaterId(), genericSpecCategoryFilterLines, Element.GetChangeTypeElementDeletion());
 
             //ИЗМЕНЕНИЕ ДЛИНЫ ЛИНИИ В УЗЛАХ
@@ -140,7 +138,7 @@ namespace LannoVo
             buttonCopySpecification.LargeImage = new BitmapImage(new Uri(
                @"pack://application:,,,/LannoVo;component/images/32/BS_Копия спек_32_96dpi.png"));
             buttonCopySpecification.Image = new BitmapImage(new Uri(@"pack://application:,,,/LannoVo;component/images/16/BS_Копия спек_16_96dpi.png"));
-            buttonCopySpecification.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, HelpYouTubeVideos.GetLink("Копия видов", 1)));
+            buttonCopySpecification.SetContextualHelp(new ContextualHelp(ContextualHelpType.Url, HelpYouTubeVideos.GetLink("Копия спецификаций", 1)));
 
 
             //ИЗМЕНЕНИЕ НАИМ
@@ -1051,10 +1049,10 @@ namespace LannoVo
                 new ParameterUpdaterChangeDetailLines(
                     new Autodesk.Revit.DB.AddInId(new Guid("b8a51c31-de00-4858-b154-d356c72a0c01")));
                 // Unregistering also drops the updater's triggers, so a fresh updater is
-                // registered and its any-change trigger on detail components is added again.
+                // registered and its any-change trigger on detail lines is added again.
                 // Without AddTrigger it would be registered but would never fire.
                 UpdaterRegistry.RegisterUpdater(updaterLines, true);
-                ElementCategoryFilter genericSpecCategoryFilterLines = new ElementCategoryFilter(BuiltInCategory.OST_DetailComponents);
+                ElementCategoryFilter genericSpecCategoryFilterLines = new ElementCategoryFilter(BuiltInCategory.OST_Lines);
                 UpdaterRegistry.AddTrigger(updaterLines.GetUpdaterId(), genericSpecCategoryFilterLines, Element.GetChangeTypeAny());
             }
         }

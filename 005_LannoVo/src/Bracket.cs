@@ -29,7 +29,7 @@ namespace LannoVo
             // Проверка лицензии
             string pluginName = "LannoVo"; int intResLic = Torrefen.LicWorker.IsLicValid(pluginName); if (Math.Abs(intResLic) != 1 && intResLic != 2 && intResLic != 3) { Torrefen.FActivateN f1 = new Torrefen.FActivateN(pluginName); f1.ShowDialog(); f1.Dispose(); return Result.Failed; }
             // Статистика
-            ElriBex.StatPlugin sb = new ElriBex.StatPlugin(); sb.dat = DateTime.Now.Date; sb.cnt = 1; sb.pluginname = "1.Общие: СПДС.Ось"; ElriBex.DBStat.SaveStatPlugin(sb);
+            ElriBex.StatPlugin sb = new ElriBex.StatPlugin(); sb.dat = DateTime.Now.Date; sb.cnt = 1; sb.pluginname = "1.Общие: СПДС.Скобка"; ElriBex.DBStat.SaveStatPlugin(sb);
 
             // Подготавливаем плоскость Х-Y
             int res = 0;

@@ -112,9 +112,11 @@ namespace LannoVo
         /// </summary>
         private static System.Data.DataTable Select(string cs, ref int error, string sql, string nameObject, List<string> values)
         {
-            SqlConnection conn = OpenConnectDB(cs + "Initial Catalog=" + nameDBClash + ";", ref error);
-            if (error == 1)
+            int open = 0;
+            SqlConnection conn = OpenConnectDB(cs + "Initial Catalog=" + nameDBClash + ";", ref open);
+            if (open == 1)
             {
+                error = 1;
                 System.Windows.MessageBox.Show(TR.GT("Не удалось подключиться к SQL серверу! Проверьте все настройки для подключения"));
                 return new System.Data.DataTable();
             }
@@ -132,6 +134,15 @@ namespace LannoVo
             catch { error = 1; }
             CloseConnectDB(conn);
             return table;
+        }
+
+        /// <summary>
+        /// Проверки объекта в таблице коллизий
+        /// </summary>
+        public static List<string> GetChecksFromSQL(string cs, ref int error, string nameObject)
+        {
+            return Select(cs, ref error, "SELECT DISTINCT nameCheck FROM [" + nameTableClash + "] WHERE nameObject = @nameObject", nameObject, new List<string>())
+                .AsEnumerable().Select(r => r[0].ToString()).ToList();
         }
 
         /// <summary>

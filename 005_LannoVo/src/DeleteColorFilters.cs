@@ -48,7 +48,7 @@ namespace LannoVo
             StatPlugin sPlugin = new StatPlugin();
             sPlugin.dat = dat;
             sPlugin.cnt = 1;
-            sPlugin.pluginname = "1.Общие: Раскрашивание элементов по фильтру";
+            sPlugin.pluginname = "1.Общие: Удаление цветных фильтров";
             DBStat.SaveStatPlugin(sPlugin);
 
             #endregion

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using GARDELIX;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
+using Point = System.Drawing.Point;
+using Color = System.Drawing.Color;
 namespace LannoVo
 {
     public class FrmAxis : BimForm

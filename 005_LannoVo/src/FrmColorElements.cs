@@ -34,7 +34,7 @@ namespace LannoVo
             InitializeComponent();
 
             KeyDown += (sender, e) => HelpForms.Form1_KeyDown(e, this);
-            btnYouTube.Click += (sender, e) => HelpForms.btnYouTube_Click(HelpYouTubeVideos.GetLink(namePlug));
+            btnYouTube.Click += (sender, e) => HelpForms.btnYouTube_Click(HelpYouTubeVideos.GetLink(namePlug, 1));
             btnYouTube.MouseEnter += (sender, e) => HelpForms.btnYouTube_MouseEnter(namePlug, btnYouTube);
             btnYouTube.MouseLeave += HelpForms.btnYouTube_MouseLeave;
             btnUpdateMarka.MouseEnter += HelpForms.btn_MouseEnter;

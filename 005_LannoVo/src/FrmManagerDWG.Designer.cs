@@ -1,4 +1,5 @@
 using System.Drawing;
+using Point = System.Drawing.Point;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;

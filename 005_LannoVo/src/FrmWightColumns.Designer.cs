@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Point = System.Drawing.Point;
 using View = Autodesk.Revit.DB.View;
 
 namespace LannoVo

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
+using Point = System.Drawing.Point;
 using Autodesk.Revit.UI;
 
 namespace LannoVo

@@ -236,6 +236,15 @@ namespace LannoVo
             FitListBoxesHeight(null);
         }
 
+        /// <summary>
+        /// Высота списка lb (при null - всех списков формы) - целое число строк, без обрезанной строки снизу
+        /// </summary>
+        private void FitListBoxesHeight(ListBox lb)
+        {
+            foreach (ListBox l in lb != null ? new[] { lb } : Controls.OfType<ListBox>().ToArray())
+                if (l.ItemHeight > 0) l.Height -= l.ClientSize.Height % l.ItemHeight;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

@@ -143,7 +143,7 @@ namespace LannoVo
         /// komponovka is written directly to the arrangement parameter, and interval is in feet. An
         /// interval of 0 keeps the existing spacing.
         /// </summary>
-        public static ElementType GetElTypeComponentRepeater(string name, FamilySymbol famSym, Document doc, int komponovka, double interval)
+        public static ElementType GetElTypeComponentRepeater(string name, FamilySymbol famSym, Document doc, int komponovka, double interval = 0)
         {
             var types = new FilteredElementCollector(doc)
                 .OfClass(typeof(ElementType))

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
+using Point = System.Drawing.Point;
 using System.Runtime.InteropServices;
 
 namespace LannoVo

@@ -108,7 +108,7 @@ namespace LannoVo
             // note in the database.
             string nomer = f1.dgv2.Rows[rowIndex].Cells[0].Value.ToString();
             handler.InputData(guid, nomer);
-            handler.Request.Make(RequestIDNotes.Request1);
+            handler.Request.Make((int)RequestHandlerNote.Request1);
             exEvent.Raise();
         }
     }

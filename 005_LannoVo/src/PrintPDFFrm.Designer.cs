@@ -134,7 +134,7 @@ namespace LannoVo
 			var dialogResult = System.Windows.Forms.MessageBox.Show(TR.GT("Добавить нестандартные форматы в Windows?"), TR.GT("Сообщение"), System.Windows.Forms.MessageBoxButtons.YesNo);
 			if (dialogResult == System.Windows.Forms.DialogResult.Yes)
 			{
-				DownloadFile download = new DownloadFile();
+				Torrefen.DownloadFile download = new Torrefen.DownloadFile();
 				Ini ini = new Ini();
 				string DllDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\";
 				string TempDir = Environment.GetEnvironmentVariable("TEMP");

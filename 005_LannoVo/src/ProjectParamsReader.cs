@@ -28,8 +28,8 @@ namespace LannoVo
             {
                 // The first element seen for a GUID wins; later duplicates are ignored so Add
                 // never throws.
-                if (spe.GetDefinition() is ExternalDefinition ext && !sharedByGuid.ContainsKey(ext.GUID))
-                    sharedByGuid.Add(ext.GUID, spe);
+                if (!sharedByGuid.ContainsKey(spe.GuidValue))
+                    sharedByGuid.Add(spe.GuidValue, spe);
             }
             // Карта: Name -> ParameterElement (для локальных). Только для НЕ-Shared ParameterElement.
             var localPEsByName = new Dictionary<string, List<ParameterElement>>(StringComparer.Ordinal);

@@ -18,6 +18,22 @@ namespace LannoVo
         Escape
     }
 
+    /// <summary>
+    /// Запросы панели контекстного фильтра: значения совпадают с RequestContexSelect обработчика;
+    /// none (-1) - общий для всех FormRequest признак "запроса нет", не совпадающий ни с одним действием
+    /// </summary>
+    internal enum RequestIdContexSelect
+    {
+        none = -1,
+        activatedIsolate,
+        selectElem,
+        hideElem,
+        hideByFilter,
+        Pin,
+        UnPin,
+        Escape
+    }
+
     internal enum RequestHandlerMonitor
     {
         Select,
@@ -27,7 +43,8 @@ namespace LannoVo
 
     internal enum RequestHandlerNote
     {
-        None
+        None,
+        Request1
     }
 
     internal enum RequestIdClash

@@ -98,6 +98,25 @@ namespace LannoVo
         }
 
         /// <summary>
+        /// Обновитель аннотаций СПДС регистрируется при первом запуске команды: срабатывает на любое изменение типовых аннотаций
+        /// </summary>
+        public static void RegisterUpdater(IUpdater updater)
+        {
+            if (UpdaterRegistry.IsUpdaterRegistered(updater.GetUpdaterId())) return;
+            UpdaterRegistry.RegisterUpdater(updater, true);
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), new ElementCategoryFilter(BuiltInCategory.OST_GenericAnnotation), Element.GetChangeTypeAny());
+        }
+
+        /// <summary>
+        /// Семейство помечается именем для обновителей (схема DorriTiaStorageInfoFamily), если ещё не помечено; нужна открытая транзакция
+        /// </summary>
+        public static void MarkFamily(Family family, string markFamily)
+        {
+            if (family.GetEntitySchemaGuids().All(g => Schema.Lookup(g)?.SchemaName != "DorriTiaStorageInfoFamily"))
+                CreateEntityFamily(family, markFamily);
+        }
+
+        /// <summary>
         /// Each call builds a schema with a new GUID. The schema holds one public-read string
         /// field, "FamilyName", which receives the mark, and the entity is written onto the
         /// element. Writing to the element needs a transaction that the caller has already opened.

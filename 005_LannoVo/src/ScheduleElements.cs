@@ -460,5 +460,13 @@ namespace LannoVo
                 }
             }
         }
+
+        /// <summary>
+        /// Категории документа, к которым можно привязать параметр проекта
+        /// </summary>
+        static List<Category> GetBindableCategories(Document doc)
+        {
+            return doc.Settings.Categories.Cast<Category>().Where(c => c.AllowsBoundParameters).ToList();
+        }
     }
 }

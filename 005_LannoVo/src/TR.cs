@@ -24,7 +24,7 @@ namespace LannoVo
         /// Dictionary keys store line breaks as the two characters \n, so lookups escape real
         /// newlines and results unescape them.
         /// </summary>
-        public static string GT(string textString)
+        public static string GT(this string textString)
         {
             try
             {

@@ -112,12 +112,11 @@ namespace LannoVo
                 return Result.Failed;
             }
 
-            // Usage is logged once per run, before the user picks anything. The plugin name here
-            // matches the fence command's.
+            // Usage is logged once per run, before the user picks anything.
             ElriBex.StatPlugin st = new ElriBex.StatPlugin();
             st.dat = DateTime.Now.Date;
             st.cnt = 1;
-            st.pluginname = "1.Общие: СПДС.Ограждение";
+            st.pluginname = "1.Общие: СПДС.Гидроизоляция";
             ElriBex.DBStat.SaveStatPlugin(st);
             int countWc = 0;
             // Here and in every later helper call, countWc set to 1 means the user cancelled. It

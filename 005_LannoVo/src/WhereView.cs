@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
+using View = Autodesk.Revit.DB.View;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 
@@ -46,12 +47,12 @@ namespace LannoVo
             }
 
             //Собираем для статистики
-            PrisaVio.StatPlugin st = new PrisaVio.StatPlugin();
+            ElriBex.StatPlugin st = new ElriBex.StatPlugin();
             // Logged before the view checks, so a run that ends early still counts.
             st.dat = DateTime.Now.Date;
             st.cnt = 1;
             st.pluginname = "1.Общие: Где вид";
-            PrisaVio.DBStat.SaveStatPlugin(st);
+            ElriBex.DBStat.SaveStatPlugin(st);
 
             View selView = null;
             Selection sel = uidoc.Selection;

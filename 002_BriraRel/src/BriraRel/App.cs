@@ -378,10 +378,9 @@ namespace BriraRel
 
             //Активация лицензирования
             RibbonPanel ribbonPanelLicense = application.CreateRibbonPanel(tab, TR.GT("Лицензия"));
-            // This button's command class is in the Torrefen namespace, not BriraRel. It still has
-            // to be found inside the assembly at path, because PushButtonData takes only this one
-            // file.
-            PushButtonData pbd_License = new PushButtonData("CmdLicense", TR.GT("DorriTia\nлицензия"), path, "Torrefen.ShowLic");
+            // This button's command class is in the Torrefen namespace, not BriraRel, and is built
+            // once in the base assembly LannoVo.dll, so the button names that file.
+            PushButtonData pbd_License = new PushButtonData("CmdLicense", TR.GT("DorriTia\nлицензия"), typeof(Torrefen.ShowLic).Assembly.Location, "Torrefen.ShowLic");
             PushButton pb_License = ribbonPanelLicense.AddItem(pbd_License) as PushButton;
             pb_License.ToolTip = TR.GT("Лицензия DorriTia");
             // This large icon sits in the images root with a space in its name, unlike the 16 px

@@ -8,6 +8,7 @@ using Document = Autodesk.Revit.DB.Document;
 using System.Collections.Generic;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.ApplicationServices;
+using Application = Autodesk.Revit.ApplicationServices.Application;
 
 namespace BriraRel
 {

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using BriraRel.Properties;
 using GARDELIX;
+using Color = System.Drawing.Color;
+using Point = System.Drawing.Point;
 
 namespace BriraRel
 {

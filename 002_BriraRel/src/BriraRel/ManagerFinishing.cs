@@ -7,6 +7,7 @@ using Autodesk.Revit.UI;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Windows.Forms;
+using Point = System.Drawing.Point;
 
 namespace BriraRel
 {

@@ -132,7 +132,6 @@ namespace BriraRel
                             return Result.Succeeded;
                         }
                     }
-                    t.Commit();
                 }
                 return Result.Succeeded;
             }

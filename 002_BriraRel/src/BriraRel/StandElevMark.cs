@@ -8,6 +8,7 @@ using Document = Autodesk.Revit.DB.Document;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.ApplicationServices;
+using Application = Autodesk.Revit.ApplicationServices.Application;
 
 namespace BriraRel
 {

@@ -27,7 +27,7 @@ namespace BriraRel
         {
             UIApplication uiapp = commandData.Application;
             uidoc = uiapp.ActiveUIDocument;
-            App app = uiapp.Application;
+            Autodesk.Revit.ApplicationServices.Application app = uiapp.Application;
             doc = uidoc.Document;
             string pluginName = "BriraRel";
             int licState = LicWorker.IsLicValid(pluginName);

@@ -342,6 +342,17 @@ namespace DorriTia_Библиотека
             return list;
         }
 
+        /// <summary>
+        /// Все узлы, вложенные в узел
+        /// </summary>
+        public static List<TreeNode> GetAllNodes(TreeNode node)
+        {
+            List<TreeNode> list = new List<TreeNode>();
+            foreach (TreeNode n in node.Nodes)
+                AddNodes(n, list);
+            return list;
+        }
+
         static void AddNodes(TreeNode node, List<TreeNode> list)
         {
             list.Add(node);

@@ -1,4 +1,4 @@
-using SolraTro;
+using ElriBex;
 using System;
 using System.Collections.Generic;
 using System.Data;

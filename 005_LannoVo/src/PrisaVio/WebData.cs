@@ -1,4 +1,4 @@
-using SolraTro;
+using Torrefen;
 using System;
 using System.Net;
 using System.Text;

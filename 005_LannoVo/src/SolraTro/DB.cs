@@ -1,4 +1,5 @@
 using System;
+using Torrefen;
 using System.Data;
 using System.Collections.Specialized;
 using System.Collections.Generic;
@@ -32,7 +33,7 @@ namespace SolraTro
       param.Add("pkey", Ini.PKey);
       string spt = System.DateTime.Now.Ticks.ToString("X");
       string sp = spt + "#" + sreq;
-      string ssh = SolraTro.DataDE.GetHexHash(sp);
+      string ssh = ElriBex.DataDE.GetHexHash(sp);
       param.Add("tkey", spt);
       param.Add("skey", ssh);
       return param;

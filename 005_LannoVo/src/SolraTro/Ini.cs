@@ -1,3 +1,4 @@
+using ElriBex;
 using System;
 using System.IO;
 using System.Reflection;

@@ -26,7 +26,7 @@ namespace SolraTro
             application.CreateRibbonTab(tabName);
 
             // Add a new ribbon panel.
-            RibbonPanel ribbonPanel = application.CreateRibbonPanel(tabName, GT("DorriTia\ncемейства"));
+            RibbonPanel ribbonPanel = application.CreateRibbonPanel(tabName, TR.GT("DorriTia\ncемейства"));
 
             // Get dll assembly path
             string thisAssemblyPath = Assembly.GetExecutingAssembly().Location;
@@ -34,12 +34,12 @@ namespace SolraTro
             // Create a push button for the LoadFamily command
             PushButtonData pushButtonData = new PushButtonData(
                     "CmdLoadFamily",
-                    GT("Загрузить\nсемейства"),
+                    TR.GT("Загрузить\nсемейства"),
                     thisAssemblyPath,
                     "SolraTro.LoadFamily");
 
             PushButton pushButton = ribbonPanel.AddItem(pushButtonData) as PushButton;
-            pushButton.ToolTip = GT("Загрузка семейств с сервера");
+            pushButton.ToolTip = TR.GT("Загрузка семейств с сервера");
 
 
         }
@@ -104,7 +104,7 @@ namespace SolraTro
                 }
             }
             catch (Exception exc)
-            { TaskDialog.Show(GT("Внимание!"), exc.Message); }
+            { TaskDialog.Show(TR.GT("Внимание!"), exc.Message); }
 
             return Result.Succeeded;
         }
@@ -118,11 +118,11 @@ namespace SolraTro
             {
                 form = new UFForm(application); // UI forms creating
                 DockablePaneId id = new DockablePaneId(new Guid(sguid));
-                application.RegisterDockablePane(id, GT("DorriTia семейства"), form);
+                application.RegisterDockablePane(id, TR.GT("DorriTia семейства"), form);
 
             }
             catch (Exception exc)
-            { TaskDialog.Show(GT("Внимание!"), exc.Message); }
+            { TaskDialog.Show(TR.GT("Внимание!"), exc.Message); }
 
 
 

@@ -1,6 +1,7 @@
 using LannoVo;
 using GARDELIX;
 using System;
+using Torrefen;
 using System.Data;
 using System.Text;
 using System.Collections.Specialized;

@@ -1,4 +1,5 @@
 using Autodesk.Revit.DB;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -39,11 +40,11 @@ namespace TorteVan
                 chain.Add(el);
                 foreach (Level level in ListLevels)
                 {
-                    // Уровень, где отверстие шахты уже есть, пропускается
-                    if (chain.Any(x => x.LevelId == level.Id)) continue;
+                    // Уровень, где отверстие шахты уже есть (на той же высоте над уровнем), пропускается
+                    double z = ((LocationPoint)el.Location).Point.Z + level.ProjectElevation - levelSource.ProjectElevation;
+                    if (chain.Any(x => x.LevelId == level.Id || Math.Abs(((LocationPoint)x.Location).Point.Z - z) < 1e-6)) continue;
                     XYZ move = new XYZ(0, 0, level.ProjectElevation - levelSource.ProjectElevation);
-                    ElementId id = ElementTransformUtils.CopyElement(doc, el.Id, move).FirstOrDefault();
-                    FamilyInstance fi = doc.GetElement(id) as FamilyInstance;
+                    FamilyInstance fi = doc.GetElement(ElementTransformUtils.CopyElement(doc, el.Id, move).FirstOrDefault()) as FamilyInstance;
                     if (fi == null) continue;
                     fi.get_Parameter(BuiltInParameter.FAMILY_LEVEL_PARAM)?.Set(level.Id);
                     ChangeHole.UpdateStory(fi, "");

@@ -14,10 +14,11 @@ namespace TorteVan
         static readonly Guid guidHole = new Guid("6B5C2A8E-3F41-4C1D-9E57-0A8D2F6B1C34");
 
         /// <summary>
-        /// Схема элемента с заданным именем или null
+        /// Схема элемента с заданным именем или null (и для удалённого элемента - null)
         /// </summary>
         public static Schema GetSchema(Element el, string nameSchema)
         {
+            if (el == null) return null;
             foreach (Guid g in el.GetEntitySchemaGuids())
             {
                 Schema s = Schema.Lookup(g);

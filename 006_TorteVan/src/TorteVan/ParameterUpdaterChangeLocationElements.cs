@@ -10,7 +10,8 @@ namespace ParameterUpdaterChangeLocationWalls
     /// <summary>
     /// Обновитель изменения геометрии отверстий: записывает в историю, что изменилось (положение, размеры, отметка),
     /// запоминает новую геометрию и передаёт изменённое отверстие шахты в IdlingShaftHoles для синхронизации шахты.
-    /// Регистрируют его ленты 002 и 004 и команда SetElevation; элементы, не являющиеся отверстиями, пропускаются
+    /// Регистрируют его ленты 002 и 004 и команда SetElevation; за перенесенным проемом следуют связанные с ним перемычки
+    /// (FollowElements), прочие элементы, не являющиеся отверстиями, пропускаются
     /// </summary>
     public class ParameterUpdaterChangeLocationElements : IUpdater
     {
@@ -27,6 +28,8 @@ namespace ParameterUpdaterChangeLocationWalls
             foreach (ElementId id in data.GetModifiedElementIds())
             {
                 Element el = doc.GetElement(id);
+                // Перемычки (002) следуют за перенесенным проемом
+                if (el != null) FollowElements.MoveDependents(el);
                 if (el == null || !HelperHoles.CheckIsFamilyHole(el)) continue;
                 HoleInfoClass holeInfo = new HoleInfoClass(el);
                 List<string> descriptions = GetDescriptions(holeInfo);

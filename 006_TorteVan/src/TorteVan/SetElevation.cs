@@ -131,13 +131,13 @@ namespace TorteVan
             {
                 if (holeInfo.typeHoleForm == typeHoleByForm.rect)
                 {
-                    holeInfo.hole.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM).Set(0);
+                    holeInfo.hole.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM).Set(0.0);
                     holeInfo.hole.LookupParameter(HoleConstants.holeElevFromLevel).Set(holeInfo.Zelev);
                 }
                 if (holeInfo.typeHoleForm == typeHoleByForm.round)
                 {
                     holeInfo.hole.LookupParameter(HoleConstants.holeOtmAxis).Set(holeInfo.Zelev);
-                    holeInfo.hole.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM).Set(0);
+                    holeInfo.hole.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM).Set(0.0);
                 }
 
             }

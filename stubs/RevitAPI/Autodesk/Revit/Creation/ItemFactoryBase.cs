@@ -65,6 +65,8 @@ namespace Autodesk.Revit.Creation
         // Настроек маршрутизации (routing preferences) в заглушке нет, поэтому соединительной муфты нет, как в Revit без неё
         public FamilyInstance NewUnionFitting(Connector connector1, Connector connector2) =>
             throw new Autodesk.Revit.Exceptions.InvalidOperationException("No union fitting is defined in the routing preferences.");
+        public FamilyInstance NewElbowFitting(Connector connector1, Connector connector2) =>
+            throw new Autodesk.Revit.Exceptions.InvalidOperationException("No elbow fitting is defined in the routing preferences.");
 
         public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane) =>
             geometryCurve is Arc ? (ModelCurve)new ModelArc(document, geometryCurve) { SketchPlane = sketchPlane } : new ModelLine(document, geometryCurve) { SketchPlane = sketchPlane };

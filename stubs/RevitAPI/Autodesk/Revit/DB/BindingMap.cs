@@ -15,7 +15,7 @@ namespace Autodesk.Revit.DB
         public int Size => items.Count;
         public bool IsEmpty => items.Count == 0;
         public bool Contains(Definition key) => items.Any(i => i.Key.Name == key.Name);
-        [IndexerName("Items")] public Binding this[Definition key] => get_Item(key);
+        public override Binding this[Definition key] => get_Item(key);
         public Binding get_Item(Definition key) => items.FirstOrDefault(i => i.Key.Name == key.Name).Value;
         public bool Insert(Definition key, Binding item) => !Contains(key) && ReInsert(key, item);
         public bool Insert(Definition key, Binding item, ForgeTypeId groupTypeId) => Insert(key, item);

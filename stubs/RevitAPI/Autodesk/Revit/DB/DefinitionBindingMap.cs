@@ -3,5 +3,6 @@ namespace Autodesk.Revit.DB
 {
     public abstract class DefinitionBindingMap
     {
+        [System.Runtime.CompilerServices.IndexerName("Items")] public abstract Binding this[Definition key] { get; }
     }
 }

@@ -74,7 +74,8 @@ namespace Autodesk.Revit.DB
             if (id == null) throw new Autodesk.Revit.Exceptions.ArgumentNullException("id");
             return elements.TryGetValue(id.Value, out Element e) ? e : null;
         }
-        public Element GetElement(string uniqueId) => elements.Values.FirstOrDefault(e => e.UniqueId == uniqueId);
+        // UniqueId сравнивается без учёта регистра (код хранит их в верхнем регистре)
+        public Element GetElement(string uniqueId) => elements.Values.FirstOrDefault(e => string.Equals(e.UniqueId, uniqueId, StringComparison.OrdinalIgnoreCase));
         public Element GetElement(Reference reference) => GetElement(reference.ElementId);
 
         // Элементы, которые удаляются вместе с данным (тип, вид-владелец, основа, уровень...)
@@ -94,6 +95,11 @@ namespace Autodesk.Revit.DB
             foreach (ElementId id in deleted) elements.Remove(id.Value);
             return deleted;
         }
+        // Неиспользуемые элементы (очистка модели): типы, от которых не зависит ни один элемент; пустой набор категорий - все
+        public ISet<ElementId> GetUnusedElements(ISet<ElementId> categories) =>
+            new HashSet<ElementId>(elements.Values.OfType<ElementType>()
+                .Where(t => (categories.Count == 0 || t.Category != null && categories.Contains(t.Category.Id)) && !elements.Values.Any(e => e != t && e.DependsOn(t.Id)))
+                .Select(t => t.Id));
         public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
         {
             List<ElementId> deleted = new List<ElementId>();
@@ -230,6 +236,14 @@ namespace Autodesk.Revit.DB
             ImportInstance i = new ImportInstance(this) { Name = Path.GetFileName(file), OwnerViewId = options.ThisViewOnly || pDBView is ViewDrafting ? pDBView.Id : ElementId.InvalidElementId };
             elementId = i.Id;
             return true;
+        }
+
+        // Изображение вида: файл на каждый вид набора (имя: путь - тип вида - имя вида), вид заглушка не рисует
+        public void ExportImage(ImageExportOptions options)
+        {
+            string ext = options.HLRandWFViewsFileType == ImageFileType.PNG ? ".png" : options.HLRandWFViewsFileType == ImageFileType.BMP ? ".bmp" : ".jpg";
+            foreach (View v in (options.ExportRange == ExportRange.SetOfViews ? options.views : new List<ElementId> { ActiveView.Id }).Select(GetElement).OfType<View>())
+                File.WriteAllBytes(options.FilePath + " - " + v.ViewType + " - " + v.Name + ext, new byte[0]);
         }
 
         public WorksetTable GetWorksetTable() => worksets ?? (worksets = new WorksetTable());

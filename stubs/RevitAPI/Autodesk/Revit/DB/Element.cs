@@ -64,6 +64,8 @@ namespace Autodesk.Revit.DB
         {
             Element copy = (Element)MemberwiseClone();
             copy.Document = document;
+            // своё положение: перенос копии не двигает оригинал
+            if (Location is LocationPoint lp) copy.Location = new LocationPoint(lp.Point, lp.Rotation);
             copy.parameters = new List<Parameter>();
             copy.joinAtEnd = (bool[])joinAtEnd.Clone();
             copy.voidCuts = new List<ElementId>();

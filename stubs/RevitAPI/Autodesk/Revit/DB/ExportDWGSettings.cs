@@ -8,5 +8,7 @@ namespace Autodesk.Revit.DB
         public DWGExportOptions GetDWGExportOptions() => options;
         public static ExportDWGSettings Create(Document document, string name) => new ExportDWGSettings(document) { Name = name };
         public static ExportDWGSettings Create(Document document, string name, DWGExportOptions options) => new ExportDWGSettings(document) { Name = name, options = options };
+        // Общие настройки AutoCAD (например, DXF): настройка DWG получает их видимость слоёв и версию по умолчанию
+        public static ExportDWGSettings Create(Document document, string name, ACADExportOptions options) => new ExportDWGSettings(document) { Name = name };
     }
 }

@@ -17,6 +17,9 @@ namespace Autodesk.Revit.DB
         public Room Room { get; set; }
         public Room FromRoom { get; set; }
         public Room ToRoom { get; set; }
+        // Помещения по обе стороны двери на стадии (в заглушке - одни на все стадии)
+        public Room get_FromRoom(Phase phase) => FromRoom;
+        public Room get_ToRoom(Phase phase) => ToRoom;
         public MEPModel MEPModel { get; set; }
         public bool Mirrored { get; set; }
         public bool FacingFlipped { get; private set; }

@@ -4,5 +4,13 @@ namespace Autodesk.Revit.DB
     public class FilledRegion : Element
     {
         public FilledRegion(Document document) : base(document) { }
+        System.Collections.Generic.IList<CurveLoop> boundaries = new System.Collections.Generic.List<CurveLoop>();
+        public System.Collections.Generic.IList<CurveLoop> GetBoundaries() => boundaries;
+        public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, System.Collections.Generic.IList<CurveLoop> boundaries)
+        {
+            FilledRegion region = new FilledRegion(document) { OwnerViewId = viewId, boundaries = boundaries };
+            region.ChangeTypeId(typeId);
+            return region;
+        }
     }
 }

@@ -5,5 +5,6 @@ namespace Autodesk.Revit.DB
     {
         public ImageType(Document document) : base(document) { }
         public string Path { get; set; } = "";
+        public static ImageType Create(Document document, ImageTypeOptions options) => new ImageType(document) { Path = options.Path, Name = System.IO.Path.GetFileName(options.Path) };
     }
 }

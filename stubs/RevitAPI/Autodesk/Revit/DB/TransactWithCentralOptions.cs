@@ -4,5 +4,6 @@ namespace Autodesk.Revit.DB
     public class TransactWithCentralOptions
     {
         ICentralLockedCallback callback;
+        public void SetLockCallback(ICentralLockedCallback lockCallback) => callback = lockCallback;
     }
 }

@@ -29,6 +29,7 @@ namespace Autodesk.Revit.DB
         public XYZ Origin { get; set; } = XYZ.Zero;
         public XYZ ViewDirection { get; set; } = XYZ.BasisZ;
         public XYZ UpDirection { get; set; } = XYZ.BasisY;
+        public XYZ RightDirection => UpDirection.CrossProduct(ViewDirection);
         public SketchPlane SketchPlane { get; set; }
         public SunAndShadowSettings SunAndShadowSettings { get; set; }
         public ViewCropRegionShapeManager GetCropRegionShapeManager() => cropManager ?? (cropManager = new ViewCropRegionShapeManager(this));
@@ -74,7 +75,7 @@ namespace Autodesk.Revit.DB
         public void DisableTemporaryViewMode(TemporaryViewMode mode) { isolated = null; temporaryHidden.Clear(); }
 
         // Видим ли элемент на виде (скрытие, изоляция)
-        internal bool Shows(Element e) =>
+        internal virtual bool Shows(Element e) =>
             !(e is ElementType) && (!e.ViewSpecific || e.OwnerViewId == Id) && !hidden.Contains(e.Id) && !temporaryHidden.Contains(e.Id) && (isolated == null || isolated.Contains(e.Id));
     }
 }

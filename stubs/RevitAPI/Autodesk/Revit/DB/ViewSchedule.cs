@@ -19,7 +19,8 @@ namespace Autodesk.Revit.DB
         public ScheduleDefinition Definition { get; private set; }
         public bool IsTitleblockRevisionSchedule { get; set; }
         public ElementId BodyTextTypeId { get; set; } = ElementId.InvalidElementId;
-        public bool IsDataOutOfDate => false;
+        // Данные спецификации в памяти всегда актуальны
+        public bool IsDataOutOfDate() => false;
         public void RefreshData() { }
         public TableData GetTableData() => new TableData(this);
         public string GetCellText(SectionType sectionType, int row, int column) => GetTableData().GetSectionData(sectionType).GetCellText(row, column);
@@ -50,6 +51,9 @@ namespace Autodesk.Revit.DB
             }
             return header;
         }
+
+        // Сборщик по спецификации даёт её элементы (с фильтрами спецификации)
+        internal override bool Shows(Element e) => Rows().Contains(e) && Definition.filters.All(f => f.Passes(Definition.GetField(f.FieldId).Find(e)));
 
         // Элементы категории спецификации (без типов)
         internal IEnumerable<Element> Rows() => Document.Elements.Where(e => !(e is ElementType) && !(e is View) && e.Category != null

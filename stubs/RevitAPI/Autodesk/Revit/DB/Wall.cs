@@ -18,5 +18,17 @@ namespace Autodesk.Revit.DB
             }
         }
         public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural) => new Wall(document, curve) { LevelId = levelId };
+        // Стена типа на уровне: зависимость снизу, смещение и неприсоединенная высота - параметрами, как у стен Revit
+        public static Wall Create(Document document, Curve curve, ElementId wallTypeId, ElementId levelId, double height, double offset, bool flip, bool structural)
+        {
+            Wall wall = new Wall(document, curve) { LevelId = levelId, Flipped = flip };
+            wall.ChangeTypeId(wallTypeId);
+            new Parameter(wall, BuiltInParameter.WALL_BASE_CONSTRAINT, StorageType.ElementId).Set(levelId);
+            new Parameter(wall, BuiltInParameter.WALL_BASE_OFFSET, StorageType.Double).Set(offset);
+            new Parameter(wall, BuiltInParameter.WALL_USER_HEIGHT_PARAM, StorageType.Double).Set(height);
+            new Parameter(wall, BuiltInParameter.CURVE_ELEM_LENGTH, StorageType.Double) { IsReadOnly = true }.value = curve.Length;
+            new Parameter(wall, BuiltInParameter.HOST_AREA_COMPUTED, StorageType.Double) { IsReadOnly = true }.value = curve.Length * height;
+            return wall;
+        }
     }
 }

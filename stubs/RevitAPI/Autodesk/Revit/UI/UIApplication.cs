@@ -12,6 +12,7 @@ namespace Autodesk.Revit.UI
         public UIApplication(Autodesk.Revit.ApplicationServices.Application application) { Application = application; current = this; }
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
         public UIDocument ActiveUIDocument { get; set; }
+        public AddInId ActiveAddInId { get; internal set; }
         public IntPtr MainWindowHandle => IntPtr.Zero;
         public event EventHandler<IdlingEventArgs> Idling;
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;

@@ -15,6 +15,8 @@ namespace Autodesk.Revit.UI
         {
             this.uiapp = uiapp;
             ActiveAddInId = activeAddInId;
+            // Команды надстройки потом выполняются от её имени
+            uiapp.ActiveAddInId = activeAddInId;
             ControlledApplication = new ControlledApplication(uiapp.Application);
         }
 

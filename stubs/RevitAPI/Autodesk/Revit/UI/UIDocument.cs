@@ -24,6 +24,11 @@ namespace Autodesk.Revit.UI
         }
         public bool SaveAndClose() { Document.Save(); return Document.Close(false); }
         public void UpdateAllOpenViews() { }
+        // Размещение экземпляров типа в точках из очереди указаний, пока пользователь не отменит (Esc)
+        public void PromptForFamilyInstancePlacement(FamilySymbol familySymbol)
+        {
+            while (true) new FamilyInstance(Document, familySymbol) { Location = new LocationPoint(Selection.PickPoint()) };
+        }
         public IList<UIView> GetOpenUIViews() => new List<UIView> { new UIView(ActiveView) };
     }
 }

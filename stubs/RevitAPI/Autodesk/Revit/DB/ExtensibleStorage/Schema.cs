@@ -19,6 +19,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public Field GetField(string fieldName) => fields.FirstOrDefault(f => f.FieldName == fieldName);
         public IList<Field> ListFields() => fields.ToList();
         public static Schema Lookup(Guid guid) => schemas.TryGetValue(guid, out Schema s) ? s : null;
+        public static IList<Schema> ListSchemas() => schemas.Values.ToList();
         internal static void Register(Schema schema) => schemas[schema.GUID] = schema;
         internal static void Unregister(Schema schema) => schemas.Remove(schema.GUID);
     }
