@@ -296,9 +296,9 @@ namespace MelreRa
 
 			RibbonPanel ribbonLic = application.CreateRibbonPanel(tabName, TR.GT("Лицензия"));
 
-			// This command class is in the Torrefen namespace, not MelreRa, yet it is still
-			// loaded from this assembly's path, so the type must exist inside this file.
-			PushButtonData licensePlg = new PushButtonData("CmdLicense", TR.GT("DorriTia\nлицензия"), path, "Torrefen.ShowLic");
+			// This command class is in the Torrefen namespace, not MelreRa, and is built once in
+			// the base assembly LannoVo.dll, so the button names that file.
+			PushButtonData licensePlg = new PushButtonData("CmdLicense", TR.GT("DorriTia\nлицензия"), typeof(Torrefen.ShowLic).Assembly.Location, "Torrefen.ShowLic");
             PushButton lic = ribbonLic.AddItem(licensePlg) as PushButton;
             lic.ToolTip = TR.GT("Лицензия DorriTia");
             lic.LargeImage = new BitmapImage(new Uri("pack://application:,,,/MelreRa;component/images/32/BS_Лицензия_32.png"));

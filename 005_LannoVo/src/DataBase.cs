@@ -75,7 +75,7 @@ namespace LannoVo
             {
                 { nameTableClash, common + "nameCheck NVARCHAR(400), numberNavis NVARCHAR(100), status NVARCHAR(100), point NVARCHAR(200), distance FLOAT, tolerance FLOAT, " +
                     "id1 NVARCHAR(50), id2 NVARCHAR(50), cat1 NVARCHAR(400), cat2 NVARCHAR(400), model1 NVARCHAR(1000), model2 NVARCHAR(1000), pathImage NVARCHAR(1000)" },
-                { nameTableStat, common + "nameCheck NVARCHAR(400), date DATETIME, count INT" },
+                { nameTableStat, common + "nameCheck NVARCHAR(400), [date] DATETIME, [count] INT" },
                 { nameTableJournal, common + "id1 NVARCHAR(50), id2 NVARCHAR(50), date NVARCHAR(50), nameUser NVARCHAR(200), comment NVARCHAR(MAX), typeStory NVARCHAR(50), images NVARCHAR(MAX)" },
                 { nameTableImages, common + "id1 NVARCHAR(50), id2 NVARCHAR(50), name NVARCHAR(200), image VARBINARY(MAX)" },
                 { nameTableDone, common + "id1 NVARCHAR(50), id2 NVARCHAR(50), date NVARCHAR(50), nameUser NVARCHAR(200), typeDone NVARCHAR(10)" },
@@ -150,7 +150,7 @@ namespace LannoVo
         /// </summary>
         public static List<ClashInfoStat> GetStatInfo(string cs, ref int error, string nameObject, List<string> checks)
         {
-            return Select(cs, ref error, "SELECT nameCheck, date, count FROM [" + nameTableStat + "] WHERE nameObject = @nameObject AND nameCheck IN (@list)", nameObject, checks)
+            return Select(cs, ref error, "SELECT nameCheck, [date], [count] FROM [" + nameTableStat + "] WHERE nameObject = @nameObject AND nameCheck IN (@list)", nameObject, checks)
                 .AsEnumerable().Select(r => new ClashInfoStat(r["nameCheck"].ToString(), Convert.ToDateTime(r["date"]), Convert.ToInt32(r["count"]))).ToList();
         }
 

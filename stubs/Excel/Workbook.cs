@@ -20,10 +20,12 @@ namespace Microsoft.Office.Interop.Excel
             foreach (Worksheet ws in Sheets.All)
             {
                 lines.Add("# " + ws.Name);
-                foreach (var row in System.Linq.Enumerable.GroupBy(ws.values, v => v.Key.Item1).OrderBy(g => g.Key))
+                // Все строки до последней заполненной, пустые тоже
+                int rows = ws.values.Count == 0 ? 0 : ws.values.Keys.Max(k => k.Item1);
+                for (int r = 1; r <= rows; r++)
                 {
-                    int last = row.Max(v => v.Key.Item2);
-                    lines.Add(string.Join("\t", System.Linq.Enumerable.Range(1, last).Select(c => ws.values.TryGetValue((row.Key, c), out object v) ? v?.ToString() : "")));
+                    int last = ws.values.Keys.Where(k => k.Item1 == r).Select(k => k.Item2).DefaultIfEmpty(0).Max();
+                    lines.Add(string.Join("\t", System.Linq.Enumerable.Range(1, last).Select(c => ws.values.TryGetValue((r, c), out object v) ? v?.ToString() : "")));
                 }
             }
             System.IO.File.WriteAllLines((string)Filename, lines);

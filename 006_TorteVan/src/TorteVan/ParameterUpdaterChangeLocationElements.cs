@@ -30,6 +30,8 @@ namespace ParameterUpdaterChangeLocationWalls
                 Element el = doc.GetElement(id);
                 // Перемычки (002) следуют за перенесенным проемом
                 if (el != null) FollowElements.MoveDependents(el);
+                // Высота от пола (004) с автопересчетом считается заново
+                if (el != null) HeightFromFloorHelper.Recalculate(el);
                 if (el == null || !HelperHoles.CheckIsFamilyHole(el)) continue;
                 HoleInfoClass holeInfo = new HoleInfoClass(el);
                 List<string> descriptions = GetDescriptions(holeInfo);

@@ -226,6 +226,8 @@ namespace Autodesk.Revit.DB
         public void Export(string folder, string name, NavisworksExportOptions options)
         {
             if (!OptionalFunctionalityUtils.IsNavisworksExporterAvailable()) throw new Autodesk.Revit.Exceptions.OptionalFunctionalityNotAvailableException("The Navisworks exporter is not installed.");
+            // модель в формате NWC заглушка не строит: пустой файл
+            File.WriteAllText(Path.Combine(folder, name + ".nwc"), "");
         }
 
         // Импорт DWG: экземпляр импорта с именем файла на виде

@@ -3,7 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public static class OptionalFunctionalityUtils
     {
-        // Экспортёра Navisworks в заглушке нет
-        public static bool IsNavisworksExporterAvailable() => false;
+        // Экспортёр Navisworks есть: он пишет пустой файл .nwc (Document.Export)
+        public static bool IsNavisworksExporterAvailable() => true;
     }
 }

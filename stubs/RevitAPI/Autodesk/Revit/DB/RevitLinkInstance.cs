@@ -15,6 +15,7 @@ namespace Autodesk.Revit.DB
         {
             RevitLinkInstance i = new RevitLinkInstance(document, null) { Name = document.GetElement(revitLinkTypeId).Name };
             i.ChangeTypeId(revitLinkTypeId);
+            new Parameter(i, BuiltInParameter.ELEM_PARTITION_PARAM, StorageType.Integer);
             return i;
         }
     }

@@ -15,6 +15,8 @@ namespace Autodesk.Revit.DB
         {
             string file = ModelPathUtils.ConvertModelPathToUserVisiblePath(path);
             RevitLinkType t = new RevitLinkType(document) { Name = System.IO.Path.GetFileName(file.Replace('\\', '/')), Path = path };
+            // рабочий набор связи (Id набора числом)
+            new Parameter(t, BuiltInParameter.ELEM_PARTITION_PARAM, StorageType.Integer);
             return new LinkLoadResult { ElementId = t.Id };
         }
         public void Unload(ISaveSharedCoordinatesCallback callback) => IsLoaded = false;

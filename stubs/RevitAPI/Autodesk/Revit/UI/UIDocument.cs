@@ -27,7 +27,11 @@ namespace Autodesk.Revit.UI
         // Размещение экземпляров типа в точках из очереди указаний, пока пользователь не отменит (Esc)
         public void PromptForFamilyInstancePlacement(FamilySymbol familySymbol)
         {
-            while (true) new FamilyInstance(Document, familySymbol) { Location = new LocationPoint(Selection.PickPoint()) };
+            while (true)
+            {
+                XYZ point = Selection.PickPoint();
+                new FamilyInstance(Document, familySymbol) { Location = new LocationPoint(point) };
+            }
         }
         public IList<UIView> GetOpenUIViews() => new List<UIView> { new UIView(ActiveView) };
     }

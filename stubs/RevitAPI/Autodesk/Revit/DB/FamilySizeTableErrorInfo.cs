@@ -1,0 +1,7 @@
+// Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.FamilySizeTableErrorInfo.
+namespace Autodesk.Revit.DB
+{
+    public class FamilySizeTableErrorInfo
+    {
+    }
+}
