@@ -53,9 +53,9 @@ namespace SolraTro.Tests
             {
                 System.Windows.Forms.Control cbx = f.Controls.Find("cbxLan", true)[0];
                 cbx.Text = "English";
-                Assert.Equal("EN", new HT().GetLan());
+                Assert.Equal("EN", new Torrefen.HT().GetLan());
                 cbx.Text = "Русский";
-                Assert.Equal("RU", new HT().GetLan());
+                Assert.Equal("RU", new Torrefen.HT().GetLan());
             }
         }
 
@@ -89,8 +89,8 @@ namespace SolraTro.Tests
         [Fact]
         public void ExportLookup_SizeTableWrittenToWorkbook()
         {
-            Document doc = new Document(app, "", true);
-            doc.OwnerFamily = new Family(doc) { Name = "Болт" };
+            Document project = new Document(app);
+            Document doc = project.EditFamily(new Family(project) { Name = "Болт" });
             string csv = Path.Combine(folder, "Размеры.csv");
             File.WriteAllLines(csv, new[] { "Марка,d##length##millimeters", "М10,10", "М12,12" });
             FamilySizeTableManager.CreateFamilySizeTableManager(doc, doc.OwnerFamily.Id);
