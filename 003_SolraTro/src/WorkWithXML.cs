@@ -5,8 +5,8 @@ using System.Collections.Generic;
 namespace SolraTro
 {
     /// <summary>
-    /// XmlSerializer needs the public parameterless constructors. Lists missing from the file come
-    /// back as null, not empty, and callers read ListChecks.Count without a null check.
+    /// XmlSerializer needs the public parameterless constructors. The lists start empty, so a new
+    /// file (or one without a list) reads back with empty lists, as callers expect.
     /// </summary>
     [System.Serializable]
     public class ModelChecksDorriTia
@@ -17,6 +17,9 @@ namespace SolraTro
 
         public ModelChecksDorriTia()
         {
+            ListFilters = new List<RowFilterClass>();
+            ListConditions = new List<RowFilterClass>();
+            ListChecks = new List<CheckInfo>();
         }
     }
 

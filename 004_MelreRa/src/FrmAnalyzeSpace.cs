@@ -334,7 +334,7 @@ namespace MelreRa
                     if (roomArea > 0)
                     {
                         LocationPoint LinkLocation = Link.Location as LocationPoint;//Точка помещения
-                        Transform LinkTransform = ArLink.GetTotalTransform().Inverse;//Трансформация точки
+                        Transform LinkTransform = ArLink.GetTotalTransform();//Трансформация точки из связи в модель
                         XYZ newPoint = LinkTransform.OfPoint(LinkLocation.Point);//Трансформация точки  в новую точку
                         // The point is raised by one internal unit (one foot) before the space
                         // lookup. The lookup uses the phase chosen for the current model, not the

@@ -60,7 +60,7 @@ namespace MelreRa
                 foreach (var kind in kinds)
                 {
                     FamilySymbol symbol = HelperStandSleeves.GetSymbol(doc, kind.fam, "");
-                    if (symbol == null || symbol.Category == null) continue;
+                    if (symbol == null || symbol.Category == null || !new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Any(x => x.Symbol?.FamilyName == kind.fam)) continue;
                     if (names.Contains(name + kind.suffix))
                     {
                         MessageBox.Show(TR.GT("В проекте уже существует спецификация с именем ") + name + kind.suffix + TR.GT("! Задайте другое имя спецификации"));

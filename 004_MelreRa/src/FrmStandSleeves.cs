@@ -415,6 +415,8 @@ namespace MelreRa
         private void btnCheck1_Click(object sender, EventArgs e)
         {
             var ls = HelperChecksSleeves.GetSleevesBadPosition(this);
+            // null - в настройках не выбрано ни одной проверки (сообщение уже показано)
+            if (ls == null) return;
 
             // An empty result only shows a message; no selection is started.
             if (ls.Count > 0)

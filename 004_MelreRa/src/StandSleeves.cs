@@ -214,6 +214,7 @@ namespace MelreRa
                     double b0 = pts.Min(p => p.DotProduct(per)), b1 = pts.Max(p => p.DotProduct(per));
                     double z0 = pts.Min(p => p.Z), z1 = pts.Max(p => p.Z);
                     XYZ center = dir * ((a0 + a1) / 2) + per * ((b0 + b1) / 2) + new XYZ(0, 0, (z0 + z1) / 2);
+                    if (!first.sleeve.Symbol.IsActive) first.sleeve.Symbol.Activate();
                     FamilyInstance fi = doc.Create.NewFamilyInstance(center, first.sleeve.Symbol, Autodesk.Revit.DB.Structure.StructuralType.NonStructural);
                     double angle = XYZ.BasisY.AngleOnPlaneTo(dir, XYZ.BasisZ);
                     if (Math.Abs(angle) > 1e-9)

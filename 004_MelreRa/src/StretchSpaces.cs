@@ -78,8 +78,9 @@ namespace MelreRa
             {
                 if (!(space.Location is LocationPoint lp) || !(doc.GetElement(space.LevelId) is Level level)) continue;
                 XYZ delta = new XYZ(0, 0, 0.001 / 0.3048);
+                //лучи из точки на 1 мм выше уровня: вниз - до перекрытия, вверх - до следующего
                 ReferenceWithContext down = ri.FindNearest(lp.Point + delta, -XYZ.BasisZ);
-                ReferenceWithContext up = ri.FindNearest(lp.Point - delta, XYZ.BasisZ);
+                ReferenceWithContext up = ri.FindNearest(lp.Point + delta, XYZ.BasisZ);
                 if (down != null) space.get_Parameter(BuiltInParameter.ROOM_LOWER_OFFSET)?.Set(down.GetReference().GlobalPoint.Z - level.ProjectElevation);
                 if (up != null) space.get_Parameter(BuiltInParameter.ROOM_UPPER_OFFSET)?.Set(up.GetReference().GlobalPoint.Z - level.ProjectElevation);
                 if (down != null || up != null) count++;

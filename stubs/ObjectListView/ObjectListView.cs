@@ -2,12 +2,11 @@
 // колонки OLVColumn читают их свойства; ячейка правится по щелчку (TextBox или редактор из CellEditStarting)
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace BrightIdeasSoftware
 {
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, System.ComponentModel.ISupportInitialize
     {
         public enum CellEditActivateMode { None, SingleClick, DoubleClick }
         public CellEditActivateMode CellEditActivation { get; set; }
@@ -54,6 +53,10 @@ namespace BrightIdeasSoftware
         }
 
         public void RefreshObject(object rowObject) => BuildList();
+
+        // Настройка из дизайнера: список строится после неё
+        public void BeginInit() { }
+        public void EndInit() => BuildList();
 
         public object SelectedObject
         {

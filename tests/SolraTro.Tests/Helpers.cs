@@ -41,7 +41,13 @@ namespace SolraTro.Tests
         /// <summary>
         /// Обработчик (или другой закрытый метод) команды; тексты показанных за это время сообщений
         /// </summary>
-        public static List<string> Call(object o, string method, params object[] args)
+        public static List<string> Call(object o, string method, params object[] args) =>
+            Messages(() => o.GetType().GetMethod(method, All).Invoke(o, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args));
+
+        /// <summary>
+        /// Тексты сообщений (MessageBox), показанных за время действия; каждое закрывается
+        /// </summary>
+        public static List<string> Messages(Action action)
         {
             List<string> messages = new List<string>();
             Timer timer = new Timer { Interval = 100 };
@@ -56,7 +62,7 @@ namespace SolraTro.Tests
             timer.Start();
             try
             {
-                o.GetType().GetMethod(method, All).Invoke(o, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+                action();
             }
             catch (TargetInvocationException ex)
             {
@@ -68,5 +74,7 @@ namespace SolraTro.Tests
             }
             return messages;
         }
+
+        public static object Get(object o, string field) => o.GetType().GetField(field, All).GetValue(o);
     }
 }

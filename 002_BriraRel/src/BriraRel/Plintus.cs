@@ -252,7 +252,7 @@ namespace BriraRel
                 {
                     if (parName == null || string.IsNullOrEmpty(parName))
                     {
-                        r.LookupParameter(parameterLengthPlintus).Set(0);
+                        r.LookupParameter(parameterLengthPlintus).Set(0.0);
                         continue;
                     }
 

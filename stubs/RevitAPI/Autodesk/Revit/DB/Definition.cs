@@ -9,6 +9,7 @@ namespace Autodesk.Revit.DB
         public ForgeTypeId GetDataType() => dataType;
         public ForgeTypeId GetGroupTypeId() => GroupTypeId ?? new ForgeTypeId();
         public ForgeTypeId GroupTypeId { get; set; }
-        public BuiltInParameterGroup ParameterGroup { get; set; } = BuiltInParameterGroup.INVALID;
+        // Группа по старому перечислению - та же группа, что GroupTypeId
+        public BuiltInParameterGroup ParameterGroup { get => ParameterUtils.GetBuiltInParameterGroup(GroupTypeId); set => GroupTypeId = ParameterUtils.GetParameterGroupTypeId(value); }
     }
 }

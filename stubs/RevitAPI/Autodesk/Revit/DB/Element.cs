@@ -66,6 +66,7 @@ namespace Autodesk.Revit.DB
             copy.Document = document;
             // своё положение: перенос копии не двигает оригинал
             if (Location is LocationPoint lp) copy.Location = new LocationPoint(lp.Point, lp.Rotation);
+            if (Location is LocationCurve lc) copy.Location = new LocationCurve(lc.Curve);
             copy.parameters = new List<Parameter>();
             copy.joinAtEnd = (bool[])joinAtEnd.Clone();
             copy.voidCuts = new List<ElementId>();

@@ -39,13 +39,17 @@ namespace Autodesk.Revit.DB
             parameters.Add(p);
             return p;
         }
-        public FamilyParameter AddParameter(ExternalDefinition familyDefinition, ForgeTypeId groupTypeId, bool isInstance) => Add(familyDefinition, isInstance, familyDefinition.GUID);
-        public FamilyParameter AddParameter(ExternalDefinition familyDefinition, BuiltInParameterGroup parameterGroup, bool isInstance) => Add(familyDefinition, isInstance, familyDefinition.GUID);
+        // Общий параметр в семействе: внутреннее определение (имя, тип, группа) и GUID из файла
+        public FamilyParameter AddParameter(ExternalDefinition familyDefinition, ForgeTypeId groupTypeId, bool isInstance) =>
+            Add(new InternalDefinition(familyDefinition.Name, familyDefinition.GetDataType()) { GroupTypeId = groupTypeId }, isInstance, familyDefinition.GUID);
+        public FamilyParameter AddParameter(ExternalDefinition familyDefinition, BuiltInParameterGroup parameterGroup, bool isInstance) =>
+            AddParameter(familyDefinition, ParameterUtils.GetParameterGroupTypeId(parameterGroup), isInstance);
         public FamilyParameter AddParameter(string parameterName, ForgeTypeId groupTypeId, ForgeTypeId specTypeId, bool isInstance) =>
             Add(new InternalDefinition(parameterName, specTypeId) { GroupTypeId = groupTypeId }, isInstance, Guid.Empty);
         public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, ExternalDefinition familyDefinition, ForgeTypeId groupTypeId, bool isInstance)
         {
-            currentParameter.Definition = familyDefinition; currentParameter.GUID = familyDefinition.GUID; currentParameter.IsInstance = isInstance;
+            currentParameter.Definition = new InternalDefinition(familyDefinition.Name, familyDefinition.GetDataType()) { GroupTypeId = groupTypeId };
+            currentParameter.GUID = familyDefinition.GUID; currentParameter.IsInstance = isInstance;
             return currentParameter;
         }
         public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, string parameterName, ForgeTypeId groupTypeId, bool isInstance)

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Mechanical;
+using Autodesk.Revit.DB.Plumbing;
+using DorriTia_Библиотека;
+using Xunit;
+
+namespace MelreRa.Tests
+{
+    /// <summary>
+    /// Моделирование и утилиты: обход, групповая трассировка, поворот по трубе, высота от пола,
+    /// элемент на потолок, зеркальные элементы, настройки
+    /// </summary>
+    public class GeometryTests
+    {
+        readonly Document doc = new Document();
+        readonly View3D view;
+        readonly FamilySymbol symbol;
+
+        public GeometryTests()
+        {
+            view = new View3D(doc) { Name = "3D" };
+            H.Box(new Floor(doc), new XYZ(-50, -50, -1), new XYZ(50, 50, 0));
+            H.Box(new Floor(doc), new XYZ(-50, -50, 10), new XYZ(50, 50, 11));
+            Family fam = new Family(doc) { Name = "Светильник", FamilyCategory = Category.GetCategory(doc, BuiltInCategory.OST_LightingFixtures) };
+            symbol = new FamilySymbol(doc, fam) { Name = "Тип" };
+        }
+
+        FamilyInstance Instance(XYZ p, double h = 1)
+        {
+            FamilyInstance fi = new FamilyInstance(doc, symbol) { Location = new LocationPoint(p) };
+            fi.BoundingBox = new BoundingBoxXYZ { Min = p - new XYZ(0.5, 0.5, 0), Max = p + new XYZ(0.5, 0.5, h) };
+            return fi;
+        }
+
+        [Fact]
+        public void AvoidMEP_RaisesCrossingPartWithSlopes()
+        {
+            Pipe pipe = H.Curve<Pipe>(doc, new XYZ(0, 0, 5), new XYZ(20, 0, 5), 0.2);
+            Duct duct = H.Curve<Duct>(doc, new XYZ(10, -5, 5), new XYZ(10, 5, 5), 0, 1, 0.5);
+            string error = "";
+            List<MEPCurve> parts = AvoidMEP.Detour(doc, pipe, duct, true, true, true, 2, 0.5, 0, 45, ref error);
+            List<Line> lines = parts.Select(x => (Line)((LocationCurve)x.Location).Curve).ToList();
+            XYZ[] ends = { new XYZ(0, 0, 5), new XYZ(7, 0, 5), new XYZ(9, 0, 7), new XYZ(11, 0, 7), new XYZ(13, 0, 5), new XYZ(20, 0, 5) };
+            Assert.Equal(5, lines.Count);
+            for (int i = 0; i < 5; i++)
+                Assert.True(lines[i].GetEndPoint(0).IsAlmostEqualTo(ends[i]) && lines[i].GetEndPoint(1).IsAlmostEqualTo(ends[i + 1]), "участок " + i);
+        }
+
+        [Fact]
+        public void AvoidMEP_ParallelOrShortCommunsAreRefused()
+        {
+            Pipe pipe = H.Curve<Pipe>(doc, new XYZ(0, 0, 5), new XYZ(20, 0, 5), 0.2);
+            string error = "";
+            Assert.Null(AvoidMEP.Detour(doc, pipe, H.Curve<Pipe>(doc, new XYZ(0, 3, 5), new XYZ(20, 3, 5), 0.2), true, true, true, 2, 0.5, 0, 45, ref error));
+            Assert.Equal("Коммуникации не пересекаются в плане", error);
+            Assert.Null(AvoidMEP.Detour(doc, pipe, H.Curve<Pipe>(doc, new XYZ(1, -5, 5), new XYZ(1, 5, 5), 0.2), true, true, true, 2, 0.5, 0, 45, ref error));
+            Assert.Equal("Недостаточная длина коммуникации для обхода", error);
+            Assert.Equal(new XYZ(20, 0, 5).X, ((LocationCurve)pipe.Location).Curve.GetEndPoint(1).X);
+        }
+
+        [Fact]
+        public void LengthenCommun_NearEndsMovedToThePointAcrossTheGroup()
+        {
+            Pipe a = H.Curve<Pipe>(doc, new XYZ(0, 0, 3), new XYZ(10, 0, 3), 0.1), b = H.Curve<Pipe>(doc, new XYZ(8, 1, 3), new XYZ(2, 1, 3), 0.1);
+            Assert.Equal(2, LengthenCommun.Lengthen(new List<MEPCurve> { a, b }, new XYZ(15, 3, 0)));
+            Assert.True(((LocationCurve)a.Location).Curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(15, 0, 3)));
+            Assert.True(((LocationCurve)b.Location).Curve.GetEndPoint(0).IsAlmostEqualTo(new XYZ(15, 1, 3)));
+            Assert.True(((LocationCurve)b.Location).Curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(2, 1, 3)));
+        }
+
+        [Fact]
+        public void RorateElemByPipe_FacingTurnedAlongPipeTheShortWay()
+        {
+            FamilyInstance fi = Instance(new XYZ(1, 1, 0));
+            Assert.Equal(1, RorateElemByPipe.Rotate(doc, Line.CreateBound(XYZ.Zero, new XYZ(-5, 0, 0)), new List<Element> { fi }));
+            Assert.True(fi.FacingOrientation.IsAlmostEqualTo(XYZ.BasisX) || fi.FacingOrientation.IsAlmostEqualTo(-XYZ.BasisX));
+            Assert.Equal(Math.PI / 2, Math.Abs(((LocationPoint)fi.Location).Rotation), 6);
+        }
+
+        [Fact]
+        public void HeightFromFloor_DistancesWrittenAndRecalculatedAfterMove()
+        {
+            FamilyInstance fi = Instance(new XYZ(0, 0, 2));
+            new Parameter(fi, "До пола", StorageType.Double);
+            new Parameter(fi, "До потолка", StorageType.Double);
+            List<BuiltInCategory> floors = new List<BuiltInCategory> { BuiltInCategory.OST_Floors };
+            Assert.Equal(1, HeightFromFloor.Run(doc, new List<ElementInfoHeightFromFloor> { new ElementInfoHeightFromFloor(fi) }, view, floors, 4, "До пола", "До потолка", "", "", true));
+            Assert.Equal(new[] { 2.0, 7.0 }, new[] { fi.LookupParameter("До пола").AsDouble(), fi.LookupParameter("До потолка").AsDouble() });
+            fi.Location = new LocationPoint(new XYZ(0, 0, 4));
+            fi.BoundingBox = new BoundingBoxXYZ { Min = new XYZ(-0.5, -0.5, 4), Max = new XYZ(0.5, 0.5, 5) };
+            HeightFromFloorHelper.Recalculate(fi);
+            Assert.Equal(new[] { 4.0, 5.0 }, new[] { fi.LookupParameter("До пола").AsDouble(), fi.LookupParameter("До потолка").AsDouble() });
+        }
+
+        [Fact]
+        public void ElementOnCeiling_TopOfElementMovedUnderCeilingMinusOffset()
+        {
+            FamilyInstance fi = Instance(new XYZ(0, 0, 2));
+            new Parameter(fi, BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM, StorageType.Double).Set(2.0);
+            ElementOnCeiling cmd = new ElementOnCeiling();
+            FrmElementOnCeiling f = new FrmElementOnCeiling(doc);
+            f.tbxSmeschenie.Text = "100";
+            f.chbx1.Checked = true;
+            f.rbtCeiling.Checked = true;
+            f.rbt2.Checked = true;
+            H.Set(H.Set(H.Set(cmd, "doc", doc), "f1", f), "ElementsSelection", new List<Element> { fi });
+            H.Call(cmd, "Ok_Click");
+            Assert.Equal(2.0 + 7 - 100 * H.mm, fi.get_Parameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM).AsDouble(), 6);
+        }
+
+        [Fact]
+        public void CheckMirrosElements_SelectsOnlyMirroredOfCheckedCategories()
+        {
+            FamilyInstance a = Instance(XYZ.Zero), b = Instance(XYZ.Zero);
+            b.Mirrored = true;
+            string name = symbol.Category.Name;
+            CheckMirrosElements cmd = new CheckMirrosElements();
+            FrmCheckMirrosElements f = new FrmCheckMirrosElements(new List<string> { name });
+            f.cbxl1.SetItemChecked(0, true);
+            f.rbt1.Checked = true;
+            Autodesk.Revit.UI.UIDocument uidoc = H.UiApp(doc).ActiveUIDocument;
+            H.Set(H.Set(H.Set(H.Set(cmd, "doc", doc), "uidoc", uidoc), "f1", f), "dict", new Dictionary<BuiltInCategory, string> { { BuiltInCategory.OST_LightingFixtures, name } });
+            H.Call(cmd, "Ok_Click");
+            Assert.Equal(new[] { b.Id }, uidoc.Selection.GetElementIds());
+        }
+
+        [Fact]
+        public void IOSSetting_WritesTheKeysTheCommandsRead()
+        {
+            new Parameter(new Pipe(doc), "Фильтр", StorageType.String);
+            FrmIOSSetting f = new FrmIOSSetting(doc);
+            f.tp1cbx1.Text = "Фильтр";
+            f.nud1.Value = 2;
+            f.tp3cbx[10].Text = "Краткое";
+            f.Show();
+            f.Close();
+            GARDELIX.Config c = new GARDELIX.Config("");
+            Assert.Equal(new[] { "Фильтр", "2", "Краткое", "Нет" },
+                new[] { c.Read("FrmSettingIOStp1cbx1Text"), c.Read("FrmSettingIOStp2nud1"), c.Read("FrmSettingtp3cbx11"), c.Read("FrmSettingtp3chbxSetParBSSuspension") });
+        }
+
+        [Fact]
+        public void AvoidMEP_OutermostEdgesOfAGroupForSuspensions()
+        {
+            List<Curve> edges = new[] { 0.5, -2, 3, 1 }.Select(y => (Curve)Line.CreateBound(new XYZ(0, y, 0), new XYZ(10, y, 0))).ToList();
+            List<Line> outer = new AvoidMEP().getKrainieLines(edges, new List<Curve> { Line.CreateBound(XYZ.Zero, new XYZ(12, 0, 0)) });
+            Assert.Equal(new[] { -2.0, 3.0 }, outer.Select(x => x.GetEndPoint(0).Y));
+            Assert.Empty(new AvoidMEP().getKrainieLines(edges.Take(1).ToList(), new List<Curve> { edges[0] }));
+        }
+    }
+}
