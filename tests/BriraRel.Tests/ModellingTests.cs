@@ -82,7 +82,7 @@ namespace BriraRel.Tests
             string doors = Category.GetCategory(doc, BuiltInCategory.OST_Doors).Name;
             CheckMirrosElements cmd = Set(Set(new CheckMirrosElements(), "doc", doc), "uidoc", uiapp.ActiveUIDocument);
             Set(cmd, "dict", new Dictionary<BuiltInCategory, string> { { BuiltInCategory.OST_Doors, doors }, { BuiltInCategory.OST_Windows, "Окна" } });
-            FrmCheckMirrosElements f1 = new FrmCheckMirrosElements(new List<string> { doors, "Окна" });
+            DorriTia_Библиотека.FrmCheckMirrosElements f1 = new DorriTia_Библиотека.FrmCheckMirrosElements(new List<string> { doors, "Окна" });
             Set(cmd, "f1", f1);
             f1.cbxl1.SetItemChecked(0, true);
             f1.rbt1.Checked = true;

@@ -175,6 +175,8 @@ namespace BriraRel
                 }
                 if (el.GetParameters(LayersLangHelp.GetNamePar("Количество строк", lng)).Count != 0)
                     el.LookupParameter(LayersLangHelp.GetNamePar("Количество строк", lng)).Set(j);
+                // Revit ставит экземпляры только активного типа, а новый тип еще не активен
+                (el as FamilySymbol).Activate();
                 FamilyInstance fi = doc.Create.NewFamilyInstance(P1, el as FamilySymbol, doc.ActiveView);
                 // The document is regenerated so the new instance's parameters reflect the type
                 // values just set before they are read or changed.

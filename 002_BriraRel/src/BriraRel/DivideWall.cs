@@ -71,7 +71,8 @@ namespace BriraRel
         /// </summary>
         public static List<Wall> Divide(Document doc, Wall wall)
         {
-            IList<CompoundStructureLayer> layers = wall.WallType.GetCompoundStructure().GetLayers();
+            WallType wallType = wall.WallType;
+            IList<CompoundStructureLayer> layers = wallType.GetCompoundStructure().GetLayers();
             int main = layers.IndexOf(layers.FirstOrDefault(x => x.Function == MaterialFunctionAssignment.Structure) ?? layers.OrderByDescending(x => x.Width).First());
             Curve curve = ((LocationCurve)wall.Location).Curve;
             double total = layers.Sum(x => x.Width);
@@ -86,7 +87,7 @@ namespace BriraRel
                 // смещение оси слоя от оси стены в сторону наружной грани
                 XYZ move = orientation * (total / 2 - start - layers[i].Width / 2);
                 start += layers[i].Width;
-                WallType type = GetLayerType(doc, wall.WallType, layers[i]);
+                WallType type = GetLayerType(doc, wallType, layers[i]);
                 Wall layerWall;
                 if (i == main)
                 {

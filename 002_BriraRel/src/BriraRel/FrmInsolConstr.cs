@@ -25,10 +25,11 @@ namespace BriraRel
     {
         public Document doc;
         /// <summary>
-        /// Must be assigned before the form is constructed, because the constructor builds the tree
-        /// by iterating this array.
+        /// Categories of the shading constructions; the constructor builds the tree by iterating
+        /// this array.
         /// </summary>
-        public static BuiltInCategory[] structuralCategories;
+        public static BuiltInCategory[] structuralCategories = { BuiltInCategory.OST_Walls, BuiltInCategory.OST_Floors, BuiltInCategory.OST_Roofs, BuiltInCategory.OST_Columns,
+            BuiltInCategory.OST_StructuralColumns, BuiltInCategory.OST_StructuralFraming, BuiltInCategory.OST_GenericModel, BuiltInCategory.OST_Mass };
         public Button btnOk;
         private TreeView treeConstructions;
         private Label label1;

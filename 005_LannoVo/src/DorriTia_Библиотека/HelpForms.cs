@@ -406,19 +406,21 @@ namespace DorriTia_Библиотека
         }
 
         /// <summary>
-        /// Отмеченные узлы (полные пути через ###)
+        /// Отмеченные узлы: пути "родитель->узел" через ";" (так их читает, например, HelperCalculateSun.Parse в 002)
         /// </summary>
         public static string SaveTreeViewState(TreeView tv)
         {
-            return string.Join("###", GetAllNodes(tv).Where(n => n.Checked).Select(n => n.FullPath));
+            return string.Join(";", GetAllNodes(tv).Where(n => n.Checked).Select(NodePath));
         }
 
         public static void LoadTreeViewState(TreeView tv, string state)
         {
-            List<string> paths = state.Split(new[] { "###" }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            List<string> paths = state.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             foreach (TreeNode n in GetAllNodes(tv))
-                n.Checked = paths.Contains(n.FullPath);
+                n.Checked = paths.Contains(NodePath(n));
         }
+
+        static string NodePath(TreeNode n) => n.Parent == null ? n.Text : NodePath(n.Parent) + "->" + n.Text;
 
         #endregion
     }

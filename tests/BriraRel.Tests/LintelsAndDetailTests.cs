@@ -1,0 +1,172 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.ExtensibleStorage;
+using Xunit;
+using static BriraRel.Tests.H;
+using View = Autodesk.Revit.DB.View;
+
+namespace BriraRel.Tests
+{
+    /// <summary>
+    /// Перемычки (сборные ж/б, масса, ведомость) и оформление (изображение из легенды, размеры по линии, флажок)
+    /// </summary>
+    public class LintelsAndDetailTests
+    {
+        readonly Document doc = new Document();
+        readonly Level level;
+
+        public LintelsAndDetailTests()
+        {
+            level = Level.Create(doc, 0);
+        }
+
+        FamilySymbol Symbol(BuiltInCategory bic, string family, string type)
+        {
+            Family f = new FilteredElementCollector(doc).OfClass(typeof(Family)).Cast<Family>().FirstOrDefault(x => x.Name == family)
+                ?? new Family(doc) { Name = family, FamilyCategory = Category.GetCategory(doc, bic) };
+            return new FamilySymbol(doc, f) { Name = type };
+        }
+
+        [Fact]
+        public void CmdLintels_PrecastSetOverDoorWithCatalogMassFollowsMovedDoor()
+        {
+            Config("FrmSettingtp5cbx5", "Масса");
+            FamilySymbol rc = Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка сборная", "Набор");
+            for (int i = 1; i <= 5; i++) Par(rc, "ТипПеремычки" + i, StorageType.ElementId, ElementId.InvalidElementId);
+            for (int i = 2; i <= 5; i++) Par(rc, "Перемычка" + i, StorageType.Integer, 0);
+            Par(rc, "Масса", StorageType.Double, 0.0);
+            FamilySymbol pb10 = Symbol(BuiltInCategory.OST_GenericModel, "BS_ЖБ перемычка", "2ПБ 10-1"), pb13 = Symbol(BuiltInCategory.OST_GenericModel, "BS_ЖБ перемычка", "2ПБ 13-1");
+            FamilyInstance door = new FamilyInstance(doc, Symbol(BuiltInCategory.OST_Doors, "Дверь", "900")) { Location = new LocationPoint(new XYZ(1, 2, 0)), LevelId = level.Id };
+            Par(door.Symbol, BuiltInParameter.DOOR_WIDTH, StorageType.Double, 900 * mm);
+            FrmSbLintels f1 = new FrmSbLintels(UiApp(doc).ActiveUIDocument, doc, new List<Element> { door });
+            Assert.Equal(new object[] { "", "2ПБ 10-1", "2ПБ 13-1" }, Get<ComboBox>(f1, "cbx1").Items.Cast<object>());
+
+            FamilySymbol set = f1.CreateSetType(rc, new List<string> { "2ПБ 10-1", "2ПБ 13-1" });
+            set.Activate();
+            FamilyInstance lintel = f1.CreateLintel(door, set);
+
+            Assert.Equal("2ПБ 10-1 + 2ПБ 13-1", set.Name);
+            Assert.Equal(new[] { pb10.Id, pb13.Id, ElementId.InvalidElementId }, new[] { 1, 2, 3 }.Select(i => set.LookupParameter("ТипПеремычки" + i).AsElementId()));
+            Assert.Equal(new[] { 1, 0 }, new[] { 2, 3 }.Select(i => set.LookupParameter("Перемычка" + i).AsInteger()));
+            ConstantSbLintels.SetValues();
+            double mass = new[] { "2ПБ 10-1", "2ПБ 13-1" }.Sum(x => double.Parse(ConstantSbLintels.ListMassa[ConstantSbLintels.ListNames.IndexOf(x)], CultureInfo.InvariantCulture));
+            Assert.Equal(mass, set.LookupParameter("Масса").AsDouble(), 6);
+            Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(1, 2, 0)));
+
+            // перемычка следует за перенесенным проемом (так ее переносит обновитель ParameterUpdaterChangeLocationElements)
+            ElementTransformUtils.MoveElement(doc, door.Id, new XYZ(3, 0, 0));
+            DorriTia_Библиотека.FollowElements.MoveDependents(door);
+            Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(4, 2, 0)));
+        }
+
+        [Fact]
+        public void CmdScheduleLintels_UpdateWeightSumsPartsOfSteelLintels()
+        {
+            Config("FrmSettingtp5cbx5", "Масса");
+            FamilySymbol steel = Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка металлическая", "Перемычка");
+            FamilyInstance lintel = new FamilyInstance(doc, steel) { Location = new LocationPoint(XYZ.Zero) };
+            Par(lintel, "Масса", StorageType.Double, 0.0);
+            foreach (double m in new[] { 12.5, 7.25 })
+            {
+                FamilyInstance part = new FamilyInstance(doc, Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка_Уголок", "63х5")) { SuperComponent = lintel };
+                Par(part, "Масса", StorageType.Double, m);
+            }
+            var uiapp = UiApp(doc);
+            FrmCreateScheduleLintel f = new FrmCreateScheduleLintel(uiapp.ActiveUIDocument, doc, uiapp);
+
+            Run(() => typeof(FrmCreateScheduleLintel).GetMethod("btnUpdateWeight_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, System.EventArgs.Empty }));
+
+            Assert.Equal(19.75, lintel.LookupParameter("Масса").AsDouble(), 6);
+        }
+
+        [Fact]
+        public void VedomostLintels_ElevationDimensionsAndPartPositions()
+        {
+            Level second = Level.Create(doc, 3000 * mm);
+            FamilyInstance lintel = new FamilyInstance(doc, Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка металлическая", "П")) { LevelId = second.Id };
+            Par(lintel, BuiltInParameter.INSTANCE_ELEVATION_PARAM, StorageType.Double, 2100 * mm);
+            Par(lintel, "Высота уголка", StorageType.Double, 63 * mm);
+            Par(lintel.Symbol, "Ширина уголка", StorageType.Double, 40 * mm);
+            FamilyInstance part = new FamilyInstance(doc, Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка_Уголок", "63х40")) { SuperComponent = lintel };
+            Par(part, "Позиция", StorageType.String, "П-3");
+
+            Assert.Equal("+5.100", VedomostLintelsHelp.GetElevation(lintel, "RU"));
+            int index = 4;
+            VedomostLintelsHelp.GetParametersFromElForDimensions(new List<string> { "Высота уголка", "Ширина уголка" }, lintel, out List<string> numbers, out List<string> values, ref index, "RU");
+            Assert.Equal(new[] { "4", "5" }, numbers);
+            Assert.Equal(new[] { "63", "40" }, values);
+            Assert.Equal(6, index);
+            Assert.Equal("П-3", VedomostLintelsHelp.GetValueFromParamPartOfLintel(lintel, "BS_Перемычка_Уголок", "Позиция", true));
+            Assert.Equal("", VedomostLintelsHelp.GetValueFromParamPartOfLintel(lintel, "BS_Перемычка_Швеллер", "Позиция", true));
+            Assert.Equal(new[] { lintel.Id }, VedomostLintelsHelp.GetAllFamInsForFamily(doc, lintel.Symbol.Family, second.Name, new List<Element>()).Select(x => x.Id));
+            Assert.Empty(VedomostLintelsHelp.GetAllFamInsForFamily(doc, lintel.Symbol.Family, level.Name, null));
+        }
+
+        [Fact]
+        public void VedomostLintels_TemporaryLegendsMarkedAndCleared()
+        {
+            View legend = new View(doc, ViewType.Legend) { Name = "Angle" }, kept = new View(doc, ViewType.Legend) { Name = "Легенда" };
+            CrearForVedomostLintel.CreateEntityWelding(legend);
+            CrearForVedomostLintel.ClearAllForVedomostLintel(doc);
+            Assert.False(legend.IsValidObject);
+            Assert.True(kept.IsValidObject);
+        }
+
+        [Fact]
+        public void ImageFromLegend_ImageOfEachLegendLoadedUnderItsName()
+        {
+            View legend = new View(doc, ViewType.Legend) { Name = "Узел " + System.Guid.NewGuid().ToString("N") };
+
+            List<ImageType> images = ImageFromLegend.CreateImages(UiApp(doc).ActiveUIDocument, doc, new List<View> { legend });
+
+            Assert.Equal(legend.Name + ".jpg", images.Single().Name);
+            Assert.True(File.Exists(images[0].Path));
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "DorriTia", "Lintels", legend.Name + ".jpg"), images[0].Path);
+        }
+
+        [Fact]
+        public void PlaceDimBreak_DimensionToGridsCrossedByLine()
+        {
+            doc.ActiveView = new ViewPlan(doc, ViewType.FloorPlan, level);
+            Grid a = new Grid(doc) { Name = "1", Curve = Line.CreateBound(new XYZ(0, -10, 0), new XYZ(0, 10, 0)) };
+            Grid b = new Grid(doc) { Name = "2", Curve = Line.CreateBound(new XYZ(20, -10, 0), new XYZ(20, 10, 0)) };
+            new Grid(doc) { Name = "3", Curve = Line.CreateBound(new XYZ(40, -10, 0), new XYZ(40, 10, 0)) };
+
+            Dimension dim = PlaceDimBreak.CreateDimension(doc, null, Line.CreateBound(new XYZ(-5, 0, 0), new XYZ(30, 0, 0)), true, false);
+
+            Assert.Equal(new[] { a.Id, b.Id }, dim.References.Cast<Reference>().Select(x => x.ElementId));
+            Assert.Null(PlaceDimBreak.CreateDimension(doc, null, Line.CreateBound(new XYZ(10, 0, 0), new XYZ(30, 0, 0)), true, false));
+        }
+
+        [Fact]
+        public void FlagSlab_NewTypeWithLayerRowsAndRowCount()
+        {
+            doc.ActiveView = new ViewSection(doc, ViewType.Section) { Scale = 50, ViewDirection = XYZ.BasisY };
+            FamilySymbol flag = Symbol(BuiltInCategory.OST_DetailComponents, "BS_Флажок", "Тип 1");
+            foreach (string p in new[] { "01_текст", "01_размер", "02_текст", "02_размер" }) Par(flag, p, StorageType.String, "");
+            Par(flag, "Количество строк", StorageType.Integer, 0);
+            Par(flag, "Длинна флажка", StorageType.Double, 0.0);
+            FlagSlab cmd = Set(Set(new FlagSlab(), "doc", doc), "P1", XYZ.Zero);
+            FrmFlagSlab f1 = new FrmFlagSlab(doc);
+            Set(cmd, "f1", f1);
+            Assert.Same(flag.Family, f1.flagFamily);
+            f1.tbxNewNameType.Text = "Перекрытие П1";
+            f1.dgv1.Rows.Clear();
+            f1.dgv1.Rows.Add("Стяжка", "50"); f1.dgv1.Rows.Add("Плита", "200");
+            f1.tbx1.Text = "5"; f1.tbx2.Text = "40"; f1.rbt2.Checked = true;
+
+            Ok(cmd);
+
+            FamilySymbol type = flag.Family.GetFamilySymbolIds().Select(doc.GetElement).OfType<FamilySymbol>().Single(x => x.Name == "Перекрытие П1");
+            Assert.Equal(new[] { "Стяжка", "50", "Плита", "200" }, new[] { "01_текст", "01_размер", "02_текст", "02_размер" }.Select(x => type.LookupParameter(x).AsString()));
+            Assert.Equal(2, type.LookupParameter("Количество строк").AsInteger());
+            Assert.Equal(40 * mm, type.LookupParameter("Длинна флажка").AsDouble(), 6);
+            Assert.Equal("", flag.LookupParameter("01_текст").AsString());
+        }
+    }
+}
