@@ -148,5 +148,18 @@ namespace BriraRel.Tests
             Assert.True(((LocationPoint)created.Location).Point.IsAlmostEqualTo(new XYZ(200 * mm, 0, 0)));
             Assert.False(wall.IsValidObject);
         }
+
+        [Fact]
+        public void SectionWalls_PicksWallsAndColumnsThenLevels()
+        {
+            Wall wall = Wall(doc, WallType(doc, "Кирпич", 250), level, 0, 0, 5000, 0);
+            FamilyInstance column = Instance(BuiltInCategory.OST_StructuralColumns, "Колонна", "400x400", XYZ.Zero);
+            Floor floor = new Floor(doc);
+            var walls = new SectionWalls.WallSelectionFilter();
+            var levels = new SectionWalls.LevelSelectionFilter();
+
+            Assert.Equal(new[] { true, true, false, false }, new Element[] { wall, column, floor, level }.Select(walls.AllowElement));
+            Assert.Equal(new[] { false, true }, new Element[] { wall, level }.Select(levels.AllowElement));
+        }
     }
 }

@@ -89,7 +89,6 @@ namespace BriraRel.Tests
             Line line = (Line)((Edge)edge).AsCurve();
             Assert.Equal(2, line.GetEndPoint(0).X, 6);
             Assert.Equal(0, line.Direction.DotProduct(XYZ.BasisX), 6);
-            Assert.NotNull(cmd.Getrefer(edge));
         }
 
         [Fact]

@@ -71,7 +71,7 @@ namespace ElriBex {
         /// </summary>
         public static void SaveIni() {
             try {
-                string fn = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + FIniName;
+                string fn = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\DorriTia\\PlugMan\\" + FIniName;
                 string s;
                 using (StreamWriter sw = new StreamWriter(fn)) {
                     s = "Server=" + Server.ToString();
