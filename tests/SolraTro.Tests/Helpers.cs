@@ -50,6 +50,7 @@ namespace SolraTro.Tests
         public static List<string> Messages(Action action)
         {
             List<string> messages = new List<string>();
+            Application.DoEvents();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
