@@ -93,7 +93,7 @@ namespace BIMInstall.Tests
         [Fact]
         public void WindowsMoveInRegistrationOrderFromTheShownOne()
         {
-            Form a = new Form(), b = new Form(), c = new Form();
+            Form a = new Win1(), b = new Win2(), c = new Win3();
             Global.AddWindow(a);
             Global.AddWindow(b);
             Global.AddWindow(c);
