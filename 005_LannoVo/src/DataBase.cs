@@ -117,7 +117,7 @@ namespace LannoVo
             if (open == 1)
             {
                 error = 1;
-                System.Windows.MessageBox.Show(TR.GT("Не удалось подключиться к SQL серверу! Проверьте все настройки для подключения"));
+                System.Windows.Forms.MessageBox.Show(TR.GT("Не удалось подключиться к SQL серверу! Проверьте все настройки для подключения"));
                 return new System.Data.DataTable();
             }
             string names = string.Join(",", values.Select((v, i) => "@p" + i));
