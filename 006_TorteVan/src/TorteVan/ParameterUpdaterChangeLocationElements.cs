@@ -37,7 +37,7 @@ namespace ParameterUpdaterChangeLocationWalls
                 List<string> descriptions = GetDescriptions(holeInfo);
                 // Своя синхронизация шахты уже записала новую геометрию: изменений нет
                 if (descriptions.Count == 0) continue;
-                HelperHoles.CheckUser(out string workuser, out string userName, false);
+                string workuser = BaseUsers.GetWorkUser();
                 ProcessHoleChange2Variant(holeInfo, workuser, descriptions);
                 if (holeInfo.isElementInChain)
                 {
