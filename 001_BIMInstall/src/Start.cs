@@ -21,8 +21,8 @@ namespace BIMInstall
                 // если это MSI
                 Global.AddWindow(w7);
                 // ShowDialog blocks until Win7 is closed or hidden; only then does the main
-                // message loop start.
-                w7.ShowDialog();
+                // message loop start. Отмена (Abort) ends the installer here.
+                if (w7.ShowDialog() == DialogResult.Abort) return;
 
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
@@ -48,7 +48,7 @@ namespace BIMInstall
             Global.AddWindow(win6);
 
             // Первым показываем окно согласия с лицензионным соглашением и соглашением на обработку ПД
-            w7.ShowDialog();
+            if (w7.ShowDialog() == DialogResult.Abort) return;
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

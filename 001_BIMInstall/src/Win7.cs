@@ -54,13 +54,14 @@ namespace BIMInstall
 
         private void button1_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Окно показано до главного цикла: по этому результату Main завершает установщик
+            DialogResult = DialogResult.Abort;
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
             // If Global's current window is this one, hiding it ends the ShowDialog call in Main,
-            // which then starts the main loop; button1 exits instead.
+            // which then starts the main loop; button1 (Abort) makes Main return instead.
             Form f = Global.GetCurrentWindow();
             if(f!=null) { f.Hide(); }
         }

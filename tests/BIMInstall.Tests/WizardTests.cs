@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BIMInstall;
 using Xunit;
@@ -88,6 +89,31 @@ namespace BIMInstall.Tests
             Assert.False(Installer.isMSI());
             Global.Args = new[] { "/MSI" };
             Assert.True(Installer.isMSI());
+        }
+
+        [Fact]
+        public void ConsentWindowCancelEndsInstallerAndAcceptOpensWizard()
+        {
+            MethodInfo main = typeof(Global).Assembly.GetType("BIMInstall.Start").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            foreach (string[] args in new[] { new string[0], new[] { "/msi" } })
+            {
+                // button1 - Отмена, button2 - Принимаю
+                foreach (string button in new[] { "button1", "button2" })
+                {
+                    bool wizard = false;
+                    Timer t = new Timer { Interval = 100 };
+                    t.Tick += (s, e) =>
+                    {
+                        Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
+                        if (shown is Win7) ((Button)shown.Controls[button]).PerformClick();
+                        else if (shown != null) { wizard = true; t.Stop(); Application.Exit(); }
+                    };
+                    t.Start();
+                    main.Invoke(null, new object[] { args });
+                    t.Stop();
+                    Assert.Equal(button == "button2", wizard);
+                }
+            }
         }
 
         [Fact]
