@@ -191,7 +191,7 @@ namespace LannoVo
 
                 // Each element counts as 1, so a grouped row's total equals the number of elements
                 // it merges. For example, three identical doors on one row show 3.
-                elem.LookupParameter("#Спец.Число").Set(1);
+                elem.LookupParameter("#Спец.Число").Set(1.0);
 
             }
             doc.Regenerate();
