@@ -16,5 +16,5 @@ printf 'Server=127.0.0.1\nPort=9\n' > "$cfg/DorriTia/PlugMan/ProxyBim.ini"
 printf 'Server=127.0.0.1\nPort=10123\nLannoVo=1\nBriraRel=1\nDorriTia_Bim=1\nMelreRa=1\nTorteVan=1\n' > "$addins/DorriTia/RlocLic.lic"
 mono "$LICSERVER_EXE" 10123 & lic=$!
 trap 'kill $lic 2>/dev/null || true' EXIT
-export MONO_IOMAP=all AppData="$cfg" http_proxy=http://127.0.0.1:9 https_proxy=http://127.0.0.1:9
+export MONO_IOMAP=all MONO_VISUAL_STYLES=gtkplus AppData="$cfg" http_proxy=http://127.0.0.1:9 https_proxy=http://127.0.0.1:9
 mono "$REVIT_EXE" "$@"
