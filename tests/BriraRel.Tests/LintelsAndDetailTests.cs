@@ -41,8 +41,14 @@ namespace BriraRel.Tests
             for (int i = 2; i <= 5; i++) Par(rc, "Перемычка" + i, StorageType.Integer, 0);
             Par(rc, "Масса", StorageType.Double, 0.0);
             FamilySymbol pb10 = Symbol(BuiltInCategory.OST_GenericModel, "BS_ЖБ перемычка", "2ПБ 10-1"), pb13 = Symbol(BuiltInCategory.OST_GenericModel, "BS_ЖБ перемычка", "2ПБ 13-1");
+            // параметры экземпляра перемычки - из документа семейства, загруженного в проект
+            Document famDoc = new Document(doc.Application, "", true) { Title = "BS_Перемычка сборная" };
+            famDoc.FamilyManager.NewType("Набор");
+            foreach (string name in new[] { "Проем_Ширина", "Отметка от этажа" }) famDoc.FamilyManager.AddParameter(name, GroupTypeId.General, SpecTypeId.Length, true);
+            famDoc.LoadFamily(doc);
             FamilyInstance door = new FamilyInstance(doc, Symbol(BuiltInCategory.OST_Doors, "Дверь", "900")) { Location = new LocationPoint(new XYZ(1, 2, 0)), LevelId = level.Id };
             Par(door.Symbol, BuiltInParameter.DOOR_WIDTH, StorageType.Double, 900 * mm);
+            Par(door.Symbol, BuiltInParameter.DOOR_HEIGHT, StorageType.Double, 2100 * mm);
             FrmSbLintels f1 = new FrmSbLintels(UiApp(doc).ActiveUIDocument, doc, new List<Element> { door });
             Assert.Equal(new object[] { "", "2ПБ 10-1", "2ПБ 13-1" }, Get<ComboBox>(f1, "cbx1").Items.Cast<object>());
 
@@ -57,6 +63,7 @@ namespace BriraRel.Tests
             double mass = new[] { "2ПБ 10-1", "2ПБ 13-1" }.Sum(x => double.Parse(ConstantSbLintels.ListMassa[ConstantSbLintels.ListNames.IndexOf(x)], CultureInfo.InvariantCulture));
             Assert.Equal(mass, set.LookupParameter("Масса").AsDouble(), 6);
             Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(1, 2, 0)));
+            Assert.Equal(new[] { 900.0, 2100.0 }, new[] { "Проем_Ширина", "Отметка от этажа" }.Select(x => System.Math.Round(lintel.LookupParameter(x).AsDouble() / mm, 6)));
 
             // перемычка следует за перенесенным проемом (так ее переносит обновитель ParameterUpdaterChangeLocationElements)
             ElementTransformUtils.MoveElement(doc, door.Id, new XYZ(3, 0, 0));

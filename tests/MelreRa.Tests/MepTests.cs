@@ -137,5 +137,19 @@ namespace MelreRa.Tests
             Assert.Equal(Math.PI * 0.5 * 10, p1.LookupParameter("Площадь").AsDouble(), 9);
             Assert.Equal(30, duct.LookupParameter("Площадь").AsDouble(), 9);
         }
+
+        [Fact]
+        public void OpenCon_OpenEndShownInSectionBoxOf3DViewWithItsPipeSelected()
+        {
+            View3D view = new View3D(doc);
+            doc.ActiveView = view;
+            object handler = H.New("RequestHandlerOpenCon");
+            H.Invoke(handler, "InputData", p1.Id.ToString(), "(10, 0, 0)", "1");
+            H.Raise(handler, 0, uiapp);
+            BoundingBoxXYZ box = view.GetSectionBox();
+            XYZ r = new XYZ(1000, 1000, 1000) * H.mm;
+            Assert.True(box.Min.IsAlmostEqualTo(new XYZ(10, 0, 0) - r) && box.Max.IsAlmostEqualTo(new XYZ(10, 0, 0) + r));
+            Assert.Equal(new[] { p1.Id }, uiapp.ActiveUIDocument.Selection.GetElementIds());
+        }
     }
 }

@@ -15,6 +15,7 @@ namespace Autodesk.Revit.Creation
             if (!symbol.IsActive) throw new Autodesk.Revit.Exceptions.ArgumentException("The symbol is not active.");
             FamilyInstance fi = symbol is AnnotationSymbolType || symbol.Category != null && symbol.Category.CategoryType == CategoryType.Annotation
                 ? new AnnotationSymbol(document, symbol) : new FamilyInstance(document, symbol);
+            symbol.Family.GiveInstanceParameters(fi);
             fi.Location = location;
             return fi;
         }

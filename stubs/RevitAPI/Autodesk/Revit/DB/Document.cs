@@ -173,12 +173,15 @@ namespace Autodesk.Revit.DB
                 family = new Family(targetDocument) { Name = Title };
                 foreach (FamilyType t in FamilyManager.Types) new FamilySymbol(targetDocument, family) { Name = t.Name };
             }
+            family.document = this;
             return family;
         }
         public Document EditFamily(Family loadedFamily)
         {
             Document d = new Document(Application, "", true) { Title = loadedFamily.Name, OwnerFamily = loadedFamily };
             foreach (FamilySymbol s in loadedFamily.GetFamilySymbolIds().Select(GetElement).OfType<FamilySymbol>()) d.FamilyManager.NewType(s.Name);
+            // элементы документа, из которого семейство загружено (линии, опорные плоскости...)
+            foreach (Element e in loadedFamily.document?.Elements.Where(x => !(x is ParameterElement)).ToList() ?? new List<Element>()) e.CopyTo(d);
             return d;
         }
 
@@ -189,7 +192,9 @@ namespace Autodesk.Revit.DB
         }
 
         public PhaseArray Phases { get; } = new PhaseArray();
-        public ProjectLocation ActiveProjectLocation { get; set; }
+        // У документа всегда есть активная площадка (по умолчанию - внутренняя, без смещения)
+        public ProjectLocation ActiveProjectLocation { get => activeLocation != null && activeLocation.IsValidObject ? activeLocation : activeLocation = new ProjectLocation(this) { Name = "Внутренняя" }; set => activeLocation = value; }
+        ProjectLocation activeLocation;
         public ProjectLocationSet ProjectLocations => new ProjectLocationSet(elements.Values.OfType<ProjectLocation>());
         public bool IsModified { get; set; }
         public ICollection<ElementId> GetPrintSettingIds() => elements.Values.OfType<PrintSetting>().Select(e => e.Id).ToList();

@@ -49,9 +49,37 @@ namespace Autodesk.Revit.DB
         public IList<Parameter> GetParameters(string name) => parameters.Where(p => p.Definition.Name == name).ToList();
         public Parameter LookupParameter(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
         public Parameter get_Parameter(BuiltInParameter parameterId) =>
-            parameterId == BuiltInParameter.INVALID ? null : parameters.FirstOrDefault(p => (p.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+            parameterId == BuiltInParameter.INVALID ? null : parameters.FirstOrDefault(p => (p.Definition as InternalDefinition)?.BuiltInParameter == parameterId) ?? BuiltIn(parameterId);
         public Parameter get_Parameter(Guid guid) => parameters.FirstOrDefault(p => p.IsShared && p.GUID == guid);
         public Parameter get_Parameter(Definition definition) => parameters.FirstOrDefault(p => p.Definition == definition || p.Definition.Name == definition.Name);
+
+        // Встроенный параметр, который Revit даёт каждому элементу этого вида, - при первом обращении;
+        // значения, которые ведёт сам Revit (имена типа и семейства, длина кривой), только для чтения
+        internal virtual Parameter BuiltIn(BuiltInParameter id)
+        {
+            switch (id)
+            {
+                case BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS:
+                case BuiltInParameter.ALL_MODEL_MARK:
+                    return this is ElementType || this is View || Category == null ? null : new Parameter(this, id, StorageType.String);
+                case BuiltInParameter.ALL_MODEL_TYPE_NAME:
+                case BuiltInParameter.ALL_MODEL_FAMILY_NAME:
+                    if (!(this is ElementType) && !(Document.GetElement(typeId) is ElementType)) return null;
+                    return Tied(id, StorageType.String, e =>
+                    {
+                        ElementType t = e as ElementType ?? e.Document.GetElement(e.typeId) as ElementType;
+                        return id == BuiltInParameter.ALL_MODEL_TYPE_NAME ? t?.Name : t?.FamilyName;
+                    });
+                case BuiltInParameter.IS_VISIBLE_PARAM:
+                    // элемент семейства виден, пока видимость не выключена
+                    return Document.IsFamilyDocument && !(this is ElementType) && !(this is View) ? new Parameter(this, id, StorageType.Integer) { value = 1 } : null;
+                case BuiltInParameter.CURVE_ELEM_LENGTH:
+                    return this is CurveElement || this is MEPCurve ? Tied(id, StorageType.Double, e => ((LocationCurve)e.Location).Curve.Length) : null;
+            }
+            return null;
+        }
+        internal Parameter Tied(BuiltInParameter id, StorageType storageType, Func<Element, object> tie) =>
+            new Parameter(this, id, storageType) { IsReadOnly = true, tie = tie };
 
         public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
         public GeometryElement get_Geometry(Options options) => Geometry ?? new GeometryElement();
@@ -72,7 +100,7 @@ namespace Autodesk.Revit.DB
             copy.voidCuts = new List<ElementId>();
             copy.entities = entities.ToDictionary(e => e.Key, e => new Entity(e.Value));
             document.AddElement(copy);
-            foreach (Parameter p in parameters) new Parameter(copy, p.Definition, p.StorageType, p.IsShared ? p.GUID : Guid.Empty) { IsReadOnly = p.IsReadOnly, value = p.value };
+            foreach (Parameter p in parameters) new Parameter(copy, p.Definition, p.StorageType, p.IsShared ? p.GUID : Guid.Empty) { IsReadOnly = p.IsReadOnly, value = p.value, tie = p.tie };
             copy.AfterCopy();
             return copy;
         }

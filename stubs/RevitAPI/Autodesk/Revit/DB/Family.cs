@@ -12,6 +12,19 @@ namespace Autodesk.Revit.DB
         public bool IsInPlace { get; set; }
         public bool IsUserCreated => true;
         public FamilyPlacementType FamilyPlacementType { get; set; } = FamilyPlacementType.OneLevelBased;
+        // Документ семейства, загруженный в проект: его параметры со значениями по типам и его элементы
+        internal Document document;
+
+        // Новый экземпляр получает параметры экземпляра семейства со значениями его типа (или текущего типа семейства)
+        internal void GiveInstanceParameters(FamilyInstance instance)
+        {
+            if (document == null) return;
+            FamilyManager manager = document.FamilyManager;
+            FamilyType type = manager.Types.Cast<FamilyType>().FirstOrDefault(t => t.Name == instance.Symbol.Name) ?? manager.CurrentType;
+            foreach (FamilyParameter p in manager.GetParameters().Where(p => p.IsInstance))
+                new Parameter(instance, p.Definition, p.StorageType, p.GUID) { value = type != null && type.values.TryGetValue(p.Id, out object v) ? v : null };
+        }
+
         public ISet<ElementId> GetFamilySymbolIds() =>
             new HashSet<ElementId>(Document.Elements.OfType<FamilySymbol>().Where(s => s.Family == this).Select(s => s.Id));
     }

@@ -3,7 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public class FilledRegion : Element
     {
-        public FilledRegion(Document document) : base(document) { }
+        public FilledRegion(Document document) : base(document) { Category = Category.GetCategory(document, BuiltInCategory.OST_DetailComponents); }
         System.Collections.Generic.IList<CurveLoop> boundaries = new System.Collections.Generic.List<CurveLoop>();
         public System.Collections.Generic.IList<CurveLoop> GetBoundaries() => boundaries;
         public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, System.Collections.Generic.IList<CurveLoop> boundaries)

@@ -22,5 +22,13 @@ namespace Autodesk.Revit.DB
             return part.Id;
         }
         internal override void AfterCopy() => ConnectorManager = new ConnectorManager();
+
+        // Размер (RBS_CALCULATED_SIZE) в мм: круглого сечения - "100 мм", прямоугольного - "300x200"
+        internal override Parameter BuiltIn(BuiltInParameter id) =>
+            id == BuiltInParameter.RBS_CALCULATED_SIZE ? Tied(id, StorageType.String, e =>
+            {
+                MEPCurve c = (MEPCurve)e;
+                return c.Diameter > 0 ? System.Math.Round(c.Diameter * 304.8) + " мм" : System.Math.Round(c.Width * 304.8) + "x" + System.Math.Round(c.Height * 304.8);
+            }) : base.BuiltIn(id);
     }
 }

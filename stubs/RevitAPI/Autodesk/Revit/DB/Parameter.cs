@@ -6,7 +6,10 @@ namespace Autodesk.Revit.DB
 {
     public class Parameter : IDisposable
     {
-        internal object value;
+        internal object value { get => tie != null ? tie(Element) : stored; set => stored = value; }
+        object stored;
+        // Значение, которое ведёт сам Revit (имя типа, длина кривой): читается из элемента
+        internal Func<Element, object> tie;
 
         // Параметр добавляется элементу; общий параметр (shared) задаётся непустым guid
         public Parameter(Element element, Definition definition, StorageType storageType, Guid guid = default)

@@ -15,11 +15,14 @@ namespace Autodesk.Revit.DB
         {
             ViewType = viewType;
             Category = Category.GetCategory(document, BuiltInCategory.OST_Views);
+            // шаблон и масштаб вида - параметры VIEW_TEMPLATE и VIEW_SCALE_PULLDOWN_METRIC (у листа их нет, у спецификации нет масштаба)
+            if (viewType != ViewType.DrawingSheet) new Parameter(this, BuiltInParameter.VIEW_TEMPLATE, StorageType.ElementId).value = ElementId.InvalidElementId;
+            if (viewType != ViewType.DrawingSheet && viewType != ViewType.Schedule) new Parameter(this, BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC, StorageType.Integer).value = 100;
         }
         public ViewType ViewType { get; }
-        public int Scale { get; set; } = 100;
+        public int Scale { get => get_Parameter(BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC)?.AsInteger() ?? 1; set => get_Parameter(BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC)?.Set(value); }
         public bool IsTemplate { get; set; }
-        public ElementId ViewTemplateId { get; set; } = ElementId.InvalidElementId;
+        public ElementId ViewTemplateId { get => get_Parameter(BuiltInParameter.VIEW_TEMPLATE)?.AsElementId() ?? ElementId.InvalidElementId; set => get_Parameter(BuiltInParameter.VIEW_TEMPLATE)?.Set(value); }
         public BoundingBoxXYZ CropBox { get; set; } = new BoundingBoxXYZ();
         public bool CropBoxActive { get; set; }
         public bool CropBoxVisible { get; set; }
