@@ -7,6 +7,7 @@ namespace Autodesk.Revit.DB
     {
         readonly Document document;
         Action restore;
+        System.Collections.Generic.Dictionary<Element, Tuple<double[], object[]>> before;
         TransactionStatus status = TransactionStatus.Uninitialized;
         FailureHandlingOptions options = new FailureHandlingOptions();
         string name;
@@ -27,6 +28,7 @@ namespace Autodesk.Revit.DB
             if (document.openTransaction != null) throw new Autodesk.Revit.Exceptions.InvalidOperationException("Starting a new transaction is not permitted. Another transaction has already started.");
             document.openTransaction = this;
             restore = document.Snapshot();
+            before = UpdaterRegistry.State(document);
             return status = TransactionStatus.Started;
         }
         public TransactionStatus Start(string transactionName) { name = transactionName; return Start(); }
@@ -34,6 +36,8 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit()
         {
             if (status != TransactionStatus.Started) throw new Autodesk.Revit.Exceptions.InvalidOperationException("The transaction has not been started.");
+            // апдейтеры выполняются внутри фиксируемой транзакции
+            UpdaterRegistry.Execute(document, before);
             document.openTransaction = null;
             return status = TransactionStatus.Committed;
         }

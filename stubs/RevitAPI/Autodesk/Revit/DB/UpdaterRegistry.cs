@@ -1,35 +1,81 @@
 // Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.UpdaterRegistry.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    // Регистрация и триггеры апдейтеров хранятся в памяти
+    // Регистрация и триггеры апдейтеров хранятся в памяти; при фиксации транзакции, внутри неё, выполняются апдейтеры,
+    // триггеры которых совпали с изменёнными или удалёнными элементами, как в Revit
     public static class UpdaterRegistry
     {
         static readonly Dictionary<UpdaterId, IUpdater> updaters = new Dictionary<UpdaterId, IUpdater>();
-        static readonly Dictionary<UpdaterId, List<KeyValuePair<ElementFilter, ChangeType>>> triggers = new Dictionary<UpdaterId, List<KeyValuePair<ElementFilter, ChangeType>>>();
+        // триггер: фильтр, вид изменения и документ (null - все документы)
+        static readonly Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType, Document>>> triggers = new Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType, Document>>>();
         static readonly HashSet<UpdaterId> disabled = new HashSet<UpdaterId>();
 
         public static void RegisterUpdater(IUpdater updater) => RegisterUpdater(updater, false);
         public static void RegisterUpdater(IUpdater updater, bool isOptional)
         {
             UpdaterId id = updater.GetUpdaterId();
-            if (updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is already registered.");
-            updaters[id] = updater;
-            triggers[id] = new List<KeyValuePair<ElementFilter, ChangeType>>();
+            lock (updaters)
+            {
+                if (updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is already registered.");
+                updaters[id] = updater;
+                triggers[id] = new List<Tuple<ElementFilter, ChangeType, Document>>();
+            }
         }
         public static void RegisterUpdater(IUpdater updater, Document document) => RegisterUpdater(updater, false);
         public static void RegisterUpdater(IUpdater updater, Document document, bool isOptional) => RegisterUpdater(updater, isOptional);
-        public static void UnregisterUpdater(UpdaterId id) { updaters.Remove(id); triggers.Remove(id); disabled.Remove(id); }
+        public static void UnregisterUpdater(UpdaterId id) { lock (updaters) { updaters.Remove(id); triggers.Remove(id); disabled.Remove(id); } }
         public static void UnregisterUpdater(UpdaterId id, Document document) => UnregisterUpdater(id);
-        public static bool IsUpdaterRegistered(UpdaterId id) => updaters.ContainsKey(id);
+        public static bool IsUpdaterRegistered(UpdaterId id) { lock (updaters) return updaters.ContainsKey(id); }
         public static bool IsUpdaterRegistered(UpdaterId id, Document document) => IsUpdaterRegistered(id);
-        public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change)
+        public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) => AddTrigger(id, null, filter, change);
+        public static void AddTrigger(UpdaterId id, Document document, ElementFilter filter, ChangeType change)
         {
-            if (!updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is not registered.");
-            triggers[id].Add(new KeyValuePair<ElementFilter, ChangeType>(filter, change));
+            lock (updaters)
+            {
+                if (!updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is not registered.");
+                triggers[id].Add(Tuple.Create(filter, change, document));
+            }
         }
-        public static void AddTrigger(UpdaterId id, Document document, ElementFilter filter, ChangeType change) => AddTrigger(id, filter, change);
+
+        // Состояние элементов документа в начале транзакции: геометрия (положение и габарит) и прочие данные (имя, тип, параметры, хранилище)
+        internal static Dictionary<Element, Tuple<double[], object[]>> State(Document document) =>
+            document.Elements.ToDictionary(e => e, e => Tuple.Create(Geometry(e), e.parameters.Select(p => p.value).Concat(e.entities.Values)
+                .Concat(new object[] { e.name, e.GetTypeId(), e.parameters.Count }).ToArray()));
+
+        static double[] Geometry(Element e)
+        {
+            List<XYZ> points = new List<XYZ>();
+            if (e.Location is LocationPoint lp) points.AddRange(new[] { lp.Point, new XYZ(lp.Rotation, 0, 0) });
+            if (e.Location is LocationCurve lc && lc.Curve != null && lc.Curve.IsBound) points.AddRange(new[] { lc.Curve.GetEndPoint(0), lc.Curve.Evaluate(0.5, true), lc.Curve.GetEndPoint(1) });
+            if (e.BoundingBox != null) points.AddRange(new[] { e.BoundingBox.Min, e.BoundingBox.Max, e.BoundingBox.Transform?.Origin, e.BoundingBox.Transform?.BasisX });
+            return points.Where(p => p != null).SelectMany(p => new[] { p.X, p.Y, p.Z }).ToArray();
+        }
+
+        // Апдейтеры по приоритету: каждому - его изменённые и удалённые элементы, совпавшие с его триггерами для этого документа
+        internal static void Execute(Document document, Dictionary<Element, Tuple<double[], object[]>> before)
+        {
+            List<Element> deleted = before.Keys.Where(e => document.GetElement(e.Id) != e).ToList();
+            Dictionary<Element, Tuple<double[], object[]>> after = State(document);
+            List<Element> geometry = after.Keys.Where(e => before.ContainsKey(e) && !before[e].Item1.SequenceEqual(after[e].Item1)).ToList();
+            List<Element> any = after.Keys.Where(e => before.ContainsKey(e) && (geometry.Contains(e) || !before[e].Item2.SequenceEqual(after[e].Item2))).ToList();
+            List<KeyValuePair<UpdaterId, IUpdater>> work;
+            lock (updaters) work = updaters.Where(u => !disabled.Contains(u.Key)).OrderBy(u => u.Value.GetChangePriority()).ToList();
+            foreach (KeyValuePair<UpdaterId, IUpdater> u in work)
+            {
+                List<Tuple<ElementFilter, ChangeType, Document>> ts;
+                lock (updaters) ts = triggers.TryGetValue(u.Key, out var list) ? list.Where(t => t.Item3 == null || t.Item3 == document).ToList() : new List<Tuple<ElementFilter, ChangeType, Document>>();
+                Func<IEnumerable<Element>, string, List<ElementId>> match = (els, kind) =>
+                    els.Where(e => ts.Any(t => t.Item2.Kind == kind && t.Item1.PassesFilter(e))).Select(e => e.Id).ToList();
+                List<ElementId> modified = match(geometry, "geometry").Union(match(any, "any")).ToList(), removed = match(deleted, "delete");
+                if (modified.Count == 0 && removed.Count == 0) continue;
+                // исключение апдейтера Revit показывает как ошибку, транзакция фиксируется
+                try { u.Value.Execute(new UpdaterData(document, new List<ElementId>(), modified, removed)); }
+                catch (Exception ex) { Console.Error.WriteLine("Updater " + u.Value.GetUpdaterName() + " failed: " + ex.Message); }
+            }
+        }
     }
 }
