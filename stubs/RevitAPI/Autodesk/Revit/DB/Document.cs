@@ -108,11 +108,14 @@ namespace Autodesk.Revit.DB
             return deleted;
         }
 
-        // Снимок состояния для отката транзакции: состав элементов, их имена, параметры и значения, данные хранилища
+        // Снимок состояния для отката транзакции: состав элементов, их имена, параметры и значения, данные хранилища,
+        // положение и габарит, разъёмы (точки и соединения)
         internal Action Snapshot()
         {
             List<Element> els = elements.Values.ToList();
-            var state = els.Select(e => new { e, e.name, ps = e.parameters.ToList(), ent = e.entities.ToDictionary(x => x.Key, x => x.Value), vals = e.parameters.Select(p => p.value).ToList() }).ToList();
+            var state = els.Select(e => new { e, e.name, ps = e.parameters.ToList(), ent = e.entities.ToDictionary(x => x.Key, x => x.Value), vals = e.parameters.Select(p => p.value).ToList(),
+                loc = e.Location, point = (e.Location as LocationPoint)?.Point, rotation = (e.Location as LocationPoint)?.Rotation ?? 0, curve = (e.Location as LocationCurve)?.Curve, box = e.BoundingBox,
+                cons = Connectors(e)?.Cast<Connector>().Select(c => new { c, c.Origin, refs = c.AllRefs.Cast<Connector>().ToList() }).ToList() }).ToList();
             return () =>
             {
                 elements.Clear();
@@ -123,9 +126,24 @@ namespace Autodesk.Revit.DB
                     s.e.parameters = s.ps.ToList();
                     s.e.entities = s.ent.ToDictionary(x => x.Key, x => x.Value);
                     for (int i = 0; i < s.ps.Count; i++) s.ps[i].value = s.vals[i];
+                    s.e.Location = s.loc;
+                    if (s.loc is LocationPoint lp) { lp.Point = s.point; lp.Rotation = s.rotation; }
+                    if (s.loc is LocationCurve lc) lc.Curve = s.curve;
+                    s.e.BoundingBox = s.box;
+                    if (s.cons == null) continue;
+                    ConnectorSet set = Connectors(s.e);
+                    foreach (Connector c in set.Cast<Connector>().ToList()) set.Erase(c);
+                    foreach (var c in s.cons)
+                    {
+                        set.Insert(c.c);
+                        c.c.Origin = c.Origin;
+                        foreach (Connector r in c.c.AllRefs.Cast<Connector>().ToList()) c.c.AllRefs.Erase(r);
+                        foreach (Connector r in c.refs) c.c.AllRefs.Insert(r);
+                    }
                 }
             };
         }
+        static ConnectorSet Connectors(Element e) => e is MEPCurve m ? m.ConnectorManager.Connectors : (e as FamilyInstance)?.MEPModel?.ConnectorManager?.Connectors;
 
         public void Regenerate() { }
         public void Save()

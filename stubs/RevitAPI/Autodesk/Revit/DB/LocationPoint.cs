@@ -5,7 +5,7 @@ namespace Autodesk.Revit.DB
     {
         public LocationPoint(XYZ point, double rotation = 0) { Point = point; Rotation = rotation; }
         public XYZ Point { get; set; }
-        public double Rotation { get; private set; }
+        public double Rotation { get; internal set; }
         public override bool Move(XYZ translation) { Point += translation; return true; }
         public override bool Rotate(Line axis, double angle)
         {
