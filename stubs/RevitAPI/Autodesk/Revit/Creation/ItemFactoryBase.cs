@@ -1,4 +1,5 @@
 // Заглушка (stand-in) типа Revit API Autodesk.Revit.Creation.ItemFactoryBase.
+using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 
@@ -62,11 +63,32 @@ namespace Autodesk.Revit.Creation
             return fi;
         }
 
-        // Настроек маршрутизации (routing preferences) в заглушке нет, поэтому соединительной муфты нет, как в Revit без неё
-        public FamilyInstance NewUnionFitting(Connector connector1, Connector connector2) =>
-            throw new Autodesk.Revit.Exceptions.InvalidOperationException("No union fitting is defined in the routing preferences.");
-        public FamilyInstance NewElbowFitting(Connector connector1, Connector connector2) =>
-            throw new Autodesk.Revit.Exceptions.InvalidOperationException("No elbow fitting is defined in the routing preferences.");
+        // Соединительная деталь (муфта, отвод) между разъёмами: экземпляр типа категории деталей этой системы (настроек
+        // маршрутизации в заглушке нет, берётся первый тип категории; без него детали нет, как в Revit без настройки);
+        // разъёмы детали - в точках соединяемых разъёмов и соединены с ними
+        FamilyInstance NewFitting(string kind, params Connector[] connectors)
+        {
+            if (connectors.Any(c => c == null)) throw new Autodesk.Revit.Exceptions.ArgumentNullException("connector");
+            Domain domain = connectors[0].Domain;
+            BuiltInCategory bic = domain == Domain.DomainHvac ? BuiltInCategory.OST_DuctFitting : domain == Domain.DomainCableTrayConduit ? BuiltInCategory.OST_CableTrayFitting : BuiltInCategory.OST_PipeFitting;
+            FamilySymbol symbol = document.Elements.OfType<FamilySymbol>().FirstOrDefault(s => s.Category?.Id == new ElementId(bic))
+                ?? throw new Autodesk.Revit.Exceptions.InvalidOperationException("No " + kind + " fitting is defined in the routing preferences.");
+            FamilyInstance fi = new FamilyInstance(document, symbol)
+            {
+                Location = new LocationPoint(connectors.Select(c => c.Origin).Aggregate((a, b) => a + b) / connectors.Length),
+                LevelId = connectors[0].Owner.LevelId,
+                MEPModel = new MEPModel()
+            };
+            for (int i = 0; i < connectors.Length; i++)
+            {
+                Connector c = new Connector(fi, i, connectors[i].Origin) { Domain = domain, Shape = connectors[i].Shape };
+                fi.MEPModel.ConnectorManager.Connectors.Insert(c);
+                c.ConnectTo(connectors[i]);
+            }
+            return fi;
+        }
+        public FamilyInstance NewUnionFitting(Connector connector1, Connector connector2) => NewFitting("union", connector1, connector2);
+        public FamilyInstance NewElbowFitting(Connector connector1, Connector connector2) => NewFitting("elbow", connector1, connector2);
 
         public ModelCurve NewModelCurve(Curve geometryCurve, SketchPlane sketchPlane) =>
             geometryCurve is Arc ? (ModelCurve)new ModelArc(document, geometryCurve) { SketchPlane = sketchPlane } : new ModelLine(document, geometryCurve) { SketchPlane = sketchPlane };

@@ -7,6 +7,7 @@ namespace Autodesk.Revit.DB
         OST_Areas = -2003200,
         OST_CLines = -2900000,
         OST_CableTray = -2008130,
+        OST_CableTrayFitting = -2008126,
         OST_CableTrayTags = -2900001,
         OST_Ceilings = -2000038,
         OST_Columns = -2000100,

@@ -1,4 +1,6 @@
 // Заглушка (stand-in) типа Revit API Autodesk.Revit.DB.MEPCurve.
+using System.Linq;
+
 namespace Autodesk.Revit.DB
 {
     public class MEPCurve : Element
@@ -11,14 +13,25 @@ namespace Autodesk.Revit.DB
         public double Height { get; set; }
         public Level ReferenceLevel { get => Document.GetElement(LevelId) as Level; set => LevelId = value.Id; }
 
-        // Разрыв в точке: исходный участок до точки, новый - от точки до конца
+        // Разрыв в точке: исходный участок до точки, новый - от точки до конца. Концевой разъём исходного
+        // переходит в точку разрыва, новый участок получает разъём в ней и разъём конца с соединениями прежнего
         internal ElementId Break(XYZ point)
         {
             Line line = (Line)((LocationCurve)Location).Curve;
-            MEPCurve part = (MEPCurve)CopyTo(Document);
             XYZ p = line.Project(point).XYZPoint;
-            ((LocationCurve)Location).Curve = Line.CreateBound(line.GetEndPoint(0), p);
-            part.Location = new LocationCurve(Line.CreateBound(p, line.GetEndPoint(1)));
+            Line first = Line.CreateBound(line.GetEndPoint(0), p), second = Line.CreateBound(p, line.GetEndPoint(1));
+            MEPCurve part = (MEPCurve)CopyTo(Document);
+            ((LocationCurve)Location).Curve = first;
+            part.Location = new LocationCurve(second);
+            Connector end = ConnectorManager.Connectors.Cast<Connector>().FirstOrDefault(c => c.Origin.IsAlmostEqualTo(line.GetEndPoint(1)));
+            if (end != null)
+            {
+                Connector start = new Connector(part, 0, p) { Domain = end.Domain, Shape = end.Shape }, last = new Connector(part, 1, end.Origin) { Domain = end.Domain, Shape = end.Shape };
+                foreach (Connector r in end.AllRefs.Cast<Connector>().ToList()) { end.AllRefs.Erase(r); r.AllRefs.Erase(end); last.ConnectTo(r); }
+                end.Origin = p;
+                part.ConnectorManager.Connectors.Insert(start);
+                part.ConnectorManager.Connectors.Insert(last);
+            }
             return part.Id;
         }
         internal override void AfterCopy() => ConnectorManager = new ConnectorManager();
