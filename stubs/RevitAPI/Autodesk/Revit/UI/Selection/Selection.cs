@@ -24,8 +24,9 @@ namespace Autodesk.Revit.UI.Selection
             return PickAnswers.Dequeue();
         }
         Reference ToReference(object answer) => answer as Reference ?? new Reference((Element)answer);
-        bool Allowed(ISelectionFilter filter, Reference r) =>
-            filter == null || (document.GetElement(r.ElementId) is Element e && filter.AllowElement(e) && filter.AllowReference(r, r.GlobalPoint));
+        // Выбор элемента спрашивает фильтр только об элементе, выбор части элемента (грани, ребра, точки, элемента связи) - и о ссылке
+        bool Allowed(ISelectionFilter filter, Reference r, ObjectType objectType) =>
+            filter == null || (document.GetElement(r.ElementId) is Element e && filter.AllowElement(e) && (objectType == ObjectType.Element || filter.AllowReference(r, r.GlobalPoint)));
 
         public Reference PickObject(ObjectType objectType) => PickObject(objectType, null, "");
         public Reference PickObject(ObjectType objectType, string statusPrompt) => PickObject(objectType, null, statusPrompt);
@@ -33,7 +34,7 @@ namespace Autodesk.Revit.UI.Selection
         public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
         {
             Reference r = ToReference(Next());
-            if (!Allowed(selectionFilter, r)) throw new Autodesk.Revit.Exceptions.OperationCanceledException("The user aborted the pick operation.");
+            if (!Allowed(selectionFilter, r, objectType)) throw new Autodesk.Revit.Exceptions.OperationCanceledException("The user aborted the pick operation.");
             return r;
         }
 
@@ -41,7 +42,7 @@ namespace Autodesk.Revit.UI.Selection
         public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt) => PickObjects(objectType, null, statusPrompt);
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter) => PickObjects(objectType, selectionFilter, "");
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt) =>
-            ((IEnumerable)Next()).Cast<object>().Select(ToReference).Where(r => Allowed(selectionFilter, r)).ToList();
+            ((IEnumerable)Next()).Cast<object>().Select(ToReference).Where(r => Allowed(selectionFilter, r, objectType)).ToList();
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt, IList<Reference> pPreSelected) =>
             PickObjects(objectType, selectionFilter, statusPrompt);
 
