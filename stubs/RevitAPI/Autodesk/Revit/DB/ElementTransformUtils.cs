@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    // Копирование, перенос и поворот элементов: преобразуются их Location и габарит
+    // Копирование, перенос и поворот элементов: преобразуются их Location, габарит и центр видового экрана
     public static class ElementTransformUtils
     {
         internal static void Apply(Element e, Transform t)
@@ -18,6 +18,8 @@ namespace Autodesk.Revit.DB
             }
             if (e.Location is LocationCurve lc) lc.Curve = lc.Curve.CreateTransformed(t);
             if (e.BoundingBox != null) e.BoundingBox = new BoundingBoxXYZ { Min = e.BoundingBox.Min, Max = e.BoundingBox.Max, Transform = t.Multiply(e.BoundingBox.Transform) };
+            // видовой экран переносится на листе своим центром
+            if (e is Viewport vp) vp.BoxCenter = t.OfPoint(vp.BoxCenter);
         }
 
         public static void MoveElement(Document document, ElementId elementToMove, XYZ translation) => Apply(document.GetElement(elementToMove), Transform.CreateTranslation(translation));
