@@ -47,7 +47,9 @@ namespace TorteVan
             try
             {
                 LinkLoadResult res = RevitLinkType.Create(doc, ModelPathUtils.ConvertUserVisiblePathToModelPath(path), new RevitLinkOptions(false));
-                return RevitLinkInstance.Create(doc, res.ElementId, ip);
+                RevitLinkInstance rli = RevitLinkInstance.Create(doc, res.ElementId, ip);
+                // связь без документа не загрузилась
+                return rli.GetLinkDocument() != null ? rli : throw new Exception(path);
             }
             catch (Exception ex)
             {
