@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
+using ParameterUpdaterChangeLocationWalls;
 using Xunit;
 using static BriraRel.Tests.H;
 using View = Autodesk.Revit.DB.View;
@@ -58,9 +59,20 @@ namespace BriraRel.Tests
             Assert.Equal(mass, set.LookupParameter("Масса").AsDouble(), 6);
             Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(1, 2, 0)));
 
-            // перемычка следует за перенесенным проемом (так ее переносит обновитель ParameterUpdaterChangeLocationElements)
-            ElementTransformUtils.MoveElement(doc, door.Id, new XYZ(3, 0, 0));
-            DorriTia_Библиотека.FollowElements.MoveDependents(door);
+            // перемычка следует за проемом, перенесенным в транзакции: ее переносит обновитель с триггером ленты АР (для этого документа)
+            ParameterUpdaterChangeLocationElements updater = new ParameterUpdaterChangeLocationElements(new AddInId(System.Guid.NewGuid()));
+            UpdaterRegistry.RegisterUpdater(updater, true);
+            try
+            {
+                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), doc, new ElementCategoryFilter(BuiltInCategory.OST_Doors), Element.GetChangeTypeGeometry());
+                using (Transaction t = new Transaction(doc, "перенос"))
+                {
+                    t.Start();
+                    ElementTransformUtils.MoveElement(doc, door.Id, new XYZ(3, 0, 0));
+                    t.Commit();
+                }
+            }
+            finally { UpdaterRegistry.UnregisterUpdater(updater.GetUpdaterId()); }
             Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(4, 2, 0)));
         }
 
