@@ -50,6 +50,43 @@ namespace MelreRa.Tests
         }
 
         [Fact]
+        public void SplitPipe_TwoPipesSplitAtTheLengthWithCouplings_MeasuringSplitRolledBack()
+        {
+            new FamilySymbol(doc, new Family(doc) { Name = "Муфта", FamilyCategory = Category.GetCategory(doc, BuiltInCategory.OST_PipeFitting) }) { Name = "Стандарт" };
+            Func<double, Pipe> pipe = y =>
+            {
+                Pipe p = H.Curve<Pipe>(doc, new XYZ(0, y, 3), new XYZ(3000 * H.mm, y, 3), 50 * H.mm);
+                p.ConnectorManager.Connectors.Insert(new Connector(p, 0, new XYZ(0, y, 3)));
+                p.ConnectorManager.Connectors.Insert(new Connector(p, 1, new XYZ(3000 * H.mm, y, 3)));
+                new Parameter(p, BuiltInParameter.CURVE_ELEM_LENGTH, StorageType.Double).Set(3000 * H.mm);
+                new Parameter(p, BuiltInParameter.RBS_CALCULATED_SIZE, StorageType.String).Set("50");
+                return p;
+            };
+            List<Element> pipes = new List<Element> { pipe(0), pipe(1) };
+            SplitPipeFrm f = new SplitPipeFrm(new List<string>(), new List<string>(), new List<string>(), pipes, new List<Element>(), new List<Element>());
+            f.rbtCombine.Checked = false;
+            f.rbtSplit.Checked = true;
+            f.tbx1.Text = "2000";
+            SplitPipe cmd = H.Set(H.Set(H.Set(H.Set(H.Set(new SplitPipe(), "doc", doc), "f1", f), "AllSelectedPipes", pipes), "AllSelectedDucts", new List<Element>()), "AllSelectedCableTrays", new List<Element>());
+
+            Assert.Empty(H.Call(cmd, "Ok_Click"));
+
+            // каждая труба: исходная до 2000 мм, новая от 2000 мм до конца, между ними муфта (муфты пробного разреза откатились)
+            Assert.Equal(4, new FilteredElementCollector(doc).OfClass(typeof(Pipe)).GetElementCount());
+            FamilyInstance[] unions = new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_PipeFitting).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToArray();
+            Assert.Equal(2, unions.Length);
+            foreach (Pipe p in pipes)
+            {
+                Line first = (Line)((LocationCurve)p.Location).Curve;
+                Assert.Equal(2000, first.Length / H.mm, 6);
+                FamilyInstance union = unions.Single(u => u.MEPModel.ConnectorManager.Connectors.Cast<Connector>().Any(c => c.AllRefs.Cast<Connector>().Any(r => r.Owner == p)));
+                Element second = union.MEPModel.ConnectorManager.Connectors.Cast<Connector>().SelectMany(c => c.AllRefs.Cast<Connector>()).Select(r => r.Owner).Single(x => x != p);
+                Line rest = (Line)((LocationCurve)second.Location).Curve;
+                Assert.True(rest.GetEndPoint(0).IsAlmostEqualTo(first.GetEndPoint(1)) && rest.GetEndPoint(1).IsAlmostEqualTo(new XYZ(3000 * H.mm, first.Origin.Y, 3)));
+            }
+        }
+
+        [Fact]
         public void AvoidMEP_ParallelOrShortCommunsAreRefused()
         {
             Pipe pipe = H.Curve<Pipe>(doc, new XYZ(0, 0, 5), new XYZ(20, 0, 5), 0.2);
