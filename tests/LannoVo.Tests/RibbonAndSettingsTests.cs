@@ -138,6 +138,8 @@ namespace LannoVo.Tests
             Assert.Empty(UpdateDetailForUpdater.ListWorkElem);
             Assert.True(UpdaterRegistry.IsUpdaterRegistered(new ParameterUpdaterChangeDetailLines(addin).GetUpdaterId()));
             Assert.False(doc.IsModifiable);
+            // обновитель срабатывает при фиксации транзакций: другим тестам он не остаётся
+            UpdaterRegistry.UnregisterUpdater(new ParameterUpdaterChangeDetailLines(addin).GetUpdaterId());
         }
     }
 }
