@@ -5,6 +5,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Plumbing;
 using DorriTia_Библиотека;
+using ParameterUpdaterChangeLocationWalls;
 using Xunit;
 
 namespace MelreRa.Tests
@@ -126,9 +127,21 @@ namespace MelreRa.Tests
             List<BuiltInCategory> floors = new List<BuiltInCategory> { BuiltInCategory.OST_Floors };
             Assert.Equal(1, HeightFromFloor.Run(doc, new List<ElementInfoHeightFromFloor> { new ElementInfoHeightFromFloor(fi) }, view, floors, 4, "До пола", "До потолка", "", "", true));
             Assert.Equal(new[] { 2.0, 7.0 }, new[] { fi.LookupParameter("До пола").AsDouble(), fi.LookupParameter("До потолка").AsDouble() });
-            fi.Location = new LocationPoint(new XYZ(0, 0, 4));
-            fi.BoundingBox = new BoundingBoxXYZ { Min = new XYZ(-0.5, -0.5, 4), Max = new XYZ(0.5, 0.5, 5) };
-            HeightFromFloorHelper.Recalculate(fi);
+            // перенос в транзакции: пересчитывает обновитель с триггером ленты ИОС (для этого документа)
+            ParameterUpdaterChangeLocationElements updater = new ParameterUpdaterChangeLocationElements(new AddInId(Guid.NewGuid()));
+            UpdaterRegistry.RegisterUpdater(updater, true);
+            try
+            {
+                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), doc, new ElementClassFilter(typeof(FamilyInstance)), Element.GetChangeTypeGeometry());
+                using (Transaction t = new Transaction(doc, "перенос"))
+                {
+                    t.Start();
+                    fi.Location = new LocationPoint(new XYZ(0, 0, 4));
+                    fi.BoundingBox = new BoundingBoxXYZ { Min = new XYZ(-0.5, -0.5, 4), Max = new XYZ(0.5, 0.5, 5) };
+                    t.Commit();
+                }
+            }
+            finally { UpdaterRegistry.UnregisterUpdater(updater.GetUpdaterId()); }
             Assert.Equal(new[] { 4.0, 5.0 }, new[] { fi.LookupParameter("До пола").AsDouble(), fi.LookupParameter("До потолка").AsDouble() });
         }
 
