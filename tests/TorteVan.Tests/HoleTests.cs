@@ -14,6 +14,7 @@ namespace TorteVan.Tests
     /// <summary>
     /// Работы команд «Отверстия» за проверкой лицензии, на документе-заглушке с семействами отверстий
     /// </summary>
+    [Collection("Окна одного потока")]
     public class HoleTests
     {
         static HoleTests()

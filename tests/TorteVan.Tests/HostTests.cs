@@ -14,6 +14,8 @@ namespace TorteVan.Tests
     /// <summary>
     /// Работы «Отверстий», которые идут через хост: обновитель при фиксации транзакции, связь с моделью-заданием
     /// </summary>
+    // формы и сообщения - окна одного потока: не параллельно с HoleTests
+    [Collection("Окна одного потока")]
     public class HostTests
     {
         static HostTests()
