@@ -7,7 +7,7 @@ namespace Autodesk.Revit.DB
     {
         readonly Document document;
         Action restore;
-        System.Collections.Generic.Dictionary<Element, Tuple<double[], object[]>> before;
+        System.Collections.Generic.Dictionary<Element, Tuple<double[], object[], System.Collections.Generic.Dictionary<Parameter, object>>> before;
         TransactionStatus status = TransactionStatus.Uninitialized;
         FailureHandlingOptions options = new FailureHandlingOptions();
         string name;

@@ -41,10 +41,11 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        // Состояние элементов документа в начале транзакции: геометрия (положение и габарит) и прочие данные (имя, тип, параметры, хранилище)
-        internal static Dictionary<Element, Tuple<double[], object[]>> State(Document document) =>
-            document.Elements.ToDictionary(e => e, e => Tuple.Create(Geometry(e), e.parameters.Select(p => p.value).Concat(e.entities.Values)
-                .Concat(new object[] { e.name, e.GetTypeId(), e.parameters.Count }).ToArray()));
+        // Состояние элементов документа в начале транзакции: геометрия (положение и габарит), прочие данные (имя, тип, хранилище)
+        // и значения параметров (параметр, который Revit даёт при первом обращении, изменением не считается)
+        internal static Dictionary<Element, Tuple<double[], object[], Dictionary<Parameter, object>>> State(Document document) =>
+            document.Elements.ToDictionary(e => e, e => Tuple.Create(Geometry(e), new object[] { e.name, e.GetTypeId() }.Concat(e.entities.Values).ToArray(),
+                e.parameters.ToDictionary(p => p, p => p.value)));
 
         static double[] Geometry(Element e)
         {
@@ -56,12 +57,13 @@ namespace Autodesk.Revit.DB
         }
 
         // Апдейтеры по приоритету: каждому - его изменённые и удалённые элементы, совпавшие с его триггерами для этого документа
-        internal static void Execute(Document document, Dictionary<Element, Tuple<double[], object[]>> before)
+        internal static void Execute(Document document, Dictionary<Element, Tuple<double[], object[], Dictionary<Parameter, object>>> before)
         {
             List<Element> deleted = before.Keys.Where(e => document.GetElement(e.Id) != e).ToList();
-            Dictionary<Element, Tuple<double[], object[]>> after = State(document);
+            Dictionary<Element, Tuple<double[], object[], Dictionary<Parameter, object>>> after = State(document);
             List<Element> geometry = after.Keys.Where(e => before.ContainsKey(e) && !before[e].Item1.SequenceEqual(after[e].Item1)).ToList();
-            List<Element> any = after.Keys.Where(e => before.ContainsKey(e) && (geometry.Contains(e) || !before[e].Item2.SequenceEqual(after[e].Item2))).ToList();
+            List<Element> any = after.Keys.Where(e => before.ContainsKey(e) && (geometry.Contains(e) || !before[e].Item2.SequenceEqual(after[e].Item2)
+                || before[e].Item3.Any(p => !after[e].Item3.TryGetValue(p.Key, out object v) || !Equals(v, p.Value)))).ToList();
             List<KeyValuePair<UpdaterId, IUpdater>> work;
             lock (updaters) work = updaters.Where(u => !disabled.Contains(u.Key)).OrderBy(u => u.Value.GetChangePriority()).ToList();
             foreach (KeyValuePair<UpdaterId, IUpdater> u in work)
