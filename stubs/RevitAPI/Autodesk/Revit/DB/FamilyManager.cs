@@ -14,12 +14,14 @@ namespace Autodesk.Revit.DB
         readonly List<FamilyType> types = new List<FamilyType>();
         internal FamilyManager(Document document) { this.document = document; }
 
-        public FamilyParameterSet Parameters => new FamilyParameterSet(parameters);
-        public IList<FamilyParameter> GetParameters() => parameters.ToList();
+        // Параметры, элементы которых есть в документе: удаление элемента параметра удаляет и параметр
+        List<FamilyParameter> Live => parameters.Where(p => document.GetElement(p.Id) != null).ToList();
+        public FamilyParameterSet Parameters => new FamilyParameterSet(Live);
+        public IList<FamilyParameter> GetParameters() => Live;
         public FamilyTypeSet Types => new FamilyTypeSet(types);
         public FamilyType CurrentType { get; set; }
-        public FamilyParameter get_Parameter(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
-        public FamilyParameter get_Parameter(Guid guid) => parameters.FirstOrDefault(p => p.GUID == guid);
+        public FamilyParameter get_Parameter(string name) => Live.FirstOrDefault(p => p.Definition.Name == name);
+        public FamilyParameter get_Parameter(Guid guid) => Live.FirstOrDefault(p => p.GUID == guid);
         public FamilyParameter get_Parameter(Definition definition) => get_Parameter(definition.Name);
 
         public FamilyType NewType(string typeName)
@@ -46,25 +48,33 @@ namespace Autodesk.Revit.DB
             AddParameter(familyDefinition, ParameterUtils.GetParameterGroupTypeId(parameterGroup), isInstance);
         public FamilyParameter AddParameter(string parameterName, ForgeTypeId groupTypeId, ForgeTypeId specTypeId, bool isInstance) =>
             Add(new InternalDefinition(parameterName, specTypeId) { GroupTypeId = groupTypeId }, isInstance, Guid.Empty);
-        public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, ExternalDefinition familyDefinition, ForgeTypeId groupTypeId, bool isInstance)
+        // Замена - новый параметр на месте прежнего, с его значениями и формулой; элемент прежнего общего параметра
+        // остаётся в документе, элемент прежнего параметра семейства удаляется
+        FamilyParameter Replace(FamilyParameter current, Definition definition, bool isInstance, Guid guid)
         {
-            currentParameter.Definition = new InternalDefinition(familyDefinition.Name, familyDefinition.GetDataType()) { GroupTypeId = groupTypeId };
-            currentParameter.GUID = familyDefinition.GUID; currentParameter.IsInstance = isInstance;
-            return currentParameter;
+            FamilyParameter p = new FamilyParameter(document, definition, isInstance, guid) { Formula = current.Formula };
+            parameters[parameters.IndexOf(current)] = p;
+            foreach (FamilyType t in types)
+                if (t.values.TryGetValue(current.Id, out object v)) { t.values.Remove(current.Id); t.values[p.Id] = v; }
+            if (!current.IsShared && document.GetElement(current.Id) != null) document.Delete(current.Id);
+            return p;
         }
-        public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, string parameterName, ForgeTypeId groupTypeId, bool isInstance)
-        {
-            currentParameter.Definition = new InternalDefinition(parameterName, currentParameter.Definition.GetDataType()) { GroupTypeId = groupTypeId };
-            currentParameter.GUID = Guid.Empty; currentParameter.IsInstance = isInstance;
-            return currentParameter;
-        }
+        public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, ExternalDefinition familyDefinition, ForgeTypeId groupTypeId, bool isInstance) =>
+            Replace(currentParameter, new InternalDefinition(familyDefinition.Name, familyDefinition.GetDataType()) { GroupTypeId = groupTypeId }, isInstance, familyDefinition.GUID);
+        public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, string parameterName, ForgeTypeId groupTypeId, bool isInstance) =>
+            Replace(currentParameter, new InternalDefinition(parameterName, currentParameter.Definition.GetDataType()) { GroupTypeId = groupTypeId }, isInstance, Guid.Empty);
         public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, ExternalDefinition familyDefinition, BuiltInParameterGroup parameterGroup, bool isInstance) =>
             ReplaceParameter(currentParameter, familyDefinition, ParameterUtils.GetParameterGroupTypeId(parameterGroup), isInstance);
         public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, string parameterName, BuiltInParameterGroup parameterGroup, bool isInstance) =>
             ReplaceParameter(currentParameter, parameterName, ParameterUtils.GetParameterGroupTypeId(parameterGroup), isInstance);
         public void RenameParameter(FamilyParameter familyParameter, string name) =>
             familyParameter.Definition = new InternalDefinition(name, familyParameter.Definition.GetDataType()) { GroupTypeId = familyParameter.Definition.GroupTypeId };
-        public void RemoveParameter(FamilyParameter familyParameter) { parameters.Remove(familyParameter); foreach (FamilyType t in types) t.values.Remove(familyParameter.Id); }
+        public void RemoveParameter(FamilyParameter familyParameter)
+        {
+            parameters.Remove(familyParameter);
+            foreach (FamilyType t in types) t.values.Remove(familyParameter.Id);
+            if (!familyParameter.IsShared) document.Delete(familyParameter.Id);
+        }
         public void MakeType(FamilyParameter familyParameter) => familyParameter.IsInstance = false;
         public void MakeInstance(FamilyParameter familyParameter) => familyParameter.IsInstance = true;
         public void SetFormula(FamilyParameter familyParameter, string formula) => familyParameter.Formula = formula;

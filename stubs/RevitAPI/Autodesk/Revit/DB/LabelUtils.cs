@@ -6,6 +6,8 @@ namespace Autodesk.Revit.DB
     {
         public static string GetLabelFor(BuiltInParameter parameterId) => parameterId.ToString();
         public static string GetLabelFor(BuiltInCategory categoryId) => categoryId.ToString().Replace("OST_", "");
-        public static string GetLabelFor(BuiltInParameterGroup parameterGroup) => parameterGroup.ToString();
+        // Группа - её имя без "PG_" словами (PG_IDENTITY_DATA - "Identity data"), без группы - "Other"
+        public static string GetLabelFor(BuiltInParameterGroup parameterGroup) => parameterGroup == BuiltInParameterGroup.INVALID ? "Other"
+            : parameterGroup.ToString().Substring(3, 1) + parameterGroup.ToString().Substring(4).Replace('_', ' ').ToLower();
     }
 }

@@ -3,7 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public class ParameterElement : Element
     {
-        readonly Definition definition;
+        internal Definition definition;
         public ParameterElement(Document document, Definition definition) : base(document) { this.definition = definition; Name = definition.Name; }
         public InternalDefinition GetDefinition() => definition as InternalDefinition ?? new InternalDefinition(definition.Name, definition.GetDataType());
     }
