@@ -168,5 +168,31 @@ namespace BriraRel.Tests
             Assert.Equal(40 * mm, type.LookupParameter("Длинна флажка").AsDouble(), 6);
             Assert.Equal("", flag.LookupParameter("01_текст").AsString());
         }
+
+        [Fact]
+        public void CmdScheduleLintels_ScheduleCreatedWithCountColumnAsTotals()
+        {
+            string[] names = { "Кол-во", "Марка перемычки", "Наименование", "Материал", "Масса", "Длина" };
+            Config("FrmSettingtp5cbx1", names[0], "FrmSettingtp5cbx2", names[1], "FrmSettingtp5cbx3", names[2], "FrmSettingtp5cbx4", names[3],
+                "FrmSettingtp5cbx5", names[4], "FrmSettingtp5cbx6", names[5], "FrmSettingcbxLintelGroup", "Группа", "FrmCreateScheduleLintelrbtAllLevels", "Да");
+            FamilySymbol steel = Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка металлическая", "Перемычка");
+            foreach (string mark in new[] { "Перемычка ПР-1", "Перемычка ПР-2" })
+            {
+                FamilyInstance lintel = new FamilyInstance(doc, steel) { Location = new LocationPoint(XYZ.Zero) };
+                foreach (string name in names) Par(lintel, name, StorageType.String, name == names[1] ? mark : "");
+                Par(lintel, BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, StorageType.String, "");
+            }
+            var uiapp = UiApp(doc);
+            FrmCreateScheduleLintel f = new FrmCreateScheduleLintel(uiapp.ActiveUIDocument, doc, uiapp);
+            f.tbx1.Text = "Спецификация перемычек";
+
+            List<string> messages = Run(() => typeof(FrmCreateScheduleLintel).GetMethod("btnCreateScheduleLintels_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, System.EventArgs.Empty }));
+
+            Assert.Equal(new[] { "Спецификация перемычек создана!" }, messages);
+            ViewSchedule schedule = new FilteredElementCollector(doc).OfClass(typeof(ViewSchedule)).Cast<ViewSchedule>().Single(x => x.Name == "Спецификация перемычек");
+            ScheduleField count = Enumerable.Range(0, schedule.Definition.GetFieldCount()).Select(schedule.Definition.GetField).Single(x => x.FieldType == ScheduleFieldType.Count);
+            Assert.Equal(ScheduleFieldDisplayType.Totals, count.DisplayType);
+            Assert.Equal(8, schedule.Definition.GetFieldCount());
+        }
     }
 }

@@ -39,7 +39,8 @@ namespace Autodesk.Revit.DB
         // Поля, доступные для спецификации: параметры экземпляров её категории и их типов
         public IList<SchedulableField> GetSchedulableFields()
         {
-            List<SchedulableField> result = new List<SchedulableField> { new SchedulableField(ScheduleFieldType.Count, ElementId.InvalidElementId) };
+            // поле количества Revit даёт с Id встроенного параметра -1152353 (в перечислении BuiltInParameter без имени)
+            List<SchedulableField> result = new List<SchedulableField> { new SchedulableField(ScheduleFieldType.Count, new ElementId(-1152353)) };
             foreach (Element e in schedule.Rows())
             {
                 foreach (Parameter p in e.parameters)
@@ -51,11 +52,12 @@ namespace Autodesk.Revit.DB
             return result;
         }
 
-        public void AddFilter(ScheduleFilter filter) => filters.Add(filter);
+        // Фильтры хранятся и выдаются копиями
+        public void AddFilter(ScheduleFilter filter) => filters.Add(filter.Copy());
         public int GetFilterCount() => filters.Count;
-        public ScheduleFilter GetFilter(int index) => filters[index];
-        public IList<ScheduleFilter> GetFilters() => filters.ToList();
-        public void SetFilter(int index, ScheduleFilter filter) => filters[index] = filter;
+        public ScheduleFilter GetFilter(int index) => filters[index].Copy();
+        public IList<ScheduleFilter> GetFilters() => filters.Select(f => f.Copy()).ToList();
+        public void SetFilter(int index, ScheduleFilter filter) => filters[index] = filter.Copy();
         public void RemoveFilter(int index) => filters.RemoveAt(index);
 
         public void AddSortGroupField(ScheduleSortGroupField sortGroupField) => sorts.Add(sortGroupField);
@@ -67,7 +69,7 @@ namespace Autodesk.Revit.DB
             ScheduleDefinition d = (ScheduleDefinition)MemberwiseClone();
             d.schedule = owner;
             d.fields = fields.Select(f => { ScheduleField c = (ScheduleField)f.Clone(); c.schedule = owner; return c; }).ToList();
-            d.filters = filters.ToList();
+            d.filters = filters.Select(f => f.Copy()).ToList();
             d.sorts = sorts.ToList();
             return d;
         }

@@ -22,6 +22,7 @@ namespace Autodesk.Revit.DB
         public void SetValue(double v) => value = v;
         public void SetValue(int v) => value = v;
         public void SetValue(ElementId v) => value = v;
+        internal ScheduleFilter Copy() => (ScheduleFilter)MemberwiseClone();
 
         // Проходит ли параметр элемента фильтр (строки - как текст, числа - как числа)
         internal bool Passes(Parameter p)

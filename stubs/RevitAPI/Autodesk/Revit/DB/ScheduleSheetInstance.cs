@@ -11,7 +11,8 @@ namespace Autodesk.Revit.DB
         public ElementId ScheduleId { get; }
         public XYZ Point { get; set; } = XYZ.Zero;
         public bool IsTitleblockRevisionSchedule => (Document.GetElement(ScheduleId) as ViewSchedule)?.IsTitleblockRevisionSchedule ?? false;
-        public int SegmentIndex { get; set; }
+        // -1: спецификация не разделена на части
+        public int SegmentIndex { get; set; } = -1;
         internal override bool DependsOn(ElementId id) => ScheduleId == id || base.DependsOn(id);
         public static ScheduleSheetInstance Create(Document document, ElementId viewSheetId, ElementId scheduleId, XYZ origin) =>
             new ScheduleSheetInstance(document, viewSheetId, scheduleId) { Point = origin };
