@@ -14,7 +14,15 @@ namespace Autodesk.Revit.DB
         public Curve GeometryCurve { get => ((LocationCurve)Location).Curve; set => ((LocationCurve)Location).Curve = value; }
         public SketchPlane SketchPlane { get; set; }
         public Element LineStyle { get; set; }
-        public CurveElementType CurveElementType => this is ModelCurve ? CurveElementType.ModelCurve : this is DetailCurve ? CurveElementType.DetailCurve : CurveElementType.Invalid;
+        // Последовательность узлов - линия детали в категории элементов узлов
+        public CurveElementType CurveElementType => this is ModelCurve ? CurveElementType.ModelCurve
+            : this is DetailCurve ? (Category?.Id == new ElementId(BuiltInCategory.OST_DetailComponents) ? CurveElementType.RepeatingDetail : CurveElementType.DetailCurve) : CurveElementType.Invalid;
+        // Имя и тип последовательности узлов - её типа; запись параметра типа меняет тип
+        public override string Name { get => CurveElementType == CurveElementType.RepeatingDetail ? Document.GetElement(GetTypeId())?.Name ?? name : name; set => name = value; }
+        internal override Parameter BuiltIn(BuiltInParameter id) =>
+            CurveElementType == CurveElementType.RepeatingDetail
+                && (id == BuiltInParameter.SYMBOL_ID_PARAM || id == BuiltInParameter.ELEM_FAMILY_AND_TYPE_PARAM || id == BuiltInParameter.LINE_ELEM_TYPE_PARAM)
+            ? Tied(id, StorageType.ElementId, e => e.GetTypeId(), (e, v) => e.ChangeTypeId((ElementId)v)) : base.BuiltIn(id);
         public ICollection<ElementId> GetLineStyleIds() => Document.Elements.OfType<GraphicsStyle>().Where(g => g.GraphicsStyleCategory?.Parent?.Id == new ElementId(BuiltInCategory.OST_Lines)).Select(g => g.Id).ToList();
     }
 }

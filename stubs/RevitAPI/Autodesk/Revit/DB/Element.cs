@@ -49,9 +49,26 @@ namespace Autodesk.Revit.DB
         public IList<Parameter> GetParameters(string name) => parameters.Where(p => p.Definition.Name == name).ToList();
         public Parameter LookupParameter(string name) => parameters.FirstOrDefault(p => p.Definition.Name == name);
         public Parameter get_Parameter(BuiltInParameter parameterId) =>
-            parameterId == BuiltInParameter.INVALID ? null : parameters.FirstOrDefault(p => (p.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+            parameterId == BuiltInParameter.INVALID ? null : parameters.FirstOrDefault(p => (p.Definition as InternalDefinition)?.BuiltInParameter == parameterId) ?? BuiltIn(parameterId);
         public Parameter get_Parameter(Guid guid) => parameters.FirstOrDefault(p => p.IsShared && p.GUID == guid);
         public Parameter get_Parameter(Definition definition) => parameters.FirstOrDefault(p => p.Definition == definition || p.Definition.Name == definition.Name);
+
+        // Встроенный параметр, который Revit даёт каждому элементу этого вида, - при первом обращении
+        internal virtual Parameter BuiltIn(BuiltInParameter id)
+        {
+            switch (id)
+            {
+                case BuiltInParameter.ELEM_PARTITION_PARAM:
+                    // в документе совместной работы у каждого элемента - рабочий набор (Id набора)
+                    return Document.IsWorkshared ? Tied(id, StorageType.Integer, e => e.WorksetId.IntegerValue, (e, v) => e.WorksetId = new WorksetId((int)v)) : null;
+            }
+            return null;
+        }
+        internal Parameter Tied(BuiltInParameter id, StorageType storageType, Func<Element, object> tie) =>
+            new Parameter(this, id, storageType) { IsReadOnly = true, tie = tie };
+        // Значение, которое Revit связывает со свойством элемента, можно и задать
+        internal Parameter Tied(BuiltInParameter id, StorageType storageType, Func<Element, object> tie, Action<Element, object> untie) =>
+            new Parameter(this, id, storageType) { tie = tie, untie = untie };
 
         public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
         public GeometryElement get_Geometry(Options options) => Geometry ?? new GeometryElement();
@@ -72,7 +89,7 @@ namespace Autodesk.Revit.DB
             copy.voidCuts = new List<ElementId>();
             copy.entities = entities.ToDictionary(e => e.Key, e => new Entity(e.Value));
             document.AddElement(copy);
-            foreach (Parameter p in parameters) new Parameter(copy, p.Definition, p.StorageType, p.IsShared ? p.GUID : Guid.Empty) { IsReadOnly = p.IsReadOnly, value = p.value };
+            foreach (Parameter p in parameters) new Parameter(copy, p.Definition, p.StorageType, p.IsShared ? p.GUID : Guid.Empty) { IsReadOnly = p.IsReadOnly, value = p.value, tie = p.tie, untie = p.untie };
             copy.AfterCopy();
             return copy;
         }

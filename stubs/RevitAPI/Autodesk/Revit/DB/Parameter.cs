@@ -6,7 +6,10 @@ namespace Autodesk.Revit.DB
 {
     public class Parameter : IDisposable
     {
-        internal object value;
+        internal object value { get => tie != null ? tie(Element) : stored; set => stored = value; }
+        object stored;
+        // Значение, которое ведёт сам Revit (имя типа, длина кривой): читается из элемента
+        internal Func<Element, object> tie;
 
         // Параметр добавляется элементу; общий параметр (shared) задаётся непустым guid
         public Parameter(Element element, Definition definition, StorageType storageType, Guid guid = default)
@@ -41,7 +44,8 @@ namespace Autodesk.Revit.DB
             switch (StorageType)
             {
                 case StorageType.String: return AsString();
-                case StorageType.Integer: return AsInteger().ToString();
+                case StorageType.Integer: return (Definition as InternalDefinition)?.BuiltInParameter == BuiltInParameter.ELEM_PARTITION_PARAM
+                    ? Element.Document.GetWorksetTable().GetWorkset(new WorksetId(AsInteger()))?.Name : AsInteger().ToString();
                 case StorageType.ElementId: return Element.Document.GetElement(AsElementId())?.Name ?? "";
                 case StorageType.Double: return Format(AsDouble());
             }
@@ -76,11 +80,13 @@ namespace Autodesk.Revit.DB
         public bool Set(double value) => Store(StorageType.Double, value);
         public bool Set(ElementId value) => Store(StorageType.ElementId, value);
 
+        // Значение, которое Revit связывает со свойством элемента (тип, рабочий набор): запись меняет свойство
+        internal Action<Element, object> untie;
         bool Store(StorageType type, object value)
         {
             if (IsReadOnly) throw new Autodesk.Revit.Exceptions.InvalidOperationException("Parameter is read-only: " + Definition.Name);
             if (type != StorageType) return false;
-            this.value = value;
+            if (untie != null) untie(Element, value); else this.value = value;
             return true;
         }
 
