@@ -360,11 +360,11 @@ namespace MelreRa
             int rowCount = f1.dgv1.Rows.Count;
             for (int i = 0; i < rowCount; i++)
             {
-                // A row counts as selected when its first cell has any non-null value. Cell 2
+                // A row counts as selected when its first cell holds True. Cell 2
                 // holds the schedule name and cell 1 the category label used in the copy's name,
                 // and the two lists stay index-aligned.
                 var value = f1.dgv1.Rows[i].Cells[0].Value;
-                if (value != null)
+                if (value != null && value.ToString() == "True")
                 {
                     string nam = f1.dgv1.Rows[i].Cells[2].Value as string;
                     string aero = f1.dgv1.Rows[i].Cells[1].Value as string;

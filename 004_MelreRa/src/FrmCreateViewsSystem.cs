@@ -191,6 +191,7 @@ namespace MelreRa
                 }
             }
             cbxl1.Items.AddRange(AllLevels.ToArray());
+            cbxl3.Items.AddRange(ListWorksetNames.ToArray());
 
             string selected_radio2 = config.Read("FrmCreateViewsSystemcbx1", "Да");
             if (selected_radio2 == "Да")

@@ -137,5 +137,51 @@ namespace MelreRa.Tests
             Assert.Equal(Math.PI * 0.5 * 10, p1.LookupParameter("Площадь").AsDouble(), 9);
             Assert.Equal(30, duct.LookupParameter("Площадь").AsDouble(), 9);
         }
+
+        [Fact]
+        public void CreateViewsSystem_ScheduleCopyPerTickedWorkset_UntickedRowSkipped()
+        {
+            Document ws = new Document(new Autodesk.Revit.ApplicationServices.Application()) { IsWorkshared = true };
+            string fop = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MelreRaFop" + Guid.NewGuid().ToString("N") + ".txt");
+            System.IO.File.WriteAllLines(fop, new[] { "*GROUP\tID\tNAME", "GROUP\t1\tОбщие" }
+                .Concat(new[] { "Система ИОС", "Рабочий набор ИОС" }.Select(x => "PARAM\t" + Guid.NewGuid() + "\t" + x + "\tTEXT\t\t1\t1\t\t1\t0")));
+            ws.Application.SharedParametersFilename = fop;
+            foreach (string name in new[] { "ОВ1", "ОВ2" })
+            {
+                Pipe pipe = H.Curve<Pipe>(ws, XYZ.Zero, XYZ.BasisX, 20 * H.mm);
+                pipe.WorksetId = Workset.Create(ws, name).Id;
+                new Parameter(pipe, BuiltInParameter.RBS_DUCT_PIPE_SYSTEM_ABBREVIATION_PARAM, StorageType.String).Set("П1");
+            }
+            new Autodesk.Revit.DB.Mechanical.Duct(ws);
+            ViewSchedule source = ViewSchedule.CreateSchedule(ws, new ElementId(BuiltInCategory.OST_PipeCurves));
+            List<Category> categories = new[] { BuiltInCategory.OST_PipeCurves, BuiltInCategory.OST_DuctCurves }.Select(x => Category.GetCategory(ws, x)).ToList();
+            InfoGroupingFolder none = new InfoGroupingFolder("", new List<string>());
+            // списки окна - как их собирает Execute команды
+            FrmCreateViewsSystem f1 = new FrmCreateViewsSystem(ws, new List<string>(), new List<string>(), new List<string>(), categories.Select(x => x.Name).ToList(),
+                new List<ViewSchedule> { source }, new List<string>(), new List<string>(), new List<string> { "Рабочий набор ИОС", "Система ИОС" }, none, none, none, none,
+                new FilteredWorksetCollector(ws).OfKind(WorksetKind.UserWorkset).Select(x => x.Name).ToList());
+            f1.cbx5.Text = "Система ИОС";
+            f1.cbx8.Text = "Рабочий набор ИОС";
+            f1.rbt3.Checked = true;
+            f1.tbx3.Text = "П1";
+            f1.chbx1.Checked = false;
+            f1.chbx2.Checked = true;
+            f1.cbxl3.SetItemChecked(f1.cbxl3.Items.IndexOf("ОВ1"), true);
+            f1.cbxl3.SetItemChecked(f1.cbxl3.Items.IndexOf("ОВ2"), true);
+            f1.dgv1.Rows[0].Cells[0].Value = true;
+            f1.dgv1.Rows[0].Cells[2].Value = source.Name;
+            // строка, с которой снят флажок (под Mono так становится первая строка при фокусе)
+            f1.dgv1.Rows[1].Cells[0].Value = false;
+            CreateViewsSystem cmd = H.Set(H.Set(H.Set(new CreateViewsSystem(), "doc", ws), "f1", f1), "AllCategory", categories);
+            H.Set(H.Set(H.Set(H.Set(H.Set(cmd, "AllSystems", new List<Element>()), "infoGroupingFolderPlans1", none), "infoGroupingFolderPlans2", none), "infoGroupingFolderSchedules1", none), "infoGroupingFolderSchedules2", none);
+
+            Assert.Empty(H.Call(cmd, "Ok_Click"));
+
+            foreach (string name in new[] { "ОВ1", "ОВ2" })
+            {
+                ViewSchedule copy = new FilteredElementCollector(ws).OfClass(typeof(ViewSchedule)).Cast<ViewSchedule>().Single(x => x.Name == "П1_" + name + "_" + categories[0].Name);
+                Assert.Equal(name, ws.GetWorksetTable().GetWorkset(new FilteredElementCollector(ws, copy.Id).Single().WorksetId).Name);
+            }
+        }
     }
 }
