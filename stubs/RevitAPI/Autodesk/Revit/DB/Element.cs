@@ -59,6 +59,9 @@ namespace Autodesk.Revit.DB
         {
             switch (id)
             {
+                case BuiltInParameter.ELEM_PARTITION_PARAM:
+                    // в документе совместной работы у каждого элемента - рабочий набор (Id набора)
+                    return Document.IsWorkshared ? Tied(id, StorageType.Integer, e => e.WorksetId.IntegerValue, (e, v) => e.WorksetId = new WorksetId((int)v)) : null;
                 case BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS:
                 case BuiltInParameter.ALL_MODEL_MARK:
                     return this is ElementType || this is View || Category == null ? null : new Parameter(this, id, StorageType.String);
@@ -80,6 +83,9 @@ namespace Autodesk.Revit.DB
         }
         internal Parameter Tied(BuiltInParameter id, StorageType storageType, Func<Element, object> tie) =>
             new Parameter(this, id, storageType) { IsReadOnly = true, tie = tie };
+        // Значение, которое Revit связывает со свойством элемента, можно и задать
+        internal Parameter Tied(BuiltInParameter id, StorageType storageType, Func<Element, object> tie, Action<Element, object> untie) =>
+            new Parameter(this, id, storageType) { tie = tie, untie = untie };
 
         public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox;
         public GeometryElement get_Geometry(Options options) => Geometry ?? new GeometryElement();
@@ -100,7 +106,7 @@ namespace Autodesk.Revit.DB
             copy.voidCuts = new List<ElementId>();
             copy.entities = entities.ToDictionary(e => e.Key, e => new Entity(e.Value));
             document.AddElement(copy);
-            foreach (Parameter p in parameters) new Parameter(copy, p.Definition, p.StorageType, p.IsShared ? p.GUID : Guid.Empty) { IsReadOnly = p.IsReadOnly, value = p.value, tie = p.tie };
+            foreach (Parameter p in parameters) new Parameter(copy, p.Definition, p.StorageType, p.IsShared ? p.GUID : Guid.Empty) { IsReadOnly = p.IsReadOnly, value = p.value, tie = p.tie, untie = p.untie };
             copy.AfterCopy();
             return copy;
         }
