@@ -153,6 +153,42 @@ namespace MelreRa.Tests
         }
 
         [Fact]
+        public void SchedulesOnSheets_SchedulesSplitByRowsAndStackedOnNewSheetsWhileTheyFit()
+        {
+            // основная надпись (начало - в правом нижнем углу): поле под спецификации 185 x 60 мм - линии семейства
+            Document fam = new Document(doc.Application, "", true) { Title = "Форма 1" };
+            fam.FamilyManager.NewType("А4");
+            foreach (double[] l in new[] { new double[] { -190, 135, -5, 135 }, new double[] { -190, 75, -5, 75 }, new double[] { -190, 75, -190, 135 }, new double[] { -5, 75, -5, 135 } })
+                new DetailLine(fam, Line.CreateBound(new XYZ(l[0], l[1], 0) * H.mm, new XYZ(l[2], l[3], 0) * H.mm));
+            Family titleBlock = fam.LoadFamily(doc);
+            FamilySymbol a4 = (FamilySymbol)doc.GetElement(titleBlock.GetFamilySymbolIds().Single());
+            titleBlock.FamilyCategory = a4.Category = Category.GetCategory(doc, BuiltInCategory.OST_TitleBlocks);
+            a4.BoundingBox = new BoundingBoxXYZ(new XYZ(-297, 0, 0) * H.mm, new XYZ(0, 210, 0) * H.mm);
+            H.Curve<Pipe>(doc, XYZ.Zero, XYZ.BasisX, 20 * H.mm);
+            H.Curve<Pipe>(doc, XYZ.Zero, XYZ.BasisX, 20 * H.mm);
+            ViewSchedule pipes = ViewSchedule.CreateSchedule(doc, new ElementId(BuiltInCategory.OST_PipeCurves));
+            pipes.Definition.AddField(ScheduleFieldType.Instance, p1.LookupParameter("Система").Id);
+            ViewSchedule insulation = ViewSchedule.CreateSchedule(doc, new ElementId(BuiltInCategory.OST_PipeInsulations));
+            insulation.Definition.AddField(ScheduleFieldType.Count, ElementId.InvalidElementId);
+            FrmScheduleOnSheets f = new FrmScheduleOnSheets(new List<string> { "Форма 1-А4" }, doc);
+            f.listSelectedSchedules.Items.AddRange(new object[] { pipes.Name, insulation.Name });
+            SchedulesOnSheets cmd = H.Set(H.Set(new SchedulesOnSheets(), "doc", doc), "f1", f);
+
+            Assert.Empty(H.Call(cmd, "Ok_Click"));
+
+            // лист 1: часть труб с шапкой и под ней остальные 4 трубы; изоляция на поле не поместилась - лист 2
+            List<ViewSheet> sheets = new FilteredElementCollector(doc).OfClass(typeof(ViewSheet)).Cast<ViewSheet>().OrderBy(x => x.SheetNumber).ToList();
+            Assert.Equal(new[] { "1", "2" }, sheets.Select(x => x.SheetNumber));
+            Func<ViewSheet, List<ScheduleSheetInstance>> placed = s => new FilteredElementCollector(doc, s.Id).OfClass(typeof(ScheduleSheetInstance)).Cast<ScheduleSheetInstance>().OrderByDescending(x => x.Point.Y).ToList();
+            Func<ScheduleSheetInstance, List<Element>> rows = x => new FilteredElementCollector(doc, x.ScheduleId).ToList();
+            Assert.Equal(new[] { 1, 4 }, placed(sheets[0]).Select(x => rows(x).Count));
+            Assert.Equal(5, placed(sheets[0]).SelectMany(rows).OfType<Pipe>().Distinct().Count());
+            Assert.Equal(new[] { 1, 1 }, placed(sheets[1]).Select(x => rows(x).Count));
+            Assert.Equal(2, placed(sheets[1]).SelectMany(rows).OfType<PipeInsulation>().Distinct().Count());
+            Assert.True(placed(sheets[0])[0].Point.IsAlmostEqualTo(new XYZ(-190, 135, 0) * H.mm));
+        }
+
+        [Fact]
         public void CreateViewsSystem_ScheduleCopyPerTickedWorkset_UntickedRowSkipped()
         {
             Document ws = new Document(new Autodesk.Revit.ApplicationServices.Application()) { IsWorkshared = true };

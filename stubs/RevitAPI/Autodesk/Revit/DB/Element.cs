@@ -35,7 +35,7 @@ namespace Autodesk.Revit.DB
         public ElementId CreatedPhaseId { get; set; } = ElementId.InvalidElementId;
         public ElementId DemolishedPhaseId { get; set; } = ElementId.InvalidElementId;
         public bool IsValidObject => Document.GetElement(Id) == this;
-        public BoundingBoxXYZ BoundingBox { get; set; }
+        public virtual BoundingBoxXYZ BoundingBox { get; set; }
         public GeometryElement Geometry { get; set; }
 
         public ElementId GetTypeId() => typeId;
