@@ -12,5 +12,10 @@ namespace Autodesk.Revit.DB.Electrical
             t.ConnectorManager.Connectors.Insert(new Connector(t, 1, endPoint) { Domain = Domain.DomainCableTrayConduit });
             return t;
         }
+        // Ширина и высота лотка - его параметры
+        internal override Parameter BuiltIn(BuiltInParameter id) =>
+            id == BuiltInParameter.RBS_CABLETRAY_WIDTH_PARAM ? Tied(id, StorageType.Double, e => ((CableTray)e).Width, (e, v) => ((CableTray)e).Width = (double)v)
+            : id == BuiltInParameter.RBS_CABLETRAY_HEIGHT_PARAM ? Tied(id, StorageType.Double, e => ((CableTray)e).Height, (e, v) => ((CableTray)e).Height = (double)v)
+            : base.BuiltIn(id);
     }
 }
