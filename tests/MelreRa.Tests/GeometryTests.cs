@@ -38,9 +38,12 @@ namespace MelreRa.Tests
         }
 
         [Fact]
-        public void AvoidMEP_RaisesCrossingPartWithSlopes()
+        public void AvoidMEP_RaisesCrossingPartWithSlopesJoinedByElbows()
         {
+            new FamilySymbol(doc, new Family(doc) { Name = "Отвод", FamilyCategory = Category.GetCategory(doc, BuiltInCategory.OST_PipeFitting) }) { Name = "Стандарт" };
             Pipe pipe = H.Curve<Pipe>(doc, new XYZ(0, 0, 5), new XYZ(20, 0, 5), 0.2);
+            pipe.ConnectorManager.Connectors.Insert(new Connector(pipe, 0, new XYZ(0, 0, 5)));
+            pipe.ConnectorManager.Connectors.Insert(new Connector(pipe, 1, new XYZ(20, 0, 5)));
             Duct duct = H.Curve<Duct>(doc, new XYZ(10, -5, 5), new XYZ(10, 5, 5), 0, 1, 0.5);
             string error = "";
             List<MEPCurve> parts = AvoidMEP.Detour(doc, pipe, duct, true, true, true, 2, 0.5, 0, 45, ref error);
@@ -49,6 +52,15 @@ namespace MelreRa.Tests
             Assert.Equal(5, lines.Count);
             for (int i = 0; i < 5; i++)
                 Assert.True(lines[i].GetEndPoint(0).IsAlmostEqualTo(ends[i]) && lines[i].GetEndPoint(1).IsAlmostEqualTo(ends[i + 1]), "участок " + i);
+            // в каждом изломе отвод соединяет концы соседних участков
+            List<FamilyInstance> elbows = new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_PipeFitting).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
+            Assert.Equal(4, elbows.Count);
+            for (int i = 0; i < 4; i++)
+            {
+                List<Connector> joined = elbows[i].MEPModel.ConnectorManager.Connectors.Cast<Connector>().SelectMany(c => c.AllRefs.Cast<Connector>()).ToList();
+                Assert.Equal(new Element[] { parts[i], parts[i + 1] }, joined.Select(c => c.Owner));
+                Assert.All(joined, c => Assert.True(c.Origin.IsAlmostEqualTo(ends[i + 1]), "излом " + i));
+            }
         }
 
         [Fact]

@@ -6,7 +6,13 @@ namespace Autodesk.Revit.DB
         public Connector(Element owner, int id, XYZ origin) { Owner = owner; Id = id; Origin = origin; }
         public Element Owner { get; }
         public int Id { get; }
-        public XYZ Origin { get; set; }
+        // Концевой разъём участка коммуникации (0 - начало, 1 - конец) стоит в конце его оси и следует за ней
+        public XYZ Origin
+        {
+            get => ConnectorType == ConnectorType.End && (Id == 0 || Id == 1) && Owner is MEPCurve && Owner.Location is LocationCurve lc ? lc.Curve.GetEndPoint(Id) : origin;
+            set => origin = value;
+        }
+        XYZ origin;
         public Domain Domain { get; set; } = Domain.DomainPiping;
         public ConnectorType ConnectorType { get; set; } = ConnectorType.End;
         public ConnectorSet AllRefs { get; } = new ConnectorSet();

@@ -14,7 +14,7 @@ namespace Autodesk.Revit.DB
         public Level ReferenceLevel { get => Document.GetElement(LevelId) as Level; set => LevelId = value.Id; }
 
         // Разрыв в точке: исходный участок до точки, новый - от точки до конца. Концевой разъём исходного
-        // переходит в точку разрыва, новый участок получает разъём в ней и разъём конца с соединениями прежнего
+        // переходит в точку разрыва, разъём конца нового участка получает соединения прежнего
         internal ElementId Break(XYZ point)
         {
             Line line = (Line)((LocationCurve)Location).Curve;
@@ -26,15 +26,19 @@ namespace Autodesk.Revit.DB
             Connector end = ConnectorManager.Connectors.Cast<Connector>().FirstOrDefault(c => c.Origin.IsAlmostEqualTo(line.GetEndPoint(1)));
             if (end != null)
             {
-                Connector start = new Connector(part, 0, p) { Domain = end.Domain, Shape = end.Shape }, last = new Connector(part, 1, end.Origin) { Domain = end.Domain, Shape = end.Shape };
+                Connector last = part.ConnectorManager.Lookup(end.Id);
                 foreach (Connector r in end.AllRefs.Cast<Connector>().ToList()) { end.AllRefs.Erase(r); r.AllRefs.Erase(end); last.ConnectTo(r); }
-                end.Origin = p;
-                part.ConnectorManager.Connectors.Insert(start);
-                part.ConnectorManager.Connectors.Insert(last);
             }
             return part.Id;
         }
-        internal override void AfterCopy() => ConnectorManager = new ConnectorManager();
+        // Копия получает свои концевые разъёмы, ни с чем не соединённые
+        internal override void AfterCopy()
+        {
+            ConnectorSet source = ConnectorManager.Connectors;
+            ConnectorManager = new ConnectorManager();
+            foreach (Connector c in source.Cast<Connector>().Where(x => x.ConnectorType == ConnectorType.End))
+                ConnectorManager.Connectors.Insert(new Connector(this, c.Id, c.Origin) { Domain = c.Domain, Shape = c.Shape });
+        }
 
         // Размер (RBS_CALCULATED_SIZE) в мм: круглого сечения - "100 мм", прямоугольного - "300x200"
         internal override Parameter BuiltIn(BuiltInParameter id) =>
