@@ -68,7 +68,7 @@ namespace TorteVan.Tests
         /// <summary>
         /// Тексты сообщений (MessageBox), показанных за время действия; на вопрос отвечается "Да", прочие закрываются
         /// </summary>
-        static List<string> Messages(Action action)
+        internal static List<string> Messages(Action action)
         {
             List<string> messages = new List<string>();
             Application.DoEvents();

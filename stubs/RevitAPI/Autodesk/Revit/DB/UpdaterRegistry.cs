@@ -18,27 +18,21 @@ namespace Autodesk.Revit.DB
         public static void RegisterUpdater(IUpdater updater, bool isOptional)
         {
             UpdaterId id = updater.GetUpdaterId();
-            lock (updaters)
-            {
-                if (updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is already registered.");
-                updaters[id] = updater;
-                triggers[id] = new List<Tuple<ElementFilter, ChangeType, Document>>();
-            }
+            if (updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is already registered.");
+            updaters[id] = updater;
+            triggers[id] = new List<Tuple<ElementFilter, ChangeType, Document>>();
         }
         public static void RegisterUpdater(IUpdater updater, Document document) => RegisterUpdater(updater, false);
         public static void RegisterUpdater(IUpdater updater, Document document, bool isOptional) => RegisterUpdater(updater, isOptional);
-        public static void UnregisterUpdater(UpdaterId id) { lock (updaters) { updaters.Remove(id); triggers.Remove(id); disabled.Remove(id); } }
+        public static void UnregisterUpdater(UpdaterId id) { updaters.Remove(id); triggers.Remove(id); disabled.Remove(id); }
         public static void UnregisterUpdater(UpdaterId id, Document document) => UnregisterUpdater(id);
-        public static bool IsUpdaterRegistered(UpdaterId id) { lock (updaters) return updaters.ContainsKey(id); }
+        public static bool IsUpdaterRegistered(UpdaterId id) => updaters.ContainsKey(id);
         public static bool IsUpdaterRegistered(UpdaterId id, Document document) => IsUpdaterRegistered(id);
         public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) => AddTrigger(id, null, filter, change);
         public static void AddTrigger(UpdaterId id, Document document, ElementFilter filter, ChangeType change)
         {
-            lock (updaters)
-            {
-                if (!updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is not registered.");
-                triggers[id].Add(Tuple.Create(filter, change, document));
-            }
+            if (!updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is not registered.");
+            triggers[id].Add(Tuple.Create(filter, change, document));
         }
 
         // Состояние элементов документа в начале транзакции: геометрия (положение и габарит), прочие данные (имя, тип, хранилище)
@@ -64,12 +58,10 @@ namespace Autodesk.Revit.DB
             List<Element> geometry = after.Keys.Where(e => before.ContainsKey(e) && !before[e].Item1.SequenceEqual(after[e].Item1)).ToList();
             List<Element> any = after.Keys.Where(e => before.ContainsKey(e) && (geometry.Contains(e) || !before[e].Item2.SequenceEqual(after[e].Item2)
                 || before[e].Item3.Any(p => !after[e].Item3.TryGetValue(p.Key, out object v) || !Equals(v, p.Value)))).ToList();
-            List<KeyValuePair<UpdaterId, IUpdater>> work;
-            lock (updaters) work = updaters.Where(u => !disabled.Contains(u.Key)).OrderBy(u => u.Value.GetChangePriority()).ToList();
+            List<KeyValuePair<UpdaterId, IUpdater>> work = updaters.Where(u => !disabled.Contains(u.Key)).OrderBy(u => u.Value.GetChangePriority()).ToList();
             foreach (KeyValuePair<UpdaterId, IUpdater> u in work)
             {
-                List<Tuple<ElementFilter, ChangeType, Document>> ts;
-                lock (updaters) ts = triggers.TryGetValue(u.Key, out var list) ? list.Where(t => t.Item3 == null || t.Item3 == document).ToList() : new List<Tuple<ElementFilter, ChangeType, Document>>();
+                List<Tuple<ElementFilter, ChangeType, Document>> ts = triggers.TryGetValue(u.Key, out var list) ? list.Where(t => t.Item3 == null || t.Item3 == document).ToList() : new List<Tuple<ElementFilter, ChangeType, Document>>();
                 Func<IEnumerable<Element>, string, List<ElementId>> match = (els, kind) =>
                     els.Where(e => ts.Any(t => t.Item2.Kind == kind && t.Item1.PassesFilter(e))).Select(e => e.Id).ToList();
                 List<ElementId> modified = match(geometry, "geometry").Union(match(any, "any")).ToList(), removed = match(deleted, "delete");
