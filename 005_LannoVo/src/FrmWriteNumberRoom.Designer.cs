@@ -91,7 +91,7 @@ namespace LannoVo
             dgv2.Columns.Add(new DataGridViewCheckBoxColumn { Name = "enter", HeaderText = "Перенос" });
             Label l5 = new Label { Text = "Параметр элемента", Location = new Point(10, 448), AutoSize = true };
             cmb1 = new ComboBox { Location = new Point(160, 445), Width = 250 };
-            btnOk = new Button { Text = "Готово", Location = new Point(540, 480), Size = new Size(90, 30), DialogResult = DialogResult.OK };
+            btnOk = new Button { Text = "Готово", Location = new Point(540, 480), Size = new Size(90, 30) };
             Controls.AddRange(new Control[] { cbxl1, rbtRoomInLink, rbtRoomInModel, rbtSpaceInModel, chlbxLinks, l1, cbxStadia, l2, cbxNameView, l3, tbxValueUnFloor, l4, tbxValue, chbxDop, dgv2, l5, cmb1, btnOk });
             ClientSize = new Size(640, 520);
             KeyPreview = true;
