@@ -47,9 +47,7 @@ namespace TorteVan
             try
             {
                 LinkLoadResult res = RevitLinkType.Create(doc, ModelPathUtils.ConvertUserVisiblePathToModelPath(path), new RevitLinkOptions(false));
-                RevitLinkInstance rli = RevitLinkInstance.Create(doc, res.ElementId, ip);
-                // связь без документа не загрузилась
-                return rli.GetLinkDocument() != null ? rli : throw new Exception(path);
+                return RevitLinkInstance.Create(doc, res.ElementId, ip);
             }
             catch (Exception ex)
             {
