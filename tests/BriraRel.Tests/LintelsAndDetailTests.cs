@@ -66,12 +66,12 @@ namespace BriraRel.Tests
             Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(1, 2, 0)));
             Assert.Equal(new[] { 900.0, 2100.0 }, new[] { "Проем_Ширина", "Отметка от этажа" }.Select(x => System.Math.Round(lintel.LookupParameter(x).AsDouble() / mm, 6)));
 
-            // перемычка следует за проемом, перенесенным в транзакции: ее переносит обновитель с триггером ленты АР (для этого документа)
+            // перемычка следует за проемом, перенесенным в транзакции: ее переносит обновитель с триггером ленты АР
             ParameterUpdaterChangeLocationElements updater = new ParameterUpdaterChangeLocationElements(new AddInId(System.Guid.NewGuid()));
             UpdaterRegistry.RegisterUpdater(updater, true);
             try
             {
-                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), doc, new ElementCategoryFilter(BuiltInCategory.OST_Doors), Element.GetChangeTypeGeometry());
+                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), new ElementCategoryFilter(BuiltInCategory.OST_Doors), Element.GetChangeTypeGeometry());
                 using (Transaction t = new Transaction(doc, "перенос"))
                 {
                     t.Start();

@@ -169,12 +169,12 @@ namespace MelreRa.Tests
             List<BuiltInCategory> floors = new List<BuiltInCategory> { BuiltInCategory.OST_Floors };
             Assert.Equal(1, HeightFromFloor.Run(doc, new List<ElementInfoHeightFromFloor> { new ElementInfoHeightFromFloor(fi) }, view, floors, 4, "До пола", "До потолка", "", "", true));
             Assert.Equal(new[] { 2.0, 7.0 }, new[] { fi.LookupParameter("До пола").AsDouble(), fi.LookupParameter("До потолка").AsDouble() });
-            // перенос в транзакции: пересчитывает обновитель с триггером ленты ИОС (для этого документа)
+            // перенос в транзакции: пересчитывает обновитель с триггером ленты ИОС
             ParameterUpdaterChangeLocationElements updater = new ParameterUpdaterChangeLocationElements(new AddInId(Guid.NewGuid()));
             UpdaterRegistry.RegisterUpdater(updater, true);
             try
             {
-                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), doc, new ElementClassFilter(typeof(FamilyInstance)), Element.GetChangeTypeGeometry());
+                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), new ElementClassFilter(typeof(FamilyInstance)), Element.GetChangeTypeGeometry());
                 using (Transaction t = new Transaction(doc, "перенос"))
                 {
                     t.Start();

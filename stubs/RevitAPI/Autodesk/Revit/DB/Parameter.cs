@@ -8,6 +8,8 @@ namespace Autodesk.Revit.DB
     {
         internal object value { get => tie != null ? tie(Element) : stored; set => stored = value; }
         object stored;
+        // задан ли параметр (для обновителей: параметр, созданный при первом обращении, меняет элемент, когда его задали)
+        internal bool isSet;
         // Значение, которое ведёт сам Revit (имя типа, длина кривой): читается из элемента
         internal Func<Element, object> tie;
 
@@ -87,7 +89,7 @@ namespace Autodesk.Revit.DB
             if (IsReadOnly) throw new Autodesk.Revit.Exceptions.InvalidOperationException("Parameter is read-only: " + Definition.Name);
             if (type != StorageType) return false;
             if (untie != null) untie(Element, value); else this.value = value;
-            return true;
+            return isSet = true;
         }
 
         public void Dispose() { }

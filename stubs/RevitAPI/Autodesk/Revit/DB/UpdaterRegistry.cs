@@ -10,8 +10,8 @@ namespace Autodesk.Revit.DB
     public static class UpdaterRegistry
     {
         static readonly Dictionary<UpdaterId, IUpdater> updaters = new Dictionary<UpdaterId, IUpdater>();
-        // триггер: фильтр, вид изменения и документ (null - все документы)
-        static readonly Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType, Document>>> triggers = new Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType, Document>>>();
+        // триггер: фильтр и вид изменения
+        static readonly Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType>>> triggers = new Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType>>>();
         static readonly HashSet<UpdaterId> disabled = new HashSet<UpdaterId>();
 
         public static void RegisterUpdater(IUpdater updater) => RegisterUpdater(updater, false);
@@ -20,7 +20,7 @@ namespace Autodesk.Revit.DB
             UpdaterId id = updater.GetUpdaterId();
             if (updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is already registered.");
             updaters[id] = updater;
-            triggers[id] = new List<Tuple<ElementFilter, ChangeType, Document>>();
+            triggers[id] = new List<Tuple<ElementFilter, ChangeType>>();
         }
         public static void RegisterUpdater(IUpdater updater, Document document) => RegisterUpdater(updater, false);
         public static void RegisterUpdater(IUpdater updater, Document document, bool isOptional) => RegisterUpdater(updater, isOptional);
@@ -28,15 +28,14 @@ namespace Autodesk.Revit.DB
         public static void UnregisterUpdater(UpdaterId id, Document document) => UnregisterUpdater(id);
         public static bool IsUpdaterRegistered(UpdaterId id) => updaters.ContainsKey(id);
         public static bool IsUpdaterRegistered(UpdaterId id, Document document) => IsUpdaterRegistered(id);
-        public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) => AddTrigger(id, null, filter, change);
-        public static void AddTrigger(UpdaterId id, Document document, ElementFilter filter, ChangeType change)
+        public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change)
         {
             if (!updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is not registered.");
-            triggers[id].Add(Tuple.Create(filter, change, document));
+            triggers[id].Add(Tuple.Create(filter, change));
         }
 
         // Состояние элементов документа в начале транзакции: геометрия (положение и габарит), прочие данные (имя, тип, хранилище)
-        // и значения параметров (параметр, который Revit даёт при первом обращении, изменением не считается)
+        // и значения параметров (параметр, который Revit даёт при первом обращении, изменением не считается, пока его не задали)
         internal static Dictionary<Element, Tuple<double[], object[], Dictionary<Parameter, object>>> State(Document document) =>
             document.Elements.ToDictionary(e => e, e => Tuple.Create(Geometry(e), new object[] { e.name, e.GetTypeId() }.Concat(e.entities.Values).ToArray(),
                 e.parameters.ToDictionary(p => p, p => p.value)));
@@ -50,18 +49,19 @@ namespace Autodesk.Revit.DB
             return points.Where(p => p != null).SelectMany(p => new[] { p.X, p.Y, p.Z }).ToArray();
         }
 
-        // Апдейтеры по приоритету: каждому - его изменённые и удалённые элементы, совпавшие с его триггерами для этого документа
+        // Апдейтеры по приоритету: каждому - его изменённые и удалённые элементы, совпавшие с его триггерами
         internal static void Execute(Document document, Dictionary<Element, Tuple<double[], object[], Dictionary<Parameter, object>>> before)
         {
             List<Element> deleted = before.Keys.Where(e => document.GetElement(e.Id) != e).ToList();
             Dictionary<Element, Tuple<double[], object[], Dictionary<Parameter, object>>> after = State(document);
             List<Element> geometry = after.Keys.Where(e => before.ContainsKey(e) && !before[e].Item1.SequenceEqual(after[e].Item1)).ToList();
             List<Element> any = after.Keys.Where(e => before.ContainsKey(e) && (geometry.Contains(e) || !before[e].Item2.SequenceEqual(after[e].Item2)
-                || before[e].Item3.Any(p => !after[e].Item3.TryGetValue(p.Key, out object v) || !Equals(v, p.Value)))).ToList();
+                || before[e].Item3.Any(p => !after[e].Item3.TryGetValue(p.Key, out object v) || !Equals(v, p.Value))
+                || after[e].Item3.Keys.Any(p => p.isSet && !before[e].Item3.ContainsKey(p)))).ToList();
             List<KeyValuePair<UpdaterId, IUpdater>> work = updaters.Where(u => !disabled.Contains(u.Key)).OrderBy(u => u.Value.GetChangePriority()).ToList();
             foreach (KeyValuePair<UpdaterId, IUpdater> u in work)
             {
-                List<Tuple<ElementFilter, ChangeType, Document>> ts = triggers.TryGetValue(u.Key, out var list) ? list.Where(t => t.Item3 == null || t.Item3 == document).ToList() : new List<Tuple<ElementFilter, ChangeType, Document>>();
+                List<Tuple<ElementFilter, ChangeType>> ts = triggers.TryGetValue(u.Key, out var list) ? list : new List<Tuple<ElementFilter, ChangeType>>();
                 Func<IEnumerable<Element>, string, List<ElementId>> match = (els, kind) =>
                     els.Where(e => ts.Any(t => t.Item2.Kind == kind && t.Item1.PassesFilter(e))).Select(e => e.Id).ToList();
                 List<ElementId> modified = match(geometry, "geometry").Union(match(any, "any")).ToList(), removed = match(deleted, "delete");
