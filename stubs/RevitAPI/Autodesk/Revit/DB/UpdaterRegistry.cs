@@ -12,9 +12,7 @@ namespace Autodesk.Revit.DB
         static readonly Dictionary<UpdaterId, IUpdater> updaters = new Dictionary<UpdaterId, IUpdater>();
         // триггер: фильтр и вид изменения
         static readonly Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType>>> triggers = new Dictionary<UpdaterId, List<Tuple<ElementFilter, ChangeType>>>();
-        static readonly HashSet<UpdaterId> disabled = new HashSet<UpdaterId>();
 
-        public static void RegisterUpdater(IUpdater updater) => RegisterUpdater(updater, false);
         public static void RegisterUpdater(IUpdater updater, bool isOptional)
         {
             UpdaterId id = updater.GetUpdaterId();
@@ -22,12 +20,8 @@ namespace Autodesk.Revit.DB
             updaters[id] = updater;
             triggers[id] = new List<Tuple<ElementFilter, ChangeType>>();
         }
-        public static void RegisterUpdater(IUpdater updater, Document document) => RegisterUpdater(updater, false);
-        public static void RegisterUpdater(IUpdater updater, Document document, bool isOptional) => RegisterUpdater(updater, isOptional);
-        public static void UnregisterUpdater(UpdaterId id) { updaters.Remove(id); triggers.Remove(id); disabled.Remove(id); }
-        public static void UnregisterUpdater(UpdaterId id, Document document) => UnregisterUpdater(id);
+        public static void UnregisterUpdater(UpdaterId id) { updaters.Remove(id); triggers.Remove(id); }
         public static bool IsUpdaterRegistered(UpdaterId id) => updaters.ContainsKey(id);
-        public static bool IsUpdaterRegistered(UpdaterId id, Document document) => IsUpdaterRegistered(id);
         public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change)
         {
             if (!updaters.ContainsKey(id)) throw new Autodesk.Revit.Exceptions.ArgumentException("The updater is not registered.");
@@ -58,7 +52,7 @@ namespace Autodesk.Revit.DB
             List<Element> any = after.Keys.Where(e => before.ContainsKey(e) && (geometry.Contains(e) || !before[e].Item2.SequenceEqual(after[e].Item2)
                 || before[e].Item3.Any(p => !after[e].Item3.TryGetValue(p.Key, out object v) || !Equals(v, p.Value))
                 || after[e].Item3.Keys.Any(p => p.isSet && !before[e].Item3.ContainsKey(p)))).ToList();
-            List<KeyValuePair<UpdaterId, IUpdater>> work = updaters.Where(u => !disabled.Contains(u.Key)).OrderBy(u => u.Value.GetChangePriority()).ToList();
+            List<KeyValuePair<UpdaterId, IUpdater>> work = updaters.OrderBy(u => u.Value.GetChangePriority()).ToList();
             foreach (KeyValuePair<UpdaterId, IUpdater> u in work)
             {
                 List<Tuple<ElementFilter, ChangeType>> ts = triggers.TryGetValue(u.Key, out var list) ? list : new List<Tuple<ElementFilter, ChangeType>>();
