@@ -691,6 +691,7 @@ namespace MelreRa
                             // cut.
                             while (countSplitOfPipe <= countOfPieces)
                             {
+                                curveOfPipe = (Line)((LocationCurve)currentMepCurve.Location).Curve;
                                 lenghtOfCurvePipe = curveOfPipe.Length;
 
                                 // The normalized parameter lengthSplit / current length always

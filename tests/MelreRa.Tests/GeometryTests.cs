@@ -64,39 +64,33 @@ namespace MelreRa.Tests
         }
 
         [Fact]
-        public void SplitPipe_TwoPipesSplitAtTheLengthWithCouplings_MeasuringSplitRolledBack()
+        public void SplitPipe_OnePipeCutAtEveryStepWithCouplings_MeasuringSplitRolledBack()
         {
             new FamilySymbol(doc, new Family(doc) { Name = "Муфта", FamilyCategory = Category.GetCategory(doc, BuiltInCategory.OST_PipeFitting) }) { Name = "Стандарт" };
-            Func<double, Pipe> pipe = y =>
-            {
-                Pipe p = H.Curve<Pipe>(doc, new XYZ(0, y, 3), new XYZ(3000 * H.mm, y, 3), 50 * H.mm);
-                p.ConnectorManager.Connectors.Insert(new Connector(p, 0, new XYZ(0, y, 3)));
-                p.ConnectorManager.Connectors.Insert(new Connector(p, 1, new XYZ(3000 * H.mm, y, 3)));
-                new Parameter(p, BuiltInParameter.CURVE_ELEM_LENGTH, StorageType.Double).Set(3000 * H.mm);
-                new Parameter(p, BuiltInParameter.RBS_CALCULATED_SIZE, StorageType.String).Set("50");
-                return p;
-            };
-            List<Element> pipes = new List<Element> { pipe(0), pipe(1) };
+            Pipe pipe = H.Curve<Pipe>(doc, new XYZ(0, 0, 3), new XYZ(3500 * H.mm, 0, 3), 50 * H.mm);
+            pipe.ConnectorManager.Connectors.Insert(new Connector(pipe, 0, new XYZ(0, 0, 3)));
+            pipe.ConnectorManager.Connectors.Insert(new Connector(pipe, 1, new XYZ(3500 * H.mm, 0, 3)));
+            List<Element> pipes = new List<Element> { pipe };
             SplitPipeFrm f = new SplitPipeFrm(new List<string>(), new List<string>(), new List<string>(), pipes, new List<Element>(), new List<Element>());
             f.rbtCombine.Checked = false;
             f.rbtSplit.Checked = true;
-            f.tbx1.Text = "2000";
+            f.tbx1.Text = "1000";
             SplitPipe cmd = H.Set(H.Set(H.Set(H.Set(H.Set(new SplitPipe(), "doc", doc), "f1", f), "AllSelectedPipes", pipes), "AllSelectedDucts", new List<Element>()), "AllSelectedCableTrays", new List<Element>());
 
             Assert.Empty(H.Call(cmd, "Ok_Click"));
 
-            // каждая труба: исходная до 2000 мм, новая от 2000 мм до конца, между ними муфта (муфты пробного разреза откатились)
-            Assert.Equal(4, new FilteredElementCollector(doc).OfClass(typeof(Pipe)).GetElementCount());
+            // новые участки по 1000 мм от начала, исходная труба - остаток до конца; в каждом разрезе муфта
+            // соединяет соседние участки (муфта пробного разреза откатилась)
+            List<Pipe> pieces = new FilteredElementCollector(doc).OfClass(typeof(Pipe)).Cast<Pipe>().OrderBy(x => ((LocationCurve)x.Location).Curve.GetEndPoint(0).X).ToList();
+            Assert.Equal(new[] { 1000.0, 1000, 1000, 500 }, pieces.Select(x => Math.Round(((LocationCurve)x.Location).Curve.Length / H.mm, 6)));
+            Assert.Same(pipe, pieces[3]);
             FamilyInstance[] unions = new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_PipeFitting).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToArray();
-            Assert.Equal(2, unions.Length);
-            foreach (Pipe p in pipes)
+            Assert.Equal(3, unions.Length);
+            for (int i = 0; i < 3; i++)
             {
-                Line first = (Line)((LocationCurve)p.Location).Curve;
-                Assert.Equal(2000, first.Length / H.mm, 6);
-                FamilyInstance union = unions.Single(u => u.MEPModel.ConnectorManager.Connectors.Cast<Connector>().Any(c => c.AllRefs.Cast<Connector>().Any(r => r.Owner == p)));
-                Element second = union.MEPModel.ConnectorManager.Connectors.Cast<Connector>().SelectMany(c => c.AllRefs.Cast<Connector>()).Select(r => r.Owner).Single(x => x != p);
-                Line rest = (Line)((LocationCurve)second.Location).Curve;
-                Assert.True(rest.GetEndPoint(0).IsAlmostEqualTo(first.GetEndPoint(1)) && rest.GetEndPoint(1).IsAlmostEqualTo(new XYZ(3000 * H.mm, first.Origin.Y, 3)));
+                List<Connector> joined = unions[i].MEPModel.ConnectorManager.Connectors.Cast<Connector>().SelectMany(c => c.AllRefs.Cast<Connector>()).ToList();
+                Assert.Equal(new[] { i, i + 1 }, joined.Select(c => pieces.IndexOf((Pipe)c.Owner)).OrderBy(x => x));
+                Assert.All(joined, c => Assert.True(c.Origin.IsAlmostEqualTo(new XYZ((i + 1) * 1000 * H.mm, 0, 3)), "разрез " + i));
             }
         }
 

@@ -13,21 +13,21 @@ namespace Autodesk.Revit.DB
         public double Height { get; set; }
         public Level ReferenceLevel { get => Document.GetElement(LevelId) as Level; set => LevelId = value.Id; }
 
-        // Разрыв в точке: исходный участок до точки, новый - от точки до конца. Концевой разъём исходного
-        // переходит в точку разрыва, разъём конца нового участка получает соединения прежнего
+        // Разрыв в точке: новый участок от начала до точки, исходный - от точки до конца. Разъём начала исходного
+        // переходит в точку разрыва, разъём начала нового участка получает соединения прежнего
         internal ElementId Break(XYZ point)
         {
             Line line = (Line)((LocationCurve)Location).Curve;
             XYZ p = line.Project(point).XYZPoint;
             Line first = Line.CreateBound(line.GetEndPoint(0), p), second = Line.CreateBound(p, line.GetEndPoint(1));
+            Connector start = ConnectorManager.Connectors.Cast<Connector>().FirstOrDefault(c => c.Origin.IsAlmostEqualTo(line.GetEndPoint(0)));
             MEPCurve part = (MEPCurve)CopyTo(Document);
-            ((LocationCurve)Location).Curve = first;
-            part.Location = new LocationCurve(second);
-            Connector end = ConnectorManager.Connectors.Cast<Connector>().FirstOrDefault(c => c.Origin.IsAlmostEqualTo(line.GetEndPoint(1)));
-            if (end != null)
+            ((LocationCurve)Location).Curve = second;
+            part.Location = new LocationCurve(first);
+            if (start != null)
             {
-                Connector last = part.ConnectorManager.Lookup(end.Id);
-                foreach (Connector r in end.AllRefs.Cast<Connector>().ToList()) { end.AllRefs.Erase(r); r.AllRefs.Erase(end); last.ConnectTo(r); }
+                Connector front = part.ConnectorManager.Lookup(start.Id);
+                foreach (Connector r in start.AllRefs.Cast<Connector>().ToList()) { start.AllRefs.Erase(r); r.AllRefs.Erase(start); front.ConnectTo(r); }
             }
             return part.Id;
         }
