@@ -34,7 +34,7 @@ namespace BriraRel.Tests
         }
 
         [Fact]
-        public void CmdLintels_PrecastSetOverDoorWithCatalogMassFollowsMovedDoor()
+        public void CmdLintels_PrecastSetOverWindowWithCatalogMassFollowsMovedWindow()
         {
             Config("FrmSettingtp5cbx5", "Масса");
             FamilySymbol rc = Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка сборная", "Набор");
@@ -47,15 +47,16 @@ namespace BriraRel.Tests
             famDoc.FamilyManager.NewType("Набор");
             foreach (string name in new[] { "Проем_Ширина", "Отметка от этажа" }) famDoc.FamilyManager.AddParameter(name, GroupTypeId.General, SpecTypeId.Length, true);
             famDoc.LoadFamily(doc);
-            FamilyInstance door = new FamilyInstance(doc, Symbol(BuiltInCategory.OST_Doors, "Дверь", "900")) { Location = new LocationPoint(new XYZ(1, 2, 0)), LevelId = level.Id };
-            Par(door.Symbol, BuiltInParameter.DOOR_WIDTH, StorageType.Double, 900 * mm);
-            Par(door.Symbol, BuiltInParameter.DOOR_HEIGHT, StorageType.Double, 2100 * mm);
-            FrmSbLintels f1 = new FrmSbLintels(UiApp(doc).ActiveUIDocument, doc, new List<Element> { door });
+            FamilyInstance window = new FamilyInstance(doc, Symbol(BuiltInCategory.OST_Windows, "Окно", "900")) { Location = new LocationPoint(new XYZ(1, 2, 0)), LevelId = level.Id };
+            Par(window.Symbol, BuiltInParameter.WINDOW_WIDTH, StorageType.Double, 900 * mm);
+            Par(window.Symbol, BuiltInParameter.WINDOW_HEIGHT, StorageType.Double, 1500 * mm);
+            Par(window, BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM, StorageType.Double, 800 * mm);
+            FrmSbLintels f1 = new FrmSbLintels(UiApp(doc).ActiveUIDocument, doc, new List<Element> { window });
             Assert.Equal(new object[] { "", "2ПБ 10-1", "2ПБ 13-1" }, Get<ComboBox>(f1, "cbx1").Items.Cast<object>());
 
             FamilySymbol set = f1.CreateSetType(rc, new List<string> { "2ПБ 10-1", "2ПБ 13-1" });
             set.Activate();
-            FamilyInstance lintel = f1.CreateLintel(door, set);
+            FamilyInstance lintel = f1.CreateLintel(window, set);
 
             Assert.Equal("2ПБ 10-1 + 2ПБ 13-1", set.Name);
             Assert.Equal(new[] { pb10.Id, pb13.Id, ElementId.InvalidElementId }, new[] { 1, 2, 3 }.Select(i => set.LookupParameter("ТипПеремычки" + i).AsElementId()));
@@ -63,24 +64,26 @@ namespace BriraRel.Tests
             ConstantSbLintels.SetValues();
             double mass = new[] { "2ПБ 10-1", "2ПБ 13-1" }.Sum(x => double.Parse(ConstantSbLintels.ListMassa[ConstantSbLintels.ListNames.IndexOf(x)], CultureInfo.InvariantCulture));
             Assert.Equal(mass, set.LookupParameter("Масса").AsDouble(), 6);
-            Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(1, 2, 0)));
-            Assert.Equal(new[] { 900.0, 2100.0 }, new[] { "Проем_Ширина", "Отметка от этажа" }.Select(x => System.Math.Round(lintel.LookupParameter(x).AsDouble() / mm, 6)));
+            // отметка от уровня - высота подоконника: перемычка поднята над уровнем
+            Assert.Equal(800 * mm, lintel.get_Parameter(BuiltInParameter.INSTANCE_ELEVATION_PARAM).AsDouble(), 6);
+            Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(1, 2, 800 * mm)));
+            Assert.Equal(new[] { 900.0, 1500.0 }, new[] { "Проем_Ширина", "Отметка от этажа" }.Select(x => System.Math.Round(lintel.LookupParameter(x).AsDouble() / mm, 6)));
 
             // перемычка следует за проемом, перенесенным в транзакции: ее переносит обновитель с триггером ленты АР (для этого документа)
             ParameterUpdaterChangeLocationElements updater = new ParameterUpdaterChangeLocationElements(new AddInId(System.Guid.NewGuid()));
             UpdaterRegistry.RegisterUpdater(updater, true);
             try
             {
-                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), doc, new ElementCategoryFilter(BuiltInCategory.OST_Doors), Element.GetChangeTypeGeometry());
+                UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), doc, new ElementCategoryFilter(BuiltInCategory.OST_Windows), Element.GetChangeTypeGeometry());
                 using (Transaction t = new Transaction(doc, "перенос"))
                 {
                     t.Start();
-                    ElementTransformUtils.MoveElement(doc, door.Id, new XYZ(3, 0, 0));
+                    ElementTransformUtils.MoveElement(doc, window.Id, new XYZ(3, 0, 0));
                     t.Commit();
                 }
             }
             finally { UpdaterRegistry.UnregisterUpdater(updater.GetUpdaterId()); }
-            Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(4, 2, 0)));
+            Assert.True(((LocationPoint)lintel.Location).Point.IsAlmostEqualTo(new XYZ(4, 2, 800 * mm)));
         }
 
         [Fact]
@@ -189,21 +192,22 @@ namespace BriraRel.Tests
         }
 
         [Fact]
-        public void CmdScheduleLintels_ScheduleCreatedWithCountColumnAsTotals()
+        public void CmdScheduleLintels_OneLevelScheduleWithCountColumnAsTotals()
         {
             string[] names = { "Кол-во", "Марка перемычки", "Наименование", "Материал", "Масса", "Длина" };
             Config("FrmSettingtp5cbx1", names[0], "FrmSettingtp5cbx2", names[1], "FrmSettingtp5cbx3", names[2], "FrmSettingtp5cbx4", names[3],
-                "FrmSettingtp5cbx5", names[4], "FrmSettingtp5cbx6", names[5], "FrmSettingcbxLintelGroup", "Группа", "FrmCreateScheduleLintelrbtAllLevels", "Да");
+                "FrmSettingtp5cbx5", names[4], "FrmSettingtp5cbx6", names[5], "FrmSettingcbxLintelGroup", "Группа", "FrmCreateScheduleLintelrbtAllLevels", "Нет");
             FamilySymbol steel = Symbol(BuiltInCategory.OST_GenericModel, "BS_Перемычка металлическая", "Перемычка");
+            Level second = Level.Create(doc, 3000 * mm);
             foreach (string mark in new[] { "Перемычка ПР-1", "Перемычка ПР-2" })
             {
-                FamilyInstance lintel = new FamilyInstance(doc, steel) { Location = new LocationPoint(XYZ.Zero) };
+                FamilyInstance lintel = new FamilyInstance(doc, steel) { Location = new LocationPoint(XYZ.Zero), LevelId = mark.EndsWith("1") ? level.Id : second.Id };
                 foreach (string name in names) Par(lintel, name, StorageType.String, name == names[1] ? mark : "");
                 Par(lintel, BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, StorageType.String, "");
             }
             var uiapp = UiApp(doc);
             FrmCreateScheduleLintel f = new FrmCreateScheduleLintel(uiapp.ActiveUIDocument, doc, uiapp);
-            f.tbx1.Text = "Спецификация перемычек";
+            f.tbx1.Text = "Спецификация перемычек"; f.cbxLevels.Text = second.Name;
 
             List<string> messages = Run(() => typeof(FrmCreateScheduleLintel).GetMethod("btnCreateScheduleLintels_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, System.EventArgs.Empty }));
 
@@ -211,7 +215,9 @@ namespace BriraRel.Tests
             ViewSchedule schedule = new FilteredElementCollector(doc).OfClass(typeof(ViewSchedule)).Cast<ViewSchedule>().Single(x => x.Name == "Спецификация перемычек");
             ScheduleField count = Enumerable.Range(0, schedule.Definition.GetFieldCount()).Select(schedule.Definition.GetField).Single(x => x.FieldType == ScheduleFieldType.Count);
             Assert.Equal(ScheduleFieldDisplayType.Totals, count.DisplayType);
-            Assert.Equal(8, schedule.Definition.GetFieldCount());
+            Assert.Equal(9, schedule.Definition.GetFieldCount());
+            // скрытое поле уровня отбирает перемычки выбранного уровня
+            Assert.Equal(new[] { "Перемычка ПР-2" }, new FilteredElementCollector(doc, schedule.Id).Select(x => x.LookupParameter(names[1]).AsString()));
         }
     }
 }

@@ -120,14 +120,20 @@ namespace BriraRel.Tests
             f.tbxSunrise.Text = "0"; f.tbxSunset.Text = "0"; f.rbt2.Checked = true;
             f.chbx1.Checked = false; f.chbx2.Checked = false; f.chbx3.Checked = false;
 
-            Run(() => HelperCalculateSun.CalculateSun(f, doc, UiApp(doc).ActiveUIDocument, new List<Solid>()));
-            Run(() => HelperCalculateSun.CalculateSun(f, doc, UiApp(doc).ActiveUIDocument, new List<Solid>()));
+            // низкая стена к западу от второго шарика: после полудня он в тени
+            List<Solid> solids = new List<Solid> { new Solid(new BoundingBoxXYZ(new XYZ(90, -50, 0), new XYZ(99.9, 50, 2))) };
 
-            // без препятствий - один период на весь день: кадры со второго по предпоследний, по 15 минут
+            Run(() => HelperCalculateSun.CalculateSun(f, doc, UiApp(doc).ActiveUIDocument, solids));
+            Run(() => HelperCalculateSun.CalculateSun(f, doc, UiApp(doc).ActiveUIDocument, solids));
+
+            // у первого шарика - один период на весь день: кадры со второго по предпоследний, по 15 минут
             int minutes = (sun.NumberOfFrames - 2) * 15;
             string mark = minutes / 60 + LannoVo.TR.GT("ч.") + minutes % 60 + LannoVo.TR.GT("мин.");
             List<FilledRegion> regions = new FilteredElementCollector(doc).OfClass(typeof(FilledRegion)).Cast<FilledRegion>().ToList();
-            Assert.Equal(balls.Select(b => b.Id.Value + " " + mark), regions.Select(r => r.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString() + " " + r.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString()));
+            Assert.Equal(balls.Select(b => b.Id.Value.ToString()), regions.Select(r => r.get_Parameter(BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).AsString()));
+            Assert.Equal(mark, regions[0].get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString());
+            // период второго закрыт затенением, и его область, как и первая, хранит свой замкнутый контур
+            Assert.All(regions, r => Assert.False(r.GetBoundaries().Single().IsOpen()));
         }
     }
 }

@@ -48,6 +48,19 @@ namespace Autodesk.Revit.DB
         public ICollection<ElementId> GetSubComponentIds() => Document.Elements.OfType<FamilyInstance>().Where(f => f.SuperComponent == this).Select(f => f.Id).ToList();
         public GeometryElement GetSymbolGeometry() => get_Geometry(new Options());
         public GeometryElement GetInstanceGeometry() => get_Geometry(new Options());
+        // Экземпляр на уровне: уровень (Id встроенного параметра -1002062, в перечислении BuiltInParameter без имени)
+        // и отметка от уровня - высота точки вставки над уровнем; её запись поднимает экземпляр
+        internal override Parameter BuiltIn(BuiltInParameter id)
+        {
+            if (!(Document.GetElement(LevelId) is Level)) return base.BuiltIn(id);
+            if (id == (BuiltInParameter)(-1002062)) return Tied(id, StorageType.ElementId, e => e.LevelId);
+            if (id != BuiltInParameter.INSTANCE_ELEVATION_PARAM || !(Location is LocationPoint)) return base.BuiltIn(id);
+            return Tied(id, StorageType.Double, e => ((LocationPoint)e.Location).Point.Z - ((Level)e.Document.GetElement(e.LevelId)).Elevation, (e, v) =>
+            {
+                XYZ p = ((LocationPoint)e.Location).Point;
+                ((LocationPoint)e.Location).Point = new XYZ(p.X, p.Y, ((Level)e.Document.GetElement(e.LevelId)).Elevation + (double)v);
+            });
+        }
         internal override bool DependsOn(ElementId id) => Host?.Id == id || SuperComponent?.Id == id || base.DependsOn(id);
     }
 }

@@ -41,6 +41,9 @@ namespace Autodesk.Revit.DB
         {
             // поле количества Revit даёт с Id встроенного параметра -1152353 (в перечислении BuiltInParameter без имени)
             List<SchedulableField> result = new List<SchedulableField> { new SchedulableField(ScheduleFieldType.Count, new ElementId(-1152353)) };
+            // спецификации модельной категории - и поле уровня экземпляра (Id -1002062)
+            if ((Category.GetCategory(schedule.Document, CategoryId)?.CategoryType ?? CategoryType.Model) == CategoryType.Model)
+                result.Add(new SchedulableField(ScheduleFieldType.Instance, new ElementId(-1002062L)));
             foreach (Element e in schedule.Rows())
             {
                 foreach (Parameter p in e.parameters)

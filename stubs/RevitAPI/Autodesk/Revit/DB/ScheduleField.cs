@@ -27,13 +27,13 @@ namespace Autodesk.Revit.DB
         public void SetStyle(TableCellStyle style) => this.style = style;
         TableCellStyle style = new TableCellStyle();
 
-        // Параметр поля у элемента: у экземпляра или у его типа
+        // Параметр поля у элемента: у экземпляра или у его типа (встроенный - и до первого обращения)
         internal object Clone() => MemberwiseClone();
 
         internal Parameter Find(Element e)
         {
             Element owner = FieldType == ScheduleFieldType.ElementType ? e.Document.GetElement(e.GetTypeId()) : e;
-            return owner == null ? null : owner.parameters.Find(p => p.Id == ParameterId);
+            return owner == null ? null : owner.parameters.Find(p => p.Id == ParameterId) ?? (ParameterId.Value < 0 ? owner.get_Parameter((BuiltInParameter)ParameterId.Value) : null);
         }
     }
 }
