@@ -61,8 +61,12 @@ namespace LannoVo.Tests
             Set(cmd, "uidoc", uidoc);
             Set(cmd, "f1", f1);
             typeof(FillScheduleField).GetMethod("Ok_Click", All).Invoke(cmd, new object[] { null, EventArgs.Empty });
-
             Assert.Equal(new[] { "П-1", "П-2", "П-2", "П-3" }, items.Select(x => x.LookupParameter("Позиция").AsString()));
+
+            // второй запуск на том же документе: временные параметры первого уже удалены
+            f1.Controls.Find("txt3", true)[0].Text = "К-";
+            typeof(FillScheduleField).GetMethod("Ok_Click", All).Invoke(cmd, new object[] { null, EventArgs.Empty });
+            Assert.Equal(new[] { "К-1", "К-2", "К-2", "К-3" }, items.Select(x => x.LookupParameter("Позиция").AsString()));
         }
         [Fact]
         public void WriteNumberRoom_WritesRoomNumberIntoEachElement_FormClosesOnOk()

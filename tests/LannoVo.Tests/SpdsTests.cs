@@ -131,16 +131,44 @@ namespace LannoVo.Tests
             new ViewFamilyType(doc, ViewFamily.Drafting);
 
             // кнопка "обновить масштаб" окна сварки: запрос UpdateScale обработчику внешнего события
-            object handler = System.Activator.CreateInstance(typeof(HelpWelding).Assembly.GetType("LannoVo.RequestHandlerWelding"), true);
-            handler.GetType().GetMethod("InputData").Invoke(handler, new object[] { new FrmWelding(doc) { formatWork = 9 } });
-            object request = handler.GetType().GetProperty("Request").GetValue(handler);
-            request.GetType().GetMethod("Make").Invoke(request, new object[] { 1 });
-            handler.GetType().GetMethod("Execute").Invoke(handler, new object[] { new Autodesk.Revit.UI.UIApplication(doc.Application) { ActiveUIDocument = new Autodesk.Revit.UI.UIDocument(doc) } });
+            RequestWelding(new FrmWelding(doc) { formatWork = 9 }, 1, new Autodesk.Revit.UI.UIDocument(doc));
 
             Assert.Equal("BS_Сварка угловая монтажная видимая_32100140", welds[0].Name);
             Assert.Equal(welds[0].GetTypeId(), welds[1].GetTypeId());
             FamilySymbol component = (FamilySymbol)doc.GetElement(doc.GetElement(welds[0].GetTypeId()).get_Parameter(BuiltInParameter.REPEATER_COMPONENT_SYMBOL).AsElementId());
             Assert.Equal("321001", component.Name);
+        }
+
+        // Запрос окна сварки (0 - по линии, 1 - обновить масштаб) обработчику его внешнего события
+        static void RequestWelding(FrmWelding form, int requestId, Autodesk.Revit.UI.UIDocument uidoc)
+        {
+            object handler = System.Activator.CreateInstance(typeof(HelpWelding).Assembly.GetType("LannoVo.RequestHandlerWelding"), true);
+            handler.GetType().GetMethod("InputData").Invoke(handler, new object[] { form });
+            object request = handler.GetType().GetProperty("Request").GetValue(handler);
+            request.GetType().GetMethod("Make").Invoke(request, new object[] { requestId });
+            handler.GetType().GetMethod("Execute").Invoke(handler, new object[] { new Autodesk.Revit.UI.UIApplication(uidoc.Document.Application) { ActiveUIDocument = uidoc } });
+        }
+
+        [Fact]
+        public void Welding_AddLine_DrawnOverLengthLeftBySymbols()
+        {
+            Document doc = new Document();
+            doc.ActiveView = new ViewPlan(doc, ViewType.FloorPlan, null) { Scale = 50 };
+            new ViewFamilyType(doc, ViewFamily.Drafting);
+            // узел шириной 100 мм: в шов 1050 мм укладываются 10 узлов, последние 50 мм достраиваются линией
+            FamilySymbol symbol = Symbol(doc, "BS_Сварка угловая монтажная", "32501", "Длина сегмента", "Размер Х", "Масштаб");
+            symbol.BoundingBox = new BoundingBoxXYZ(XYZ.Zero, new XYZ(100 * mm, 2 * mm, 0));
+            RepeatingDetail(doc, RepeatingDetailType(doc, "Узлы", symbol), new XYZ(0, 1, 0), new XYZ(1, 1, 0));
+            Autodesk.Revit.UI.UIDocument uidoc = new Autodesk.Revit.UI.UIDocument(doc);
+            foreach (XYZ p in new[] { XYZ.Zero, new XYZ(1050 * mm, 0, 0) }) uidoc.Selection.PickAnswers.Enqueue(p);
+
+            // кнопка видимого углового монтажного шва окна сварки с "Достроить линию"
+            FrmWelding f1 = new FrmWelding(doc) { formatWork = 1 };
+            f1.chbxAddLine.Checked = true;
+            RequestWelding(f1, 0, uidoc);
+
+            Line extra = (Line)new FilteredElementCollector(doc, doc.ActiveView.Id).OfCategory(BuiltInCategory.OST_Lines).Cast<DetailLine>().Single().GeometryCurve;
+            Assert.True(extra.GetEndPoint(0).IsAlmostEqualTo(new XYZ(1050 * mm, 0, 0)) && extra.GetEndPoint(1).IsAlmostEqualTo(new XYZ(1000 * mm, 0, 0)));
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Autodesk.Revit.Creation
         internal readonly Autodesk.Revit.DB.Document document;
         internal ItemFactoryBase(Autodesk.Revit.DB.Document document) { this.document = document; }
 
-        // Экземпляр семейства: тип должен быть активирован, как в Revit
+        // Экземпляр семейства: тип должен быть активирован, как в Revit; габарит экземпляра в точке - габарит типа в ней
         FamilyInstance Place(FamilySymbol symbol, Location location)
         {
             if (!symbol.IsActive) throw new Autodesk.Revit.Exceptions.ArgumentException("The symbol is not active.");
@@ -18,6 +18,7 @@ namespace Autodesk.Revit.Creation
                 ? new AnnotationSymbol(document, symbol) : new FamilyInstance(document, symbol);
             symbol.Family.GiveInstanceParameters(fi);
             fi.Location = location;
+            if (symbol.BoundingBox != null && location is LocationPoint lp) fi.BoundingBox = new BoundingBoxXYZ(symbol.BoundingBox.Min + lp.Point, symbol.BoundingBox.Max + lp.Point);
             return fi;
         }
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType)

@@ -22,7 +22,16 @@ namespace Autodesk.Revit.DB
         internal override Parameter BuiltIn(BuiltInParameter id) =>
             CurveElementType == CurveElementType.RepeatingDetail
                 && (id == BuiltInParameter.SYMBOL_ID_PARAM || id == BuiltInParameter.ELEM_FAMILY_AND_TYPE_PARAM || id == BuiltInParameter.LINE_ELEM_TYPE_PARAM)
-            ? Tied(id, StorageType.ElementId, e => e.GetTypeId(), (e, v) => e.ChangeTypeId((ElementId)v)) : base.BuiltIn(id);
+            ? Tied(id, StorageType.ElementId, e => e.GetTypeId(), (e, v) => e.ChangeTypeId((ElementId)v))
+            : CurveElementType == CurveElementType.RepeatingDetail && id == BuiltInParameter.REPEATING_DETAIL_NUMBER ? Tied(id, StorageType.Integer, e => ((CurveElement)e).Number()) : base.BuiltIn(id);
+        // Число узлов последовательности - сколько шагов укладывается в её длину: шаг типа при фиксированном расстоянии (1), иначе ширина узла
+        int Number()
+        {
+            Element type = Document.GetElement(GetTypeId());
+            double step = type?.get_Parameter(BuiltInParameter.REPEATING_DETAIL_LAYOUT)?.AsInteger() == 1 ? type.get_Parameter(BuiltInParameter.REPEATING_DETAIL_SPACING).AsDouble()
+                : Document.GetElement(type?.get_Parameter(BuiltInParameter.REPEATING_DETAIL_ELEMENT)?.AsElementId() ?? ElementId.InvalidElementId)?.BoundingBox is BoundingBoxXYZ b ? b.Max.X - b.Min.X : 0;
+            return step > 0 ? (int)(GeometryCurve.Length / step + 1e-9) : 0;
+        }
         public ICollection<ElementId> GetLineStyleIds() => Document.Elements.OfType<GraphicsStyle>().Where(g => g.GraphicsStyleCategory?.Parent?.Id == new ElementId(BuiltInCategory.OST_Lines)).Select(g => g.Id).ToList();
     }
 }

@@ -27,7 +27,11 @@ namespace Autodesk.Revit.DB
             Create = new Autodesk.Revit.Creation.Document(this);
             FamilyCreate = new Autodesk.Revit.Creation.FamilyItemFactory(this);
             if (isFamilyDocument) FamilyManager = new FamilyManager(this);
-            else ProjectInformation = new ProjectInfo(this) { Category = Category.GetCategory(this, BuiltInCategory.OST_ProjectInformation) };
+            else
+            {
+                ProjectInformation = new ProjectInfo(this) { Category = Category.GetCategory(this, BuiltInCategory.OST_ProjectInformation) };
+                ActiveProjectLocation = new ProjectLocation(this) { Name = "Внутренняя" };
+            }
         }
 
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
@@ -92,6 +96,12 @@ namespace Autodesk.Revit.DB
         {
             if (GetElement(elementId) == null) throw new Autodesk.Revit.Exceptions.ArgumentException("The element does not exist in the document.");
             List<ElementId> deleted = Dependents(elementId);
+            // удалённый параметр (ParameterElement) пропадает из привязок и из элементов
+            foreach (ParameterElement pe in deleted.Select(GetElement).OfType<ParameterElement>().ToList())
+            {
+                ParameterBindings.Remove(pe.definition);
+                foreach (Element e in elements.Values) e.parameters.RemoveAll(p => p.Id == pe.Id);
+            }
             foreach (ElementId id in deleted) elements.Remove(id.Value);
             return deleted;
         }
@@ -210,9 +220,8 @@ namespace Autodesk.Revit.DB
         }
 
         public PhaseArray Phases { get; } = new PhaseArray();
-        // У документа всегда есть активная площадка (по умолчанию - внутренняя, без смещения)
-        public ProjectLocation ActiveProjectLocation { get => activeLocation != null && activeLocation.IsValidObject ? activeLocation : activeLocation = new ProjectLocation(this) { Name = "Внутренняя" }; set => activeLocation = value; }
-        ProjectLocation activeLocation;
+        // У проекта всегда есть активная площадка (по умолчанию - внутренняя, без смещения), одна на документ
+        public ProjectLocation ActiveProjectLocation { get; set; }
         public ProjectLocationSet ProjectLocations => new ProjectLocationSet(elements.Values.OfType<ProjectLocation>());
         public bool IsModified { get; set; }
         public ICollection<ElementId> GetPrintSettingIds() => elements.Values.OfType<PrintSetting>().Select(e => e.Id).ToList();

@@ -77,8 +77,8 @@ namespace Autodesk.Revit.DB
         internal HashSet<ElementId> temporaryHidden = new HashSet<ElementId>();
         public void DisableTemporaryViewMode(TemporaryViewMode mode) { isolated = null; temporaryHidden.Clear(); }
 
-        // Видим ли элемент на виде (скрытие, изоляция)
+        // Видим ли элемент на виде: свой элемент вида или размещённый в модели (с положением или габаритом), не скрытый и не вне изоляции
         internal virtual bool Shows(Element e) =>
-            !(e is ElementType) && (!e.ViewSpecific || e.OwnerViewId == Id) && !hidden.Contains(e.Id) && !temporaryHidden.Contains(e.Id) && (isolated == null || isolated.Contains(e.Id));
+            !(e is ElementType) && (e.ViewSpecific ? e.OwnerViewId == Id : e.Location != null || e.BoundingBox != null) && !hidden.Contains(e.Id) && !temporaryHidden.Contains(e.Id) && (isolated == null || isolated.Contains(e.Id));
     }
 }
