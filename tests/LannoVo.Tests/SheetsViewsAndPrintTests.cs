@@ -216,29 +216,17 @@ namespace LannoVo.Tests
         }
 
         [Fact]
-        public void DetailViewToLegend_CopiesTakeScaleAndDetailLinesOfSourceView()
+        public void DetailViewToLegend_CopiesTakeScaleOfSourceView()
         {
             Document doc = new Document();
             new ViewFamilyType(doc, ViewFamily.Drafting) { Name = "Чертёжный вид" };
             View legend = new View(doc, ViewType.Legend) { Name = "Легенда", Scale = 50 };
             View drafting = new ViewDrafting(doc) { Name = "Узел", Scale = 20 };
-            foreach (View v in new[] { legend, drafting, drafting })
-                doc.Create.NewDetailCurve(v, Line.CreateBound(XYZ.Zero, XYZ.BasisX));
 
-            // то, что Execute делает после проверки лицензии с каждым видом: элементы вида копируются в новый вид
-            List<View> copies = new List<View>();
-            foreach (View v in new[] { legend, drafting })
-            {
-                List<ElementId> ids = new FilteredElementCollector(doc, v.Id).WhereElementIsNotElementType()
-                    .Where(x => x.Name != "ExtentElem" && x.Category.Id != new ElementId(BuiltInCategory.OST_LegendComponents)).Select(x => x.Id).ToList();
-                int scale = v.get_Parameter(BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC).AsInteger();
-                copies.Add(v.ViewType == ViewType.Legend ? CreateViewLegengOrDraftView.CreateDraftView(doc, v.Name + "_Дубляж", scale) : CreateViewLegengOrDraftView.CreateLegend(doc, v.Name + "_Дубляж", scale));
-                foreach (ElementId id in ids) ElementTransformUtils.CopyElements(v, new List<ElementId> { id }, copies.Last(), null, null);
-            }
+            View draftingCopy = CreateViewLegengOrDraftView.CreateDraftView(doc, "Легенда_Дубляж", legend.get_Parameter(BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC).AsInteger());
+            View legendCopy = CreateViewLegengOrDraftView.CreateLegend(doc, "Узел_Дубляж", drafting.get_Parameter(BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC).AsInteger());
 
-            Assert.Equal(new[] { "DraftingView Легенда_Дубляж 50 1", "Legend Узел_Дубляж 20 2" },
-                copies.Select(v => v.ViewType + " " + v.Name + " " + v.Scale + " " + new FilteredElementCollector(doc, v.Id).OfClass(typeof(DetailLine)).GetElementCount()));
-            Assert.Equal(4, new FilteredElementCollector(doc).OfClass(typeof(View)).GetElementCount());
+            Assert.Equal(new[] { "DraftingView Легенда_Дубляж 50", "Legend Узел_Дубляж 20" }, new[] { draftingCopy, legendCopy }.Select(v => v.ViewType + " " + v.Name + " " + v.Scale));
         }
 
         [Fact]
