@@ -27,9 +27,9 @@ namespace Autodesk.Revit.DB
         public void SetStyle(TableCellStyle style) => this.style = style;
         TableCellStyle style = new TableCellStyle();
 
-        // Параметр поля у элемента: у экземпляра или у его типа (встроенный - и до первого обращения)
         internal object Clone() => MemberwiseClone();
 
+        // Параметр поля у элемента: у экземпляра или у его типа (встроенный - и до первого обращения)
         internal Parameter Find(Element e)
         {
             Element owner = FieldType == ScheduleFieldType.ElementType ? e.Document.GetElement(e.GetTypeId()) : e;
