@@ -127,7 +127,7 @@ namespace BriraRel
                 for (int i = 0; i < f1.dgv1.Rows.Count; i++)
                 {
                     string gg = "";
-                    if (i < 10)
+                    if (i < 9)
                     {
                         gg = "0";
                     }
@@ -143,8 +143,7 @@ namespace BriraRel
                             try
                             {
                                 // Rows 1-9 get a leading "0" so names read "01_", "02_" and so on;
-                                // row 10 (i = 9) is still padded, giving "010_", and from row 11
-                                // on there is no padding ("11_").
+                                // from row 10 on there is no padding ("10_").
                                 string nmpar = gg + Convert.ToString(i + 1) + "_" + LayersLangHelp.GetNamePar("текст", lng);
                                 el.LookupParameter(nmpar).Set(f1.dgv1.Rows[i].Cells[0].Value.ToString());
                                 j++;
@@ -228,18 +227,17 @@ namespace BriraRel
                     if (el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).Count != 0)
                         hhhh += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
                     double llll = Convert.ToDouble(f1.tbx1.Text) / 304.8;
-                    // Sideways offsets are applied along X by |ViewDirection.Y| and along Y by
-                    // |ViewDirection.X|. For a view facing along X (direction (1,0,0)) the move
-                    // goes entirely into Y. The absolute values mean the shift always goes the
-                    // same way along the axis, whichever way the view faces. The vertical part
-                    // uses Z directly.
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(llll * masshtab * Math.Abs(vec.Y), llll * masshtab * Math.Abs(vec.X), hhhh * masshtab));
+                    // Sideways offsets are applied along X by -ViewDirection.Y and along Y by
+                    // ViewDirection.X. For a view facing along X (direction (1,0,0)) the move
+                    // goes entirely into Y. The sign follows the way the view faces. The
+                    // vertical part uses Z directly.
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-llll * masshtab * vec.Y, llll * masshtab * vec.X, hhhh * masshtab));
                 }
                 if (f1.rbt2.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка слева", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка слева", lng)).Set(1);
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab * Math.Abs(vec.Y), Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab * Math.Abs(vec.X), 0));
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab * -vec.Y, Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab * vec.X, 0));
                 }
                 if (f1.rbt3.Checked)
                 {
@@ -251,38 +249,37 @@ namespace BriraRel
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка справа вверху", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка справа вверху", lng)).Set(1);
-                    double aaaa = Convert.ToDouble(f1.tbx2.Text) / 304.8;
+                    double aaaa = FlagLength(el, lng);
                     // For the right-hand arrows, the tag is also shifted back by the flag length
-                    // from tbx2, so these branches need tbx2 to hold a number even though the
-                    // length parameter itself is only set when tbx2 is non-empty.
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-aaaa * masshtab * Math.Abs(vec.Y), -aaaa * masshtab * Math.Abs(vec.X), -Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab));
+                    // from tbx2, or by the type's flag length when tbx2 is empty.
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-aaaa * masshtab * -vec.Y, -aaaa * masshtab * vec.X, -Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab));
                 }
                 if (f1.rbt5.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка справа", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка справа", lng)).Set(1);
-                    double aaa = Convert.ToDouble(f1.tbx2.Text) / 304.8;
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((-aaa-Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * Math.Abs(vec.Y), (-aaa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * Math.Abs(vec.X), 0));
+                    double aaa = FlagLength(el, lng);
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((-aaa-Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * -vec.Y, (-aaa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * vec.X, 0));
                 }
                 if (f1.rbt6.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка снизу вправо", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка снизу вправо", lng)).Set(1);
-                    double aa = Convert.ToDouble(f1.tbx2.Text) / 304.8;
+                    double aa = FlagLength(el, lng);
                     double bb = 0;
                     if (el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).Count != 0)
                         bb += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((- aa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * Math.Abs(vec.Y), (-aa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * Math.Abs(vec.X), bb * masshtab));
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((- aa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * -vec.Y, (-aa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * vec.X, bb * masshtab));
                 }
                 if (f1.rbt7.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка справа внизу", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка справа внизу", lng)).Set(1);
-                    double bbbb = Convert.ToDouble(f1.tbx2.Text) / 304.8;
+                    double bbbb = FlagLength(el, lng);
                     double bbbc = 0;
                     if (el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).Count != 0)
                         bbbc += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-bbbb * masshtab * Math.Abs(vec.Y), -bbbb * masshtab * Math.Abs(vec.X), (bbbc + Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab));
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-bbbb * masshtab * -vec.Y, -bbbb * masshtab * vec.X, (bbbc + Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab));
                 }
                 if (f1.rbt8.Checked)
                 {
@@ -330,6 +327,13 @@ namespace BriraRel
                 }
                 tr.Commit();
             }
+        }
+        private double FlagLength(Element el, string lng)
+        {
+            if (!String.IsNullOrEmpty(f1.tbx2.Text))
+                return Convert.ToDouble(f1.tbx2.Text) / 304.8;
+            IList<Parameter> ps = el.GetParameters(LayersLangHelp.GetNamePar("Длинна флажка", lng));
+            return ps.Count != 0 ? ps.First().AsDouble() : 0;
         }
     }
     public static class LayersLangHelp
