@@ -37,8 +37,20 @@ namespace BriraRel
         {
             if (AllBuiltInCategory == null)
                 FillListBuiltInCategory(doc);
-            BuiltInCategory bic = AllBuiltInCategory.Where(x => Category.GetCategory(doc, x).Name == categoryName).FirstOrDefault();
+            BuiltInCategory bic = AllBuiltInCategory.Where(x => NameMatches(doc, x, categoryName)).FirstOrDefault();
             return bic;
+        }
+        private static bool NameMatches(Document doc, BuiltInCategory bic, string categoryName)
+        {
+            try
+            {
+                Category cat = Category.GetCategory(doc, bic);
+                return cat != null && cat.Name == categoryName;
+            }
+            catch
+            {
+                return false;
+            }
         }
     }
 }
