@@ -232,13 +232,13 @@ namespace BriraRel
 																			// Points are deduplicated in plan by rounding feet
 																			// to whole millimetres (1 ft = 304.8 mm), so the top
 																			// and bottom corners of a prismatic column collapse
-																			// to the same key. Only the first four distinct plan
-																			// points are kept; any section with a different
-																			// corner count is rejected below.
+																			// to the same key. Every distinct plan point is
+																			// kept; any section with other than four corners
+																			// is rejected below.
 																			string ColPtStr = Math.Round(x.X*304.8) + "_" + Math.Round(x.Y*304.8);
 																			zCoordinates.Add(x.Z);																			
 
-																			if (!ColumnPontsDict.Contains(ColPtStr) && ColumnPoints.Count != 4)
+																			if (!ColumnPontsDict.Contains(ColPtStr))
 																			{
 																				ColumnPontsDict.Add(ColPtStr);
 																				ColumnPoints.Add(ColPt);
@@ -270,7 +270,7 @@ namespace BriraRel
 																	string ColPtStr = Math.Round(x.X * 304.8) + "_" + Math.Round(x.Y * 304.8);
 																	zCoordinates.Add(x.Z);
 
-																	if (!ColumnPontsDict.Contains(ColPtStr) && ColumnPoints.Count != 4)
+																	if (!ColumnPontsDict.Contains(ColPtStr))
 																	{
 																		ColumnPontsDict.Add(ColPtStr);
 																		ColumnPoints.Add(ColPt);
@@ -343,9 +343,9 @@ namespace BriraRel
 											//Если у колонны задан верхний уровень
 											if (UpperLevel != null)
 											{																								
-												// The expression subtracts the base level's
-												// elevation, not the upper level's.
-												double UpperLevelOffset = baseLevelOffset + height - BaseLevel.ProjectElevation;
+												// The top offset is measured from the upper
+												// level's elevation.
+												double UpperLevelOffset = baseLevelOffset + height + BaseLevel.ProjectElevation - UpperLevel.ProjectElevation;
 												//Изменим уровень размещения получившейся стены
 												newwall.get_Parameter(BuiltInParameter.WALL_HEIGHT_TYPE).Set(UpperLevel.Id);
 												//Установим верх стены на выбранный уровень сверху колонны
