@@ -166,8 +166,8 @@ Autodesk.Revit.DB.ElementSet elements)
                     // duplicates.
                     if (!cutInstances.Contains(el1.Id))
                     {
-                        // Cuts only when both elements report the same HOST_AREA_COMPUTED id.
-                        if (cutEl.get_Parameter(BuiltInParameter.HOST_AREA_COMPUTED).AsElementId() == el1.get_Parameter(BuiltInParameter.HOST_AREA_COMPUTED).AsElementId())
+                        // Cuts only elements that can be cut with a void.
+                        if (InstanceVoidCutUtils.CanBeCutWithVoid(cutEl))
                         {
                             try
                             {
