@@ -91,7 +91,7 @@ namespace BriraRel
                     foreach (Element el in elements_for_joining)
                     {
 
-                        if (el.Category.Id.Value == (int)BuiltInCategory.OST_Walls)
+                        if (el.Category.Id.Value == (int)BuiltInCategory.OST_Walls && el is Wall)
                         {
                             Wall wall = el as Wall;
                             // End indices 0 and 1 are the two ends of the element, so joins are
@@ -142,7 +142,7 @@ namespace BriraRel
                         Element wall_ref_element = doc.GetElement(wallref.ElementId);
 
 
-                        if (wall_ref_element.Category.Id.Value == (int)BuiltInCategory.OST_Walls)
+                        if (wall_ref_element.Category.Id.Value == (int)BuiltInCategory.OST_Walls && wall_ref_element is Wall)
                         {
                             Wall wall = wall_ref_element as Wall;
 
