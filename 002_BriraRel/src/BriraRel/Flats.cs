@@ -79,18 +79,18 @@ namespace BriraRel
             if (f1.rbtDesyat.Checked) { stoOkrug = false; }
 
             string numberDecimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            double.TryParse(f1.tbxCoeffLife.Text, out double result);
+            double.TryParse(Regex.Replace(f1.tbxCoeffLife.Text, "[.,]", numberDecimalSeparator), out double result);
             // After TryParse, formatting the number and swapping any '.' or ',' for the current
             // culture's separator lets double.Parse read it back. Unparsable text leaves the
             // coefficient at 0, which zeroes that room type's contribution.
             coeffLife = double.Parse(Regex.Replace(result.ToString(), "[.,]", numberDecimalSeparator));
-            double.TryParse(f1.tbxCoeffNotLife.Text, out double result2);
+            double.TryParse(Regex.Replace(f1.tbxCoeffNotLife.Text, "[.,]", numberDecimalSeparator), out double result2);
             coeffNotLife = double.Parse(Regex.Replace(result2.ToString(), "[.,]", numberDecimalSeparator));
-            double.TryParse(f1.tbxBalkon.Text, out double result3);
+            double.TryParse(Regex.Replace(f1.tbxBalkon.Text, "[.,]", numberDecimalSeparator), out double result3);
             coeffBalkon = double.Parse(Regex.Replace(result3.ToString(), "[.,]", numberDecimalSeparator));
-            double.TryParse(f1.tbxLodgiya.Text, out double result4);
+            double.TryParse(Regex.Replace(f1.tbxLodgiya.Text, "[.,]", numberDecimalSeparator), out double result4);
             coeffLodgiya = double.Parse(Regex.Replace(result4.ToString(), "[.,]", numberDecimalSeparator));
-            double.TryParse(f1.tbxTerrasa.Text, out double result5);
+            double.TryParse(Regex.Replace(f1.tbxTerrasa.Text, "[.,]", numberDecimalSeparator), out double result5);
             coeffTerrasa = double.Parse(Regex.Replace(result5.ToString(), "[.,]", numberDecimalSeparator));
             GARDELIX.Config config = new GARDELIX.Config("");
             //уже вводим парамтры
