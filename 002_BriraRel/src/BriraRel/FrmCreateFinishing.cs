@@ -473,7 +473,7 @@ namespace BriraRel
         }
         /// <summary>
         /// table 1 clears the wall grid of the current mode and table 2 the above-ceiling grid.
-        /// Column 0 holds the existing type name and is kept; every other column is set to "".
+        /// Column 0 holds the existing type name and is kept; every other column is set to null.
         /// table must be 1 or 2, and for 1 a mode radio must be checked; otherwise dgv stays null.
         /// </summary>
         public void ClearValueByRows(bool all, int table)
@@ -490,14 +490,14 @@ namespace BriraRel
             {
                 foreach (DataGridViewRow row in dgv.SelectedRows)
                 {
-                    for (int i = 1; i < CountColumn; i++) row.Cells[i].Value = "";
+                    for (int i = 1; i < CountColumn; i++) row.Cells[i].Value = null;
                 }
             }
             else
             {
                 foreach (DataGridViewRow row in dgv.Rows)
                 {
-                    for (int i = 1; i < CountColumn; i++) row.Cells[i].Value = "";
+                    for (int i = 1; i < CountColumn; i++) row.Cells[i].Value = null;
                 }
             }
         }
