@@ -254,7 +254,15 @@ namespace BriraRel
                 // The schedule covers the whole Generic Models category; the text filters added
                 // below narrow it to lintels.
                 ViewSchedule schedule = ViewSchedule.CreateSchedule(_doc, new ElementId(BuiltInCategory.OST_GenericModel));
-                schedule.Name = tbx1.Text;
+                try
+                {
+                    schedule.Name = tbx1.Text;
+                }
+                catch (Autodesk.Revit.Exceptions.ArgumentException)
+                {
+                    MessageBox.Show(TR.GT("Недопустимое имя спецификации ") + tbx1.Text + TR.GT("! Задайте другое имя спецификации"));
+                    return;
+                }
                 // Field headers are turned off because the header section is built by hand below
                 // with its own titles.
                 schedule.Definition.ShowHeaders = false;
@@ -524,7 +532,15 @@ namespace BriraRel
             {
                 trans.Start("BriraRel" + TR.GT(" Создание спецификации деталей перемычек"));
                 ViewSchedule schedule = ViewSchedule.CreateSchedule(_doc, new ElementId(BuiltInCategory.OST_GenericModel));
-                schedule.Name = tbx2.Text;
+                try
+                {
+                    schedule.Name = tbx2.Text;
+                }
+                catch (Autodesk.Revit.Exceptions.ArgumentException)
+                {
+                    MessageBox.Show(TR.GT("Недопустимое имя спецификации ") + tbx2.Text + TR.GT("! Задайте другое имя спецификации"));
+                    return;
+                }
                 schedule.Definition.ShowHeaders = false;
                 schedule.Definition.IsItemized = false;
 
