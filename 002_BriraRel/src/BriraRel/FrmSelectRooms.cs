@@ -48,8 +48,8 @@ public partial class FrmSelectRooms : BimForm
         rbtRoomsOnView.CheckedChanged += (sender, e) => UpdateListRooms();
         rbtAllRoomsInModel.CheckedChanged += (sender, e) => UpdateListRooms();
         rbtAllRoomsInLevel.CheckedChanged += (sender, e) => UpdateListRooms();
-        rbtRoomInModel.CheckedChanged += (sender, e) => UpdateListPhases();
-        rbtRoomInLink.CheckedChanged += (sender, e) => UpdateListPhases();
+        rbtRoomInModel.CheckedChanged += (sender, e) => { UpdateListPhases(); if (rbtAllRoomsInLevel.Checked) UpdateListLevels(); UpdateListRooms(); };
+        rbtRoomInLink.CheckedChanged += (sender, e) => { UpdateListPhases(); if (rbtAllRoomsInLevel.Checked) UpdateListLevels(); UpdateListRooms(); };
         TR.TranslateForm(this);
         Config config = new Config("");
         string rbt1 = config.Read("FrmSelectRoomsType", "rbtRoomsOnView");
@@ -158,7 +158,7 @@ public partial class FrmSelectRooms : BimForm
         RevitLinkInstance ArLink = GetRLI();
         if (rbtRoomsOnView.Checked)
         {
-            if (_doc.ActiveView != null)
+            if (_doc.ActiveView != null && docWork.Equals(_doc))
             {
                 // Only rooms with positive area and a phase text equal to cbxStadia.Text are kept.
                 // This scope uses a 0.0 area threshold, while the other two use 0.1.
