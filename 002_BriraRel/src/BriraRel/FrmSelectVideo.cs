@@ -33,6 +33,7 @@ namespace BriraRel
             var closeFormByTimer = new Timer {Interval = 5};
             closeFormByTimer.Tick += timer_Tick;
             closeFormByTimer.Start();
+            FormClosed += (sender, args) => closeFormByTimer.Dispose();
         }
 
         private void timer_Tick(object sender, EventArgs e)
