@@ -21,6 +21,7 @@ namespace BriraRel
         {
             InitializeComponent();
             KeyDown += (s, e) => HelpForms.Form1_KeyDown(e, this);
+            FormClosed += FrmStandElemMarks_FormClosed;
             btnYouTube.Click += (s, e) => HelpForms.btnYouTube_Click(HelpYouTubeVideos.GetLink(namePlug, 1));
             btnYouTube.MouseEnter += (s, e) => HelpForms.btnYouTube_MouseEnter(namePlug, btnYouTube);
             btnYouTube.MouseLeave += HelpForms.btnYouTube_MouseLeave;
