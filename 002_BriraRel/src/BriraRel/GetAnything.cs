@@ -180,6 +180,9 @@ namespace BriraRel
         /// </summary>
         public static List<string> GetUniqTextParametersSelectCategories(Document doc, List<ElementId> SelectCat)
         {
+            if (SelectCat.Count == 0)
+                return new List<string>();
+
             IList<ElementFilter> filters = new List<ElementFilter>();
             foreach (ElementId item in SelectCat)
                 filters.Add(new ElementCategoryFilter(item));
