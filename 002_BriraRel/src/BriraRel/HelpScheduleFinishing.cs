@@ -41,11 +41,11 @@ public static class HelpScheduleFinishing
         levelId = null;
         if (f1.rbtLevel.Checked) // Если выбран уровень
         {
-            // An empty level choice shows a message but leaves error unchanged, so the caller
-            // still sees success and gets a null levelId.
+            // An empty level choice shows a message and sets error to 1, leaving levelId null.
             if (string.IsNullOrEmpty(f1.cmb1.Text))
             {
                 MessageBox.Show(TR.GT("Не выбран уровень!"));
+                error = 1;
             }
             else
             {
