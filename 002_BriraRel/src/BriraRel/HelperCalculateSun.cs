@@ -60,9 +60,9 @@ namespace BriraRel
                 {
                     List<Autodesk.Revit.DB.Element> elements4 = new List<Autodesk.Revit.DB.Element>();
                     if (onView)
-                        elements4 = new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(CADLinkType)).WhereElementIsElementType().ToList();
+                        elements4 = new FilteredElementCollector(doc, doc.ActiveView.Id).OfClass(typeof(ImportInstance)).WhereElementIsNotElementType().ToList();
                     else
-                        elements4 = new FilteredElementCollector(doc).OfClass(typeof(CADLinkType)).WhereElementIsElementType().ToList();
+                        elements4 = new FilteredElementCollector(doc).OfClass(typeof(ImportInstance)).WhereElementIsNotElementType().ToList();
                     if (elements4.Count > 0)
                     {
                         List<string> list3 = (from x in elements3 select x.ElementName).Distinct().ToList();
@@ -493,15 +493,15 @@ namespace BriraRel
                             }
                         }
 
-                        // Inside a run, the new edge starts at xyz2, the previous sample's point
-                        // at the other length, and ends at the horizontal point. The time count
+                        // Inside a run, the new edge starts at xyv1, the previous sample's
+                        // horizontal point, and ends at the horizontal point. The time count
                         // grows by one step per sample, so the first sample of a run adds no
                         // minutes.
                         if ((flag == 0) && (f3 == 1))
                         {
                             XYZ proj1 = new XYZ(sunOrientation[ss].Normalize().X, sunOrientation[ss].Normalize().Y, 0);
                             XYZ point11 = ballLocation + proj1.Normalize() * OutlineLengthForSun * 1000 / 304.8;
-                            Curve curve11 = Line.CreateBound(xyz2, point11);
+                            Curve curve11 = Line.CreateBound(xyv1, point11);
                             curves.Add(curve11);
                             count += Convert.ToInt32(step);
                         }
@@ -515,7 +515,7 @@ namespace BriraRel
                         {
                             List<CurveLoop> curveLoops = new List<CurveLoop>() { };
                             f3 = 0;
-                            Curve curve1 = Line.CreateBound(xyz2, ballLocation);
+                            Curve curve1 = Line.CreateBound(xyv1, ballLocation);
                             curves.Add(curve1);
                             CurveLoop outCurve = new CurveLoop();
                             foreach (Curve ent in curves)
