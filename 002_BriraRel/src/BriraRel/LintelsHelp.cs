@@ -106,8 +106,8 @@ namespace BriraRel
             EventHandler<DialogBoxShowingEventArgs> dialogBoxShowingHandler =
                 (senderTemp, eTemp) => VedomostLintelsHelp.UiAppOnDialogBoxShowing(senderTemp, eTemp,
                     uiapp.Application);
-            // The handlers are removed only at the end of the method. The early returns inside the
-            // transaction below skip that removal, so the subscriptions remain in place.
+            // The handlers are removed at the end of the method and also before each early return
+            // inside the transaction below.
             uiapp.DialogBoxShowing += VedomostLintelsHelp.MyDialogBoxShowingEventHandler;
             uiapp.DialogBoxShowing += dialogBoxShowingHandler;
             ListImages = new List<ImageType>();
@@ -128,7 +128,11 @@ namespace BriraRel
                     // transaction is then disposed without being committed, and everything it
                     // changed is rolled back.
                     if (indexError == 1)
+                    {
+                        uiapp.DialogBoxShowing -= VedomostLintelsHelp.MyDialogBoxShowingEventHandler;
+                        uiapp.DialogBoxShowing -= dialogBoxShowingHandler;
                         return;
+                    }
                 }
 
                 //получаем как минимум один семейный символ - иначе дальше нет смысла селекта
@@ -144,6 +148,8 @@ namespace BriraRel
                     docImages = VedomostLintelsHelp.docImages(uiapp, ref indexError, italic);
                     if (indexError == 1)
                     {
+                        uiapp.DialogBoxShowing -= VedomostLintelsHelp.MyDialogBoxShowingEventHandler;
+                        uiapp.DialogBoxShowing -= dialogBoxShowingHandler;
                         return;
                     }
 
@@ -958,9 +964,9 @@ namespace BriraRel
                         Math.Abs(Math.Round(((Line)x.Curve).Direction.X)) != 1)
                     .ToList();
                 //выбираем последний размер для переноса вправо
-                Dimension dimGor2 = ListDimensionsHor.Last();
+                Dimension dimGor2 = ListDimensionsHor.LastOrDefault();
 
-                ListDimensionsHor.Remove(ListDimensionsHor.Last());
+                ListDimensionsHor.Remove(dimGor2);
                 //проставляем размеры, параллельные горизонтали, за границами
                 foreach (Dimension dimTemp in ListDimensionsVert)
                 {
