@@ -136,10 +136,10 @@ namespace BriraRel
                     foreach (Level lev in ListSelectLevels)
                     {
 
-                        // A level counts only if it lies below the rounded top and at or above the
+                        // A level counts only if it lies below the rounded top and above the
                         // rounded bottom, so levels flush with the wall's own base or top do not
                         // split it.
-                        if ((lev.ProjectElevation < LevelMaxZ) && (Math.Ceiling(lev.ProjectElevation) >= LevelMinZ))
+                        if ((lev.ProjectElevation < LevelMaxZ) && (Math.Ceiling(lev.ProjectElevation) > LevelMinZ))
                         {
                             LevelIntersect.Add(lev);
                             levevlsStenyfirstPoin.Add(lev.ProjectElevation);
@@ -155,6 +155,10 @@ namespace BriraRel
                         // The original wall is deleted only when at least one level cuts it;
                         // otherwise it is left untouched.
                         DelList.Add(WALLEL.Id);
+                    }
+                    else
+                    {
+                        WallJoinedTrue.Add(WALLEL.Id);
                     }
                     if (LevelIntersect.Count > 1)
                     {
@@ -239,11 +243,11 @@ namespace BriraRel
                                     {
                                         foreach (ElementId newelId in ids)
                                         {
-                                            // Unconnected height is set to the rounded top minus
+                                            // Unconnected height is set to the wall's top minus
                                             // the level, e.g. top 9 and level 6 give 3 feet; the
                                             // Set throws when the top is constrained, and that is
                                             // ignored so the constraint keeps the height.
-                                            doc.GetElement(newelId).get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).Set(LevelMaxZ - lev.ProjectElevation);
+                                            doc.GetElement(newelId).get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).Set(bb.Max.Z - lev.ProjectElevation);
                                         }
                                     }
                                     catch
@@ -311,6 +315,13 @@ namespace BriraRel
                         {
                             doc.GetElement(newelId2).get_Parameter(BuiltInParameter.WALL_BASE_CONSTRAINT).Set(LevelIntersect[0].Id);
                             doc.GetElement(newelId2).get_Parameter(BuiltInParameter.WALL_BASE_OFFSET).Set(0);
+                            try
+                            {
+                                doc.GetElement(newelId2).get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM).Set(bb.Max.Z - LevelIntersect[0].ProjectElevation);
+                            }
+                            catch
+                            {
+                            }
                             WallJoinedTrue.Add(newelId2);
                         }
                     }
