@@ -194,7 +194,7 @@ namespace BriraRel
 
                     List<EdgeInfo> ListEdgeInfo = new List<EdgeInfo>();
                     // For a FamilyInstance, levelElev is the Z of the instance transform origin.
-                    // It is added to symbol-geometry points before the range test.
+                    // Symbol-geometry points are moved into model coordinates before the range test.
                     ParseGeometry(e, geo_options, p1, p2, ref ListEdgeInfo, levelElev);
                     if (ListEdgeInfo.Count == 0)
                         continue;
@@ -209,7 +209,7 @@ namespace BriraRel
                             // countRef is the index of the point in the edge's Tessellate() list
                             // and is passed as the end-point index. It only matches an end point
                             // for the first (0) or second (1) point.
-                            Reference r = xzMin.ed.GetEndPointReference(xzMin.countRef);
+                            Reference r = xzMin.countRef <= 1 ? xzMin.ed.GetEndPointReference(xzMin.countRef) : null;
                             if(r!=null)
                             {
                                 // 304.8 is millimetres per foot, so Z is compared at
@@ -222,8 +222,8 @@ namespace BriraRel
                                     {
                                         // Leader, bend and end points use the X and Y of the
                                         // picked start point, so all marks line up in one column.
-                                        // Only the first of these points is shifted by levelElev.
-                                        SpotDimension sd = doc.Create.NewSpotElevation(doc.ActiveView, r, xzMin.point, new XYZ(pFirstTop.X, pFirstTop.Y, xzMin.point.Z + levelElev), new XYZ(pFirstTop.X, pFirstTop.Y, xzMin.point.Z), new XYZ(pFirstTop.X, pFirstTop.Y, xzMin.point.Z), true);
+                                        // All of these points use the Z of the edge point.
+                                        SpotDimension sd = doc.Create.NewSpotElevation(doc.ActiveView, r, xzMin.point, new XYZ(pFirstTop.X, pFirstTop.Y, xzMin.point.Z), new XYZ(pFirstTop.X, pFirstTop.Y, xzMin.point.Z), new XYZ(pFirstTop.X, pFirstTop.Y, xzMin.point.Z), true);
                                         sd.ChangeTypeId(sElevTypeDown.Id);
                                         AllZBottom.Add(Math.Round(xzMin.point.Z*304.8));
                                     }
@@ -240,7 +240,7 @@ namespace BriraRel
                         EdgeInfo xzMax = ListEdgeInfo.Where(x => x.point.Z == ListEdgeInfo.Select(y => y.point.Z).Max()).Select(x => x).FirstOrDefault();
                         if (xzMax != null)
                         {
-                            Reference r = xzMax.ed.GetEndPointReference(xzMax.countRef);
+                            Reference r = xzMax.countRef <= 1 ? xzMax.ed.GetEndPointReference(xzMax.countRef) : null;
                             if (r != null)
                             {
                                 // Top marks are checked against and added to the same list as
@@ -250,7 +250,7 @@ namespace BriraRel
                                 {
                                     try
                                     {
-                                        SpotDimension sd = doc.Create.NewSpotElevation(doc.ActiveView, r, xzMax.point, new XYZ(pFirstTop.X, pFirstTop.Y, xzMax.point.Z + levelElev), new XYZ(pFirstTop.X, pFirstTop.Y, xzMax.point.Z), new XYZ(pFirstTop.X, pFirstTop.Y, xzMax.point.Z), true);
+                                        SpotDimension sd = doc.Create.NewSpotElevation(doc.ActiveView, r, xzMax.point, new XYZ(pFirstTop.X, pFirstTop.Y, xzMax.point.Z), new XYZ(pFirstTop.X, pFirstTop.Y, xzMax.point.Z), new XYZ(pFirstTop.X, pFirstTop.Y, xzMax.point.Z), true);
                                         sd.ChangeTypeId(sElevTypeTop.Id);
                                         AllZBottom.Add(Math.Round(xzMax.point.Z*304.8));
                                     }
@@ -273,8 +273,7 @@ namespace BriraRel
         /// <summary>
         /// Collects every tessellated edge point of the element's solids into ListEdgeInfo. When
         /// both Point1 and Point2 are given, only points with Z strictly between them are kept.
-        /// When either is null, all points are kept. Stored points are the untransformed x, so with
-        /// a nonzero trans the range test and the stored Z differ.
+        /// When either is null, all points are kept. Stored points are in model coordinates.
         /// </summary>
         private void ParseGeometry(Element el, Options geo_options, XYZ Point1, XYZ Point2, ref List<EdgeInfo> ListEdgeInfo, double trans)
         {
@@ -304,15 +303,15 @@ namespace BriraRel
                                         int count = 0;
                                         foreach (XYZ x in t)
                                         {
-                                            // Symbol geometry is in family coordinates, so trans
-                                            // lifts the point for the Z test only.
-                                            XYZ p = x + new XYZ(0, 0, trans);
+                                            // Symbol geometry is in family coordinates, so the
+                                            // point is moved into model coordinates.
+                                            XYZ p = gInst.Transform.OfPoint(x);
                                             if (Point1 != null && Point2 != null && p.Z > Point1.Z && p.Z < Point2.Z)
                                             {
-                                                ListEdgeInfo.Add(new EdgeInfo(e, x, count));
+                                                ListEdgeInfo.Add(new EdgeInfo(e, p, count));
                                             }
                                             if (Point2 == null || Point1 == null)
-                                                ListEdgeInfo.Add(new EdgeInfo(e, x, count));
+                                                ListEdgeInfo.Add(new EdgeInfo(e, p, count));
                                             count++;
                                         }                                        
                                     }
@@ -332,7 +331,7 @@ namespace BriraRel
                                 int count = 0;
                                 foreach (XYZ x in t)
                                 {
-                                    XYZ p = x + new XYZ(0, 0, trans);
+                                    XYZ p = x;
                                     if (Point1 != null && Point2 != null && p.Z > Point1.Z && p.Z < Point2.Z)
                                     {
                                         ListEdgeInfo.Add(new EdgeInfo(e, x, count));
