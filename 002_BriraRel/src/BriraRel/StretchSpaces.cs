@@ -141,6 +141,7 @@ namespace BriraRel
                     double zMaxValue = 0.0;
                     bool zMaxWasSetted = false;
                     GeometryElement rooms = space.get_Geometry(geomOpt);
+                    if (rooms == null) continue;
                     foreach (GeometryObject potentialSolid in rooms) { if (potentialSolid is Solid) {
                             Autodesk.Revit.DB.Solid solid = potentialSolid as Solid;
                             FaceArray faceArrayTmp = solid.Faces;
@@ -223,7 +224,9 @@ namespace BriraRel
                         }
                         if (zMaxWasSetted)
                         {
-                            double newZmax = zMaxValue - heightLevel;
+                            Parameter upperLevelParam = space.get_Parameter(BuiltInParameter.ROOM_UPPER_LEVEL);
+                            Level upperLevel = upperLevelParam != null ? doc.GetElement(upperLevelParam.AsElementId()) as Level : null;
+                            double newZmax = zMaxValue - (upperLevel != null ? upperLevel.ProjectElevation : heightLevel);
                             if (space.get_Parameter(BuiltInParameter.ROOM_UPPER_OFFSET) != null)
                             {
                                 try { space.get_Parameter(BuiltInParameter.ROOM_UPPER_OFFSET).Set(newZmax); }

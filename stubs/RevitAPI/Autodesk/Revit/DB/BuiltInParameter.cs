@@ -92,6 +92,7 @@ namespace Autodesk.Revit.DB
         ROOM_NUMBER = -1900073,
         ROOM_PHASE = -1900074,
         ROOM_PHASE_ID = -1900075,
+        ROOM_UPPER_LEVEL = -1900101,
         ROOM_UPPER_OFFSET = -1900076,
         SHEET_NAME = -1900077,
         SHEET_NUMBER = -1900078,
