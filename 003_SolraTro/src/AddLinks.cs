@@ -274,9 +274,12 @@ namespace SolraTro
                                         instanceProject.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ELEM_PARTITION_PARAM).Set(worksettyp.Id.IntegerValue);
                                         doc.GetElement(instanceProject.GetTypeId()).get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ELEM_PARTITION_PARAM).Set(worksettyp.Id.IntegerValue);
                                         transaction.Commit();
+                                        worksetTables.Add(worksettyp);
                                     }
                                     catch
                                     {
+                                        if (transaction.GetStatus() == TransactionStatus.Started)
+                                            transaction.RollBack();
                                     }
                                 }
                             }
