@@ -44,13 +44,12 @@ namespace SolraTro
         {
             string decSep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             // Both '.' and ',' become the current culture's decimal separator, so "0.8" and "0,8"
-            // both parse. Empty or non-numeric text throws FormatException here, even when the
-            // width checkbox is not ticked.
+            // both parse. The text is parsed only when the width checkbox is ticked.
             string koeffwightStr = Regex.Replace(f1.tbxKoeffWight.Text, "[.,]", decSep);
-            double koeffWight = double.Parse(koeffwightStr);
-            // This is parsed unconditionally as well, so the size field must always hold a number.
+            double koeffWight = f1.chbxKoeffWight.Checked ? double.Parse(koeffwightStr) : 0;
+            // The size is parsed only when the size checkbox is ticked.
             string sizeStr = Regex.Replace(f1.tbxSize.Text, "[.,]", decSep);
-            double? size = double.Parse(sizeStr);
+            double? size = f1.chbxSize.Checked ? double.Parse(sizeStr) : (double?)null;
             // The families are collected from the project before any are edited. Lookups below
             // depend on their names at this moment.
             List<Family> families = new FilteredElementCollector(doc).OfClass(typeof(Family)).WhereElementIsNotElementType().ToElements().ToList().Select(x => (Family)x).ToList();
