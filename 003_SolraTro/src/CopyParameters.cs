@@ -130,10 +130,10 @@ namespace SolraTro
                                         // ExternalDefinition, which carries the GUID and is what
                                         // AddParameter needs for a shared parameter.
                                         ExternalDefinition pogname = AllDefinitionGroup[i].Definitions[allSharedParameterDefinition[i].Name] as ExternalDefinition;
-                                        // A shared parameter counts as present when its GUID is
-                                        // already in the family, whatever its name there; in that
+                                        // A shared parameter counts as present when its GUID or
+                                        // its name is already in the family; in that
                                         // case nothing is added and no message is shown.
-                                        if (!SPGUIDinTargetDocument.Contains(pogname.GUID))
+                                        if (!SPGUIDinTargetDocument.Contains(pogname.GUID) && !NameParametrTargetDocument.Contains(param))
                                         {
                                             bool booln = fp.IsInstance;
                                             BuiltInParameterGroup ty = fp.Definition.ParameterGroup;
@@ -144,8 +144,8 @@ namespace SolraTro
                                     }
                                 }
                                 // hgj stays 0 both when the name is missing from the file and when
-                                // the parameter is already present by GUID, so either case shows
-                                // this message.
+                                // the parameter is already present by GUID or name, so either case
+                                // shows this message.
                                 if (hgj == 0)
                                     MessageBox.Show(TR.GT("Параметр ") + param + TR.GT(" не был найден в подключенном ФОПе. Параметр не будет добавлен!"));
                             }
