@@ -192,9 +192,8 @@ namespace SolraTro
             }
             if(type==2)
             {
-                // The file is decoded as Windows-1251 and split only on CRLF. A file with bare LF
-                // line endings arrives as one line, so only its first name is taken.
-                String[] strs = System.IO.File.ReadAllText(f1.tbx1.Text, Encoding.GetEncoding(1251)).Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                // The file is decoded as Windows-1251 and split on CRLF or bare LF line endings.
+                String[] strs = System.IO.File.ReadAllText(f1.tbx1.Text, Encoding.GetEncoding(1251)).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 foreach (string str in strs)
                 {
                     string[] splitStr = str.Split(';');

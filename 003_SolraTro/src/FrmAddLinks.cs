@@ -337,10 +337,9 @@ namespace SolraTro
             //>>----Читаем формат csv-------------
             if (indFormat == 2)
             {
-                // The file is decoded as Windows-1251 and split on CRLF only, so a file with bare
-                // LF line endings becomes a single line.
+                // The file is decoded as Windows-1251 and split on CRLF or bare LF line endings.
                 string[] readedStrings = System.IO.File.ReadAllText(tbx1.Text, System.Text.Encoding.GetEncoding(1251)).Split(
-                    new string[] { "\r\n" }, StringSplitOptions.None);
+                    new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 //Перебираем каждую строку
                 foreach (string line in readedStrings)
                 {

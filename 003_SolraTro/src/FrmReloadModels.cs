@@ -327,7 +327,7 @@ namespace SolraTro
             if (yy == 2)
             {
                 //read
-                string[] strValues = File.ReadAllText(pathToFile, Encoding.GetEncoding(1251)).Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                string[] strValues = File.ReadAllText(pathToFile, Encoding.GetEncoding(1251)).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 foreach (string strValue in strValues)
                 {
                     string[] values = strValue.Split(';');

@@ -59,7 +59,7 @@ namespace SolraTro
             if (string.IsNullOrEmpty(path) || !File.Exists(path)) return rows;
             if (Path.GetExtension(path) == ".csv")
             {
-                foreach (string line in File.ReadAllText(path, Encoding.GetEncoding(1251)).Split(new string[] { "\r\n" }, StringSplitOptions.None))
+                foreach (string line in File.ReadAllText(path, Encoding.GetEncoding(1251)).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None))
                 {
                     string[] values = line.Split(';');
                     if (!string.IsNullOrEmpty(values[0])) rows.Add(Enumerable.Range(0, columns).Select(i => i < values.Length ? values[i] : "").ToArray());
