@@ -174,6 +174,7 @@ namespace SolraTro
                 var pathh = path1 + "\\" + name1;
 
                 // копирование файла
+                Directory.CreateDirectory(path1);
                 File.Copy(path, pathh, true);
 
                 // Notepad is given the Documents file, not the copy in the chosen folder.
