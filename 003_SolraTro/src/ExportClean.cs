@@ -220,7 +220,10 @@ namespace SolraTro
                     worksharingSaveAsOptions.SaveAsCentral = true;
                     SaveAsOptions saveOptions = new SaveAsOptions();
                     saveOptions.OverwriteExistingFile = true;
-                    saveOptions.SetWorksharingOptions(worksharingSaveAsOptions);
+                    if (doc1.IsWorkshared)
+                    {
+                        saveOptions.SetWorksharingOptions(worksharingSaveAsOptions);
+                    }
                     using (Transaction t = new Transaction(doc1))
                     {
                         t.Start("Удаление");
@@ -250,7 +253,10 @@ namespace SolraTro
                    
                     // Releasing the elements borrowed while deleting lets other users edit the new
                     // central right away.
-                    WorksharingUtils.RelinquishOwnership(doc1, new RelinquishOptions(true), new TransactWithCentralOptions());
+                    if (doc1.IsWorkshared)
+                    {
+                        WorksharingUtils.RelinquishOwnership(doc1, new RelinquishOptions(true), new TransactWithCentralOptions());
+                    }
 
                     doc1.Close(true);
                     // The row only advances after a successful save; an exception anywhere in the
