@@ -81,10 +81,9 @@ namespace SolraTro
                 int nrows = fst.NumberOfColumns;
                 int ncolls = fst.NumberOfRows;
                 string onav = path;
-                // The table is first exported as CSV next to the workbook to get header text,
-                // since only values are read from FamilySizeTable. For example, C:\a\t.xlsx gives
-                // C:\a\t.csv.
-                string nav = System.IO.Path.ChangeExtension(path, "csv");
+                // The table is first exported as CSV to a temporary file to get header text,
+                // since only values are read from FamilySizeTable.
+                string nav = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
                 ft.ExportSizeTable(f1.cbx1.Text, nav);
 
                 // Only the first CSV line is used; splitting on commas assumes no header contains
