@@ -162,9 +162,9 @@ namespace SolraTro
             {
               MessageBox.Show(TR.GT("Не задано имя вида выгрузки в NWC для ммодели " + nameFile));
               ListFailedModel.Add(nameFile);
-              // This return leaves the whole click handler, so later models are skipped and the
-              // handlers stay subscribed.
-              return;
+              // The model is closed and the loop goes on with the next model.
+              newDoc.Close(false);
+              continue;
             }
           }
           int itog = 0;
@@ -175,7 +175,10 @@ namespace SolraTro
               var viewName = f1.ListInfoExportModelNavis[i].ListNameViews[0];
               ExportToNwcByView(newDoc, viewName, NaxExp, ref itog, pathToExport, nameDoc, ref ListFailedModel);
               if (itog == 1)
+              {
+                UnsubscribeDialogHandlers();
                 return;
+              }
             }
             else
             {
@@ -185,7 +188,10 @@ namespace SolraTro
                 // not overwrite each other.
                 ExportToNwcByView(newDoc, viewName, NaxExp, ref itog, pathToExport, nameDoc + "_" + viewName, ref ListFailedModel);
                 if (itog == 1)
+                {
+                  UnsubscribeDialogHandlers();
                   return;
+                }
               }
             }
           }
@@ -193,7 +199,10 @@ namespace SolraTro
           {
             ExportToNwcByView(newDoc, exWiewName, NaxExp, ref itog, pathToExport, nameDoc, ref ListFailedModel);
             if (itog == 1)
+            {
+              UnsubscribeDialogHandlers();
               return;
+            }
           }//else
 
           try
@@ -274,6 +283,12 @@ namespace SolraTro
         FrmReportExport f2 = new FrmReportExport(ListFailedModel, itogErorCount);
         f2.ShowDialog();
       }
+    }
+    private void UnsubscribeDialogHandlers()
+    {
+      uiapp.DialogBoxShowing -= MyDialogBoxShowingEventHandler;
+      uiapp.DialogBoxShowing -= UiAppOnDialogBoxShowing;
+      uiapp.DialogBoxShowing -= UiAppOnDialogBoxShowing;
     }
     /// <summary>
     /// Exports one document. Failures add the name to ListFailedModel. Setting error to 1 makes the
@@ -369,6 +384,7 @@ namespace SolraTro
 
           HelpForms.btnYouTube_Click("https://www.autodesk.com/products/navisworks/3d-viewers");
           error = 1;
+          newDoc.Close(false);
         }
       }
     }
