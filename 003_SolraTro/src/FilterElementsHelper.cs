@@ -372,7 +372,7 @@ namespace SolraTro
                 if (el is FamilyInstance)
                     familyName = ((FamilyInstance)el).Symbol.Family.Name;
                 else
-                    familyName = el.Document.GetElement(el.GetTypeId()).get_Parameter(BuiltInParameter.ELEM_FAMILY_PARAM).AsString();
+                    familyName = (elType as ElementType)?.FamilyName;
             }
             else
             {
