@@ -229,6 +229,7 @@ namespace SolraTro
             ModelChecksDorriTia modelChecksDorriTia = WorkWithXML.GetModelChecksDorriTia(pathXML);
 
             RowFilterClass oldFilter = null;//копия существующего фильтра/условия, чтобы в очереди переименовать его в старое имя
+            int oldIndex = -1;
 
             // A non-null name means an existing entry is being edited under its stored name.
             if (rowFilterClass.name != null)//Когда редактируем существующий фильтр/условие
@@ -237,6 +238,7 @@ namespace SolraTro
                 if (typeWork == 1)
                 {
                     oldFilter = modelChecksDorriTia.ListFilters.Where(x => x.name == rowFilterClass.name).FirstOrDefault();
+                    oldIndex = modelChecksDorriTia.ListFilters.IndexOf(oldFilter);
                     if (oldFilter != null)
                         modelChecksDorriTia.ListFilters.Remove(oldFilter);
                 }
@@ -245,6 +247,7 @@ namespace SolraTro
                 if (typeWork == 2)
                 {
                     oldFilter = modelChecksDorriTia.ListConditions.Where(x => x.name == rowFilterClass.name).FirstOrDefault();
+                    oldIndex = modelChecksDorriTia.ListConditions.IndexOf(oldFilter);
                     if (oldFilter != null)
                         modelChecksDorriTia.ListConditions.Remove(oldFilter);
                 }
@@ -264,7 +267,15 @@ namespace SolraTro
                     if (MessageBox.Show(TR.GT("Фильтр " + nameFilter + " уже есть в XML файле. Заменить?"), TR.GT("Сообщение"), MessageBoxButtons.YesNo) == DialogResult.Yes)
                         modelChecksDorriTia.ListFilters.Remove(el);
                     else
+                    {
+                        if (oldFilter != null)
+                        {
+                            modelChecksDorriTia.ListFilters.Insert(oldIndex, oldFilter);
+                            WorkWithXML.SaveXML(pathXML, modelChecksDorriTia);
+                            rowFilterClass.name = oldFilter.name;
+                        }
                         return;
+                    }
                 }
                 modelChecksDorriTia.ListFilters.Add(rowFilterClass);
             }
@@ -276,7 +287,15 @@ namespace SolraTro
                     if (MessageBox.Show(TR.GT("Условие " + nameFilter + " уже есть в XML файле. Заменить?"), TR.GT("Сообщение"), MessageBoxButtons.YesNo) == DialogResult.Yes)
                         modelChecksDorriTia.ListConditions.Remove(el);
                     else
+                    {
+                        if (oldFilter != null)
+                        {
+                            modelChecksDorriTia.ListConditions.Insert(oldIndex, oldFilter);
+                            WorkWithXML.SaveXML(pathXML, modelChecksDorriTia);
+                            rowFilterClass.name = oldFilter.name;
+                        }
                         return;
+                    }
                 }
                 modelChecksDorriTia.ListConditions.Add(rowFilterClass);
             }
