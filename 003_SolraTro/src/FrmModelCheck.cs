@@ -429,9 +429,10 @@ namespace SolraTro
             ListFilters.SelectedIndex = newIndex;
 
             // Обновляем список в XML
+            ModelChecksDorriTia = WorkWithXML.GetModelChecksDorriTia(pathToFolder.Text);
             var filters = ModelChecksDorriTia.ListFilters;
             // The saved order is exactly the ListBox order, mapped back to objects by name. This
-            // uses the cached ModelChecksDorriTia without rereading the file first.
+            // uses ModelChecksDorriTia as just reread from the file.
             var itemsList = ListFilters.Items.Cast<string>().ToList();
             var newFilters = new List<RowFilterClass>();
             foreach (var name in itemsList)
@@ -461,9 +462,10 @@ namespace SolraTro
             ListConditions.SelectedIndex = newIndex;
 
             // Обновляем список в XML
+            ModelChecksDorriTia = WorkWithXML.GetModelChecksDorriTia(pathToFolder.Text);
             var filters = ModelChecksDorriTia.ListConditions;
             // The saved order is exactly the ListBox order, mapped back to objects by name from
-            // the cached model.
+            // the model just reread from the file.
             var itemsList = ListConditions.Items.Cast<string>().ToList();
             var newFilters = new List<RowFilterClass>();
             foreach (var name in itemsList)
