@@ -331,6 +331,8 @@ namespace SolraTro
                 catch
                 {
                     MessageBox.Show(TR.GT("Не удалось открыть документ Excel!"));
+                    ListInfoAddOrUpdateModel.Clear();
+                    chlbxModels.Items.Clear();
                     return;
                 }
             }

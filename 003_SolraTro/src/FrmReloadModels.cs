@@ -321,6 +321,8 @@ namespace SolraTro
                 catch
                 {
                     MessageBox.Show(TR.GT("Не удалось открыть документ Excel!"));
+                    ListInfoReloadModels.Clear();
+                    chlbxModels.Items.Clear();
                     return;
                 }
             }
