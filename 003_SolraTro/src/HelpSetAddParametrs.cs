@@ -153,6 +153,16 @@ namespace SolraTro
                 }
             }//for
 
+            // Selected parameters whose rows are hidden by the filter are taken from the tracked
+            // selection list.
+            foreach (InfoParameterAdd sel in ListInfoSelectedRow)
+            {
+                bool inGrid = dgv1.Rows.Cast<DataGridViewRow>().Any(r => (r.Cells[1].Value as string) == sel.name);
+                if (!inGrid && !ListInfoAddPar.Any(x => x.name == sel.name))
+                    ListInfoAddPar.Add(new InfoParameterAdd(sel.name, sel.group, sel.instanse, sel.value,
+                        string.IsNullOrEmpty(sel.value) ? "" : sel.valueType));
+            }
+
             InfoSetAddParameters InfoSetTempAddParameters = new InfoSetAddParameters(newNabor, ListInfoAddPar);
             ListInfoSetAddParameters.Add(InfoSetTempAddParameters);
 
