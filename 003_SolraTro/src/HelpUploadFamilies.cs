@@ -43,9 +43,9 @@ namespace SolraTro
                 Family fam = item as Family;
                 if (fam.IsEditable && fam.FamilyCategory.CategoryType!=CategoryType.Annotation)
                 {
-                    // EditFamily is always called on the top document, so nested families are
-                    // opened through it rather than through FamilyDoc.
-                    Document familyDoc = doc.EditFamily(fam);
+                    // EditFamily is called on the document that owns the nested family, so nested
+                    // families are opened through FamilyDoc.
+                    Document familyDoc = FamilyDoc.EditFamily(fam);
                     SetParameters(familyDoc, OldParametersNames, OldParameters, doc, true);
                 }
             }
@@ -545,8 +545,8 @@ namespace SolraTro
         }
 
         /// <summary>
-        /// Returns 1 when a row for the old name has any value in column 2, otherwise 0. The value
-        /// itself is not checked, so a cleared checkbox that still holds false counts as marked.
+        /// Returns 1 when a row for the old name holds true in column 2, otherwise 0. A cleared
+        /// checkbox that holds false does not count as marked.
         /// </summary>
         public static int GetFlagParameterFamily(string oldParameter, DataGridView dgv1)
         {
@@ -555,7 +555,7 @@ namespace SolraTro
             for (int i = 0; i < rowscount; i++)
             {
                 var flagcs = dgv1.Rows[i].Cells[2].Value;
-                if (flagcs != null)
+                if (flagcs != null && string.Equals(flagcs.ToString(), bool.TrueString, StringComparison.OrdinalIgnoreCase))
                 {
                     string cs = dgv1.Rows[i].Cells[0].Value as string;
 
