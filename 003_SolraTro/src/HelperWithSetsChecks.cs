@@ -97,7 +97,7 @@ namespace SolraTro
             if (allInfo.ListChecks.Count > 0)
             {
                 CheckInfo checkInfo = allInfo.ListChecks.Where(x => x.nameCheck == nameCheck).FirstOrDefault();
-                if (checkInfo != null)
+                if (checkInfo != null && (copy || nameCheck != nameSet))
                 {
                     if (MessageBox.Show(TR.GT("Набор проверок ") + nameCheck + TR.GT(" уже существует. Вы действительно хотите его заменить?"), TR.GT("Сообщение"), MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -108,10 +108,9 @@ namespace SolraTro
                         return;
                 }
             }
-            // In copy mode nameSet already carries the "_копия1" suffix. The rename branch fires
-            // only if a set with that suffixed name exists. Otherwise the copy falls through and
-            // is added as a new set.
-            if (!string.IsNullOrEmpty(nameSet))
+            // In copy mode nameSet already carries the "_копия1" suffix. The rename branch is
+            // skipped in copy mode, so the copy is always added as a new set.
+            if (!copy && !string.IsNullOrEmpty(nameSet))
             {
                 CheckInfo checkInfoEx = allInfo.ListChecks.Where(x => x.nameCheck == nameSet).FirstOrDefault();
                 if (checkInfoEx != null)
@@ -140,7 +139,7 @@ namespace SolraTro
         {
             ModelChecksDorriTia allInfo = WorkWithXML.GetModelChecksDorriTia(path);
 
-            // When the file has no sets at all, nothing is saved, yet the success message is still
+            // When the file has no sets at all, nothing is saved and the not-found message is
             // shown.
             if (allInfo.ListChecks.Count > 0)
             {
@@ -168,6 +167,11 @@ namespace SolraTro
                 }
                 checkInfo.ListMappngChecks = ListMappngChecks;
                 WorkWithXML.SaveXML(path, allInfo);
+            }
+            else
+            {
+                MessageBox.Show(TR.GT("Набор проверок ") + nameCheck + TR.GT(" не был найден в XML! Сперва создайте его!"));
+                return;
             }
             MessageBox.Show(TR.GT("Набор проверок ") + nameCheck + TR.GT(" был сохранен в XML!"));
         }
