@@ -364,9 +364,8 @@ namespace SolraTro
                                                 else
                                                 {
                                                     // For local parameters the formula is cleared with
-                                                    // an empty string, unlike the null used above for
-                                                    // shared ones.
-                                                    familyMgr.SetFormula(parameter, "");
+                                                    // null, as above for shared ones.
+                                                    familyMgr.SetFormula(parameter, null);
                                                     if (parameter.StorageType == StorageType.String) familyMgr.Set(parameter, "");
                                                     if (parameter.StorageType == StorageType.Integer) familyMgr.Set(parameter, 0);
                                                     if (parameter.StorageType == StorageType.Double) familyMgr.Set(parameter, 0);
