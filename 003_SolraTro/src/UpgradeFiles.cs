@@ -169,9 +169,9 @@ namespace SolraTro
                         k = "";
                   
                         // Builds the numbered-copy suffix from the mask's extension: i=3 with
-                        // "*.rvt" gives "0003.rvt", i=12 gives "0012.rvt", so names holding 0000
-                        // to 0019 before the extension are deleted.
-                        if (fName.Contains("00" + k + Convert.ToString(i) + formatFile.Replace("*", "")))
+                        // "*.rvt" gives ".0003.rvt", i=12 gives ".0012.rvt", so names holding .0000
+                        // to .0019 before the extension are deleted.
+                        if (fName.Contains("." + "00" + k + Convert.ToString(i) + formatFile.Replace("*", "")))
                     {
                         //-------------------удаляем--------
                         File.Delete(item.FullName);
