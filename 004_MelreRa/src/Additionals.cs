@@ -36,9 +36,10 @@ namespace MelreRa
             List<Autodesk.Revit.DB.Category> listCategs = (from x in (from x in listEl select x.Category).Distinct() select x).ToList<Autodesk.Revit.DB.Category>();
             List<string> categoriesNames = (from x in (from x in listCategs select x.Name).Distinct() select x).ToList<string>();
             categoriesNames.Sort(new NameComparer());
-            // Assumes a shared parameter file is set; the loops below read its Groups without a
-            // null check.
+            // The loops below read the Groups of the shared parameter file; without one the
+            // method shows a message and returns.
             DefinitionFile sharedParFile = doc.Application.OpenSharedParameterFile();
+            if (sharedParFile == null) { MessageBox.Show(TR.GT("Файл общих параметров не задан"), TR.GT("Сообщение")); return; }
             CategorySet categorySet = doc.Application.Create.NewCategorySet();
             foreach (Autodesk.Revit.DB.Category category in listCategs)
                 if (category.AllowsBoundParameters) categorySet.Insert(Autodesk.Revit.DB.Category.GetCategory(doc, category.Id));
