@@ -93,6 +93,9 @@ namespace MelreRa
           foreach (BuiltInCategory inCatgory in ListCategories)
             ListFilters.Add(new ElementCategoryFilter(inCatgory));
 
+          if (ListFilters.Count == 0)
+            return;
+
           LogicalOrFilter catfilter = new LogicalOrFilter(ListFilters);
 
           // Only placed elements are collected, not their types, because only instances carry the
