@@ -155,9 +155,9 @@ namespace MelreRa
             }
             double shag = 0;
             // The step is typed in millimetres and converted to feet, the internal unit. For
-            // example, 1500 / 304.8 gives about 4.92 ft. Text that is not a number makes Convert
-            // throw.
-            if (!string.IsNullOrEmpty(f1.tbx1.Text)) shag = Convert.ToDouble(f1.tbx1.Text) / 304.8;
+            // example, 1500 / 304.8 gives about 4.92 ft. Text that is not a positive number shows
+            // the message below.
+            if (!string.IsNullOrEmpty(f1.tbx1.Text) && double.TryParse(f1.tbx1.Text, out shag) && shag > 0 && !double.IsInfinity(shag)) shag = shag / 304.8;
             else
             {
                 MessageBox.Show(TR.GT("Не указан шаг подвесов"));
