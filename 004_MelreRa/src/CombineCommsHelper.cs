@@ -66,6 +66,7 @@ namespace MelreRa
                                     // up the next fitting; it terminates once no qualifying
                                     // fitting with a second segment remains.
                                     WorkWithElement(com, doc);
+                                    return;
                                 }
                             }
                         }
