@@ -564,10 +564,9 @@ namespace MelreRa
                 List<Element> filters = new FilteredElementCollector(doc).OfClass(typeof(ParameterFilterElement)).WhereElementIsNotElementType()
                     .ToElements().ToList();
 
-                // The filter is looked up by NameSystems + "(не)" but created with TR.GT("(не)"),
-                // so the lookup finds an existing filter only when the translated suffix equals
-                // the literal one; otherwise each run adds another filter of the same name.
-                ParameterFilterElement pfe = filters.Where(x => x is ParameterFilterElement && ((ParameterFilterElement)x).Name == (NameSystems + "(не)")).Select(x => (ParameterFilterElement)x).ToList().FirstOrDefault();
+                // The filter is looked up and created with the same translated suffix, so an
+                // existing filter of that name is reused.
+                ParameterFilterElement pfe = filters.Where(x => x is ParameterFilterElement && ((ParameterFilterElement)x).Name == (NameSystems + TR.GT("(не)"))).Select(x => (ParameterFilterElement)x).ToList().FirstOrDefault();
 
                 if (pfe == null)
                     pfe = ParameterFilterElement.Create(doc, NameSystems + TR.GT("(не)"), AllCaTId);//Создаем фильтр, который потом будем добавлять к созданным видам
@@ -660,7 +659,14 @@ namespace MelreRa
                         vp.ViewTemplateId = FindedViewTamplate.Id;
 
                         string nameview = prefixNameView + NameSystems + TR.GT("_ПЭ_") + lev.Name + suffixNameView;
-                        vp.Name = nameview;
+                        try
+                        {
+                            vp.Name = nameview;
+                        }
+                        catch
+                        {
+                            MessageBox.Show(TR.GT("Вид ") + nameview + TR.GT(" уже существует в проекте!"));
+                        }
                     }
                 }
                 if (f1.chbx1.Checked)
@@ -772,7 +778,14 @@ namespace MelreRa
                                     vs.Definition.AddFilter(new ScheduleFilter(ParamSysAbb.FieldId, ScheduleFilterType.Contains, NameSystem));
 
                                 string nameView = prefixNameView + NameSystem + suffixNameView + "_" + NameCategory;
-                                vs.Name = nameView;
+                                try
+                                {
+                                    vs.Name = nameView;
+                                }
+                                catch
+                                {
+                                    MessageBox.Show(TR.GT("Вид ") + nameView + TR.GT(" уже существует в проекте!"));
+                                }
 
                                 if (LevelGroup1Schedule != "")
                                     if (vs.GetParameters(infoGroupingFolderSchedules1.nameParar).Count > 0)
@@ -825,7 +838,14 @@ namespace MelreRa
                                 vs.Definition.AddFilter(new ScheduleFilter(ParamSysWS.FieldId, ScheduleFilterType.Contains, NameWS));
 
                                 string nameView = prefixNameView + NameSystem + "_" + NameWS + suffixNameView + "_" + NameCategory;
-                                vs.Name = nameView;
+                                try
+                                {
+                                    vs.Name = nameView;
+                                }
+                                catch
+                                {
+                                    MessageBox.Show(TR.GT("Вид ") + nameView + TR.GT(" уже существует в проекте!"));
+                                }
 
                                 if (LevelGroup1Schedule != "")
                                     if (vs.GetParameters(infoGroupingFolderSchedules1.nameParar).Count > 0)
