@@ -170,6 +170,7 @@ namespace MelreRa
                             BoundingBoxXYZ bb = el.get_BoundingBox(activeView3D);
 
                             // Calculate the center point of the bounding box
+                            if (bb == null) continue;
                             XYZ min = bb.Min;
                             XYZ max = bb.Max;
 
@@ -215,6 +216,7 @@ namespace MelreRa
                             BoundingBoxXYZ bb = el.get_BoundingBox(activeView3D);
 
                             // Calculate the center point of the bounding box
+                            if (bb == null) continue;
                             XYZ min = bb.Min;
                             XYZ max = bb.Max;
 
@@ -255,6 +257,7 @@ namespace MelreRa
                             BoundingBoxXYZ bb = el.get_BoundingBox(activeView3D);
 
                             // Calculate the center point of the bounding box
+                            if (bb == null) continue;
                             XYZ min = bb.Min;
                             XYZ max = bb.Max;
 
@@ -295,6 +298,7 @@ namespace MelreRa
                             BoundingBoxXYZ bb = el.get_BoundingBox(activeView3D);
 
                             // Calculate the center point of the bounding box
+                            if (bb == null) continue;
                             XYZ min = bb.Min;
                             XYZ max = bb.Max;
 
