@@ -142,7 +142,15 @@ namespace MelreRa
                     t.Start("MelreRa" + TR.GT(" Создание спецификации подвесов"));
                     //здесь создание спецификации
                     ViewSchedule vs = ViewSchedule.CreateSchedule(_doc, new ElementId(BuiltInCategory.OST_GenericModel));
-                    vs.Name = tbx1.Text;
+                    try
+                    {
+                        vs.Name = tbx1.Text;
+                    }
+                    catch (Autodesk.Revit.Exceptions.ArgumentException)
+                    {
+                        MessageBox.Show(TR.GT("Недопустимое имя спецификации ") + tbx1.Text + TR.GT("! Задайте другое имя спецификации"));
+                        return;
+                    }
                     // The body's own column headings are turned off. Header row 1, filled by
                     // SetTwoRow, replaces them.
                     vs.Definition.ShowHeaders = false;
@@ -221,7 +229,7 @@ namespace MelreRa
 
                         // These fields show totals, so the merged non-itemized rows sum their
                         // values instead of leaving them blank.
-                        if ((vs.Definition.GetField(i).ParameterId).ToString() == "-1152353" || vs.Definition.GetField(i).GetName() == tp3cbx4 || vs.Definition.GetField(i).GetName() == tp3cbx5)
+                        if ((vs.Definition.GetField(i).ParameterId).ToString() == "-1152353" || vs.Definition.GetField(i).GetName() == tp3cbx4)
                         {
                             vs.Definition.GetField(i).DisplayType = ScheduleFieldDisplayType.Totals;
                         }
