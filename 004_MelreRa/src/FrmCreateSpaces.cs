@@ -394,6 +394,7 @@ namespace MelreRa
                     .Where(x => x.Contains(tbxFilterLevel.Text))
                     .ToList();
 
+            dgv2.Rows.Clear();
             for (int i = 0; i < levelNames.Count; i++)
             {
                 dgv2.Rows.Add();
@@ -407,7 +408,7 @@ namespace MelreRa
                     {
                         if (levelInDoc.Contains(levelNames[i]))
                         {
-                            dgv2.Rows[i].Cells[2].Value = levelNames[i];
+                            dgv2.Rows[i].Cells[2].Value = levelInDoc;
                             break;
                         }
                     }
