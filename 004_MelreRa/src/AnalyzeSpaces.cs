@@ -65,7 +65,7 @@ namespace MelreRa
                   .OfCategory(BuiltInCategory.OST_Rooms).WhereElementIsNotElementType().ToElements().ToList();
                     // Only links with at least one room are listed, so the window may receive an
                     // empty list.
-                    if (RoomsLink.Count != 0)
+                    if (RoomsLink.Count != 0 && !LinkNames.Contains(item.GetLinkDocument().Title))
                         LinkNames.Add(item.GetLinkDocument().Title);
                 }    
             }

@@ -202,7 +202,7 @@ namespace MelreRa
                 // A linked model is listed only if it holds at least one element of a structural
                 // category.
                 bool b = new FilteredElementCollector(mdoc).WhereElementIsNotElementType().WherePasses(new ElementMulticategoryFilter(StandSleevesStat.structuralCategories)).Any();
-                if (b) ListAllDocs.Add(mdoc);
+                if (b && !ListAllDocs.Any(d => d.Title == mdoc.Title)) ListAllDocs.Add(mdoc);
             }
             if (ListAllDocs.Count > 0)
             {
