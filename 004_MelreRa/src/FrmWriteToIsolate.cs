@@ -21,6 +21,7 @@ namespace MelreRa
       InitializeComponent();
       // Горячие клавиши
       KeyDown += (sender, e) => HelpForms.Form1_KeyDown(e, this);
+      FormClosing += FrmWriteToIsolate_FormClosing;
       // namePlug is the key for both the video link and the instruction.
       btnYouTube.Click += (sender, e) => HelpForms.btnYouTube_Click(HelpYouTubeVideos.GetLink(namePlug, 1));
       btnYouTube.MouseEnter += (sender, e) => HelpForms.btnYouTube_MouseEnter(namePlug, btnYouTube);
