@@ -27,16 +27,24 @@ namespace MelreRa
             // example, (2,3,0) gives (3,3,0).
             Line line = Line.CreateBound(point, point + direction);
             // The plane passes through the line's two endpoints and the origin, so it holds the
-            // line. If the line's extension runs through the origin, the three points are
-            // collinear and no plane can be made.
-            Plane plane = Plane.CreateByThreePoints(line.Tessellate()[0], line.Tessellate()[1], new XYZ(0, 0, 0));
+            // line. If the line's extension runs through the origin, another plane holding the
+            // line is used instead.
+            Plane plane = PlaneThroughLine(line);
             SketchPlane sketchPlane = SketchPlane.Create(_doc, plane);
             ModelLine modelLine = _doc.Create.NewModelCurve(line, sketchPlane) as ModelLine;
         }
+        private static Plane PlaneThroughLine(Line l)
+        {
+            XYZ p0 = l.GetEndPoint(0);
+            XYZ dir = l.Direction;
+            XYZ normal = dir.CrossProduct(p0);
+            if (normal.IsZeroLength()) normal = dir.CrossProduct(XYZ.BasisZ);
+            if (normal.IsZeroLength()) normal = dir.CrossProduct(XYZ.BasisX);
+            return Plane.CreateByNormalAndOrigin(normal.Normalize(), p0);
+        }
         public static ModelLine DrawLine(Document _doc, Line l)
         {
-            // The first two tessellation points of a straight bound line are its endpoints.
-            Plane plane = Plane.CreateByThreePoints(l.Tessellate()[0], l.Tessellate()[1], new XYZ(0, 0, 0));
+            Plane plane = PlaneThroughLine(l);
             SketchPlane sketchPlane = SketchPlane.Create(_doc, plane);
             ModelLine modelLine = _doc.Create.NewModelCurve(l, sketchPlane) as ModelLine;
             return modelLine;
@@ -44,7 +52,7 @@ namespace MelreRa
         public static void DrawLineByTwoPoints(Document _doc, XYZ point, XYZ point1)
         {
             Line line = Line.CreateBound(point, point1);
-            Plane plane = Plane.CreateByThreePoints(line.Tessellate()[0], line.Tessellate()[1], new XYZ(0, 0, 0));
+            Plane plane = PlaneThroughLine(line);
             SketchPlane sketchPlane = SketchPlane.Create(_doc, plane);
             ModelLine modelLine = _doc.Create.NewModelCurve(line, sketchPlane) as ModelLine;
         }
