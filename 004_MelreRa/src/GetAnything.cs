@@ -98,7 +98,7 @@ namespace MelreRa
             // name can appear twice in ListParameters.
             if (type)
             {
-                if (el.GetTypeId() != null)
+                if (el.Document.GetElement(el.GetTypeId()) != null)
                 {
                     // This relies on el.Document, so the element must belong to an open document.
                     Element el_type = el.Document.GetElement(el.GetTypeId());
@@ -722,7 +722,7 @@ namespace MelreRa
                     }
                 if (isType)
                 {
-                    var eltp = doc.GetElement(el.GetTypeId());
+                    var eltp = el is ElementType ? el : doc.GetElement(el.GetTypeId());
                     if (eltp != null)
                     {
                         foreach (Parameter para in eltp.Parameters)
