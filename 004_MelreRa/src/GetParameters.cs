@@ -50,7 +50,7 @@ namespace MelreRa
                 FillListBuiltInCategory(doc); // Если список категорий пуст, заполняем его
 
             var BuiltInCategory = AllBuiltInCategory
-                .Where(x => Category.GetCategory(doc, x).Name == categoryName) // Находим категорию по имени
+                .Where(x => Category.GetCategory(doc, x)?.Name == categoryName) // Находим категорию по имени
                 .FirstOrDefault();
 
             return BuiltInCategory;
@@ -120,9 +120,9 @@ namespace MelreRa
                 count = 1;
                 if (count == 1)
                 {
-                    foreach (string name in listParameters)
+                    foreach (string name in listParam.ToList())
                     {
-                        if (!listParam.Contains(name))
+                        if (!listParameters.Contains(name))
                         {
                             listParam.Remove(name);
                         }
@@ -179,9 +179,9 @@ namespace MelreRa
                 count = 1;
                 if (count == 1)
                 {
-                    foreach (string name in listParameters)
+                    foreach (string name in listParam.ToList())
                     {
-                        if (!listParam.Contains(name))
+                        if (!listParameters.Contains(name))
                         {
                             listParam.Remove(name);
                         }
