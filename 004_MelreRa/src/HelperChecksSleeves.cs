@@ -98,12 +98,17 @@ namespace MelreRa
                     }
                     else
                     {
-                        // The inverse link transform maps host coordinates into the link. Under
-                        // rotation the mapped Min and Max need not stay ordered per axis; line 95
-                        // then drops that link.
+                        // The inverse link transform maps host coordinates into the link. All
+                        // eight corners are mapped and bounded so the box stays ordered under rotation.
                         Transform t = rli.GetTransform().Inverse;
-                        minPoint = t.OfPoint(sleevesInfo.bbSleeve.Min);
-                        maxPoint = t.OfPoint(sleevesInfo.bbSleeve.Max);
+                        XYZ bMin = sleevesInfo.bbSleeve.Min, bMax = sleevesInfo.bbSleeve.Max;
+                        List<XYZ> corners = new List<XYZ>();
+                        foreach (double cx in new[] { bMin.X, bMax.X })
+                            foreach (double cy in new[] { bMin.Y, bMax.Y })
+                                foreach (double cz in new[] { bMin.Z, bMax.Z })
+                                    corners.Add(t.OfPoint(new XYZ(cx, cy, cz)));
+                        minPoint = new XYZ(corners.Min(p => p.X), corners.Min(p => p.Y), corners.Min(p => p.Z));
+                        maxPoint = new XYZ(corners.Max(p => p.X), corners.Max(p => p.Y), corners.Max(p => p.Z));
                     }
 
                     Outline outline = new Outline(minPoint, maxPoint);
