@@ -107,9 +107,10 @@ namespace MelreRa
 						}
 					}
 
+					FamilyInstance unionFitting = null;
 					try
 					{
-						var unionFitting = doc.Create.NewUnionFitting(connector_1, connector_2);
+						unionFitting = doc.Create.NewUnionFitting(connector_1, connector_2);
 						if (unionFitting == null)
 						{
 							MessageBox.Show(TR.GT("Соединитель не может быть установлен. Проверьте тип детали в семействе соединителя!"));
@@ -126,7 +127,7 @@ namespace MelreRa
 						return 0;
 					}
 
-					var test = doc.Create.NewUnionFitting(connector_1, connector_2);
+					var test = unionFitting;
 
 
 					Connector con_1 = null;
