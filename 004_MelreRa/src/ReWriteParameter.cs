@@ -51,7 +51,6 @@ namespace MelreRa
             if (p1.StorageType == StorageType.Integer && p2.StorageType == StorageType.String)
             {
                 double val1 = p1.AsInteger() * koeff;
-                val1 = UnitUtils.ConvertFromInternalUnits(val1, p1.GetUnitTypeId());
                 
                 p2.Set(Convert.ToString(val1));
             }
@@ -69,8 +68,8 @@ namespace MelreRa
         }
 
         /// <summary>
-        /// A number that does not parse is left unwritten; an Integer parameter also receives a
-        /// double here.
+        /// A number that does not parse is left unwritten; an Integer parameter receives the
+        /// number rounded to an integer.
         /// </summary>
         public static void FillParameterFromString(Parameter p1, string znach)
         {
@@ -85,7 +84,11 @@ namespace MelreRa
             {
                 double val1;
                 bool conv = Double.TryParse(znach, out val1);
-                if (conv)
+                if (conv && p1.StorageType == StorageType.Integer)
+                {
+                    p1.Set(Convert.ToInt32(val1));
+                }
+                else if (conv)
                 {
                     double aaa = UnitUtils.ConvertToInternalUnits(val1, p1.GetUnitTypeId());
                     p1.Set(aaa);
