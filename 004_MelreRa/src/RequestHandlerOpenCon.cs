@@ -109,8 +109,8 @@ namespace MelreRa
                 // Куб для 3д Bounding Box 
                 BoundingBoxXYZ bb = new BoundingBoxXYZ();
                 // Half side of the cube: text "0.5" gives 500 mm, and 500/304.8 ≈ 1.64 ft added on
-                // each axis. Parsing uses the current culture.
-                double r = Convert.ToDouble(this.size) * 1000;                          // конвертация в мм
+                // each axis. Parsing uses the invariant culture and accepts a dot or a comma.
+                double r = Convert.ToDouble(this.size.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture) * 1000;                          // конвертация в мм
                 XYZ rPoint1 = new XYZ(point.X - r / 304.8, point.Y - r / 304.8, point.Z - r / 304.8);
                 XYZ rPoint2 = new XYZ(point.X + r / 304.8, point.Y + r / 304.8, point.Z + r / 304.8);
 
