@@ -114,11 +114,12 @@ namespace MelreRa
 
 
 
-                // Working copies from earlier runs carry this suffix plus "###"; they are deleted
+                // Working copies from earlier runs carry this suffix twice plus "###"; they are deleted
                 // so that the names stay free.
-                List<string> list4 = f1.listSelectedSchedules.Items.Cast<string>().ToList().Select(x => x +  TR.GT("_Спецификации на листы!!!") + "###").ToList();
-                List<ElementId> e5 = listSchedule.Where(x => list4.Contains(x.Name)).Select(x => x.Id).ToList();
+                List<string> list4 = f1.listSelectedSchedules.Items.Cast<string>().ToList().Select(x => x +  TR.GT("_Спецификации на листы!!!") + TR.GT("_Спецификации на листы!!!") + "###").ToList();
+                List<ElementId> e5 = listSchedule.Where(x => list4.Any(p => x.Name.StartsWith(p))).Select(x => x.Id).ToList();
                 doc.Delete(e5);
+                listSchedule = listSchedule.Where(x => x.IsValidObject).ToList();
 
 
 
@@ -206,11 +207,15 @@ namespace MelreRa
                 if (ele == null)
                 {
                     MessageBox.Show(TR.GT("Не была найдена основная надпись для первого листа"));
+                    doc.Application.SharedParametersFilename = strFileName;
+                    File.Delete(sysdd + "//newFOP.txt");
                     return;
                 }
                 if (ele2 == null)
                 {
                     MessageBox.Show(TR.GT("Не была найдена основная надпись для второго листа"));
+                    doc.Application.SharedParametersFilename = strFileName;
+                    File.Delete(sysdd + "//newFOP.txt");
                     return;
                 }
 
@@ -240,6 +245,8 @@ namespace MelreRa
                     if (vs.Definition.ShowGrandTotal)
                     {
                         MessageBox.Show(TR.GT("В спецификации ") + vs.Name + TR.GT(" необходимо отключить для корректной работы плагина галочку 'Общий итог' в сортировке спецификации "));
+                        doc.Application.SharedParametersFilename = strFileName;
+                        File.Delete(sysdd + "//newFOP.txt");
                         return;
                     }
                 }
@@ -265,7 +272,9 @@ namespace MelreRa
                 }
                 catch
                 {
-                    MessageBox.Show(TR.GT("Лист с номером ") + Convert.ToString(Convert.ToDouble(firstNumber)) + suffix + TR.GT(" уже существует в проекте!"));
+                    MessageBox.Show(TR.GT("Лист с номером ") + firstNumber + suffix + TR.GT(" уже существует в проекте!"));
+                    doc.Application.SharedParametersFilename = strFileName;
+                    File.Delete(sysdd + "//newFOP.txt");
                     return;
                 }
                 if (sheetName != "")
