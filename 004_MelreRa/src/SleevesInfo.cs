@@ -488,7 +488,7 @@ public class SleevesInfo
         // 6. Создаём экструзию
         Solid extrudedBox = GeometryCreationUtilities.CreateExtrusionGeometry(
             new List<CurveLoop> { loop },
-            transform.BasisZ,
+            XYZ.BasisZ,
             length
         );
 
