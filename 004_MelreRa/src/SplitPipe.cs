@@ -236,6 +236,8 @@ namespace MelreRa
                 for (var i = 0; i < ListCableTrays.Count; i++)
                 {
                     double lengthOfPiece = 0;
+                    SubTransaction trayTrans = new SubTransaction(doc);
+                    trayTrans.Start();
                     try
                     {
                         // A throwaway pair of trays, 5 ft each along X, is joined by a union and
@@ -581,9 +583,11 @@ namespace MelreRa
                                 }
                             }
                         }
+                        trayTrans.Commit();
                     }
                     catch
                     {
+                        if (trayTrans.HasStarted()) trayTrans.RollBack();
                         try
                         {
                             fail.Add(ListCableTrays[i]);
