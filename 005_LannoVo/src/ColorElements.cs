@@ -139,15 +139,14 @@ namespace LannoVo
                             case StorageType.String:
                                 {
                                     string val = "";
-                                    // For the door-number label the value is read from the door
-                                    // finish parameter, while p still supplies the parameter Id
-                                    // for the rule.
+                                    // For the door-number label the value is read from p itself,
+                                    // which also supplies the parameter Id for the rule.
                                     if (f1.cmb1.Text == LabelUtils.GetLabelFor(BuiltInParameter.DOOR_NUMBER))
                                     {
-                                        Parameter param = HelpContexSelect.GetParameter(elem,LabelUtils.GetLabelFor(BuiltInParameter.DOOR_FINISH), doc);
+                                        Parameter param = p;
                                        
-                                        if (param.AsValueString() == null) break;
-                                        val = param.AsValueString();
+                                        if (param.AsString() == null) break;
+                                        val = param.AsString();
                                     }
                                     else
                                         if (p.AsString() == null) break;
