@@ -102,6 +102,8 @@ namespace LannoVo
                     // automatically.
                     uiapp.DialogBoxShowing += MyDialogBoxShowingEventHandler;
                     uiapp.DialogBoxShowing += UiAppOnDialogBoxShowing;
+                    try
+                    {
                     List<ElementId> ids = new List<ElementId>();
                     using (Transaction ts = new Transaction(doc))
                     {
@@ -181,8 +183,12 @@ namespace LannoVo
                         ts.Commit();
                     }
 
-                    uiapp.DialogBoxShowing -= MyDialogBoxShowingEventHandler;
-                    uiapp.DialogBoxShowing -= UiAppOnDialogBoxShowing;
+                    }
+                    finally
+                    {
+                        uiapp.DialogBoxShowing -= MyDialogBoxShowingEventHandler;
+                        uiapp.DialogBoxShowing -= UiAppOnDialogBoxShowing;
+                    }
                     return Result.Succeeded;
                 }
                 else if (dialogResult == DialogResult.No)
