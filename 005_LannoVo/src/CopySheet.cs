@@ -163,7 +163,7 @@ namespace LannoVo
 
 
 
-            // The copy uses the type of the first viewport found on the source sheet; if the sheet
+            // The type of the first viewport found on the source sheet is noted; if the sheet
             // has none, First throws, TypeViewPort stays null and an invalid id is passed instead.
             ElementId TypeViewPort = null;
             try
@@ -184,7 +184,10 @@ namespace LannoVo
                 ViewSheet NewSheet = null;
 
                 if (TypeViewPort != null)
-                    NewSheet = ViewSheet.Create(doc, TypeViewPort);
+                {
+                    Element titleBlock = new FilteredElementCollector(doc, elem.Id).OfCategory(BuiltInCategory.OST_TitleBlocks).WhereElementIsNotElementType().FirstElement();
+                    NewSheet = ViewSheet.Create(doc, titleBlock != null ? titleBlock.GetTypeId() : new ElementId(-1));
+                }
                 else
                     NewSheet = ViewSheet.Create(doc, new ElementId(-1));
 
