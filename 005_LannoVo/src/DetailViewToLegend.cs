@@ -86,7 +86,7 @@ namespace LannoVo
                 {
                     // The view's extent element and legend components are left out of the copy
                     // list.
-                    if (elem.Name != "ExtentElem" && elem.Category.Id != null &&
+                    if (elem.Name != "ExtentElem" && elem.Category?.Id != null &&
                         elem.Category.Id != new ElementId(BuiltInCategory.OST_LegendComponents))
                         elementss.Add(elem.Id);
                 }
@@ -163,7 +163,10 @@ namespace LannoVo
             }
 
             var drafting = ViewDrafting.Create(doc, newVft.Id);
-            drafting.Name = nameView;
+            var uniqueName = nameView;
+            for (var i = 1; new FilteredElementCollector(doc).OfClass(typeof(View)).Any(v => v.Name == uniqueName); i++)
+                uniqueName = nameView + "(" + i + ")";
+            drafting.Name = uniqueName;
             drafting.get_Parameter(BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC).Set(Scalebug);
             return drafting;
         }
@@ -196,7 +199,10 @@ namespace LannoVo
             var viewId = viewLeng.Duplicate(ViewDuplicateOption.Duplicate);
             if (doc.GetElement(viewId) is View newView)
             {
-                newView.Name = nameView;
+                var uniqueName = nameView;
+                for (var i = 1; new FilteredElementCollector(doc).OfClass(typeof(View)).Any(v => v.Name == uniqueName); i++)
+                    uniqueName = nameView + "(" + i + ")";
+                newView.Name = uniqueName;
                 newView.get_Parameter(BuiltInParameter.VIEW_SCALE_PULLDOWN_METRIC).Set(Scalebug);
                 return newView;
             }
