@@ -617,11 +617,11 @@ namespace LannoVo
                         try
                         {
                             // Views in the set that are not sheets are put on a new sheet without
-                            // a title block in the active document, named after the view with the
+                            // a title block in the set's document, named after the view with the
                             // invalid characters removed. A view that cannot be placed is skipped
                             // silently.
-                            ViewSheet newSheet = ViewSheet.Create(doc, ElementId.InvalidElementId);
-                            Viewport newvp = Viewport.Create(doc, newSheet.Id, item.Id, new XYZ());
+                            ViewSheet newSheet = ViewSheet.Create(selectset.Document, ElementId.InvalidElementId);
+                            Viewport newvp = Viewport.Create(selectset.Document, newSheet.Id, item.Id, new XYZ());
                             string name = item.Name;
                             foreach (char c in invalidChars)
                                 name = name.Replace(c.ToString(), "");
