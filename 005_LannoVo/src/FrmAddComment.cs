@@ -29,9 +29,9 @@ namespace LannoVo
             TR.TranslateForm(this);
             f1 = _f1;
             // The dialog works only on selected clash rows, so with an empty table or no selection
-            // it closes itself at once.
-            if (f1.dgvTableClash.RowCount <= 0) Close();
-            else if (f1.dgvTableClash.SelectedRows.Count <= 0) Close();
+            // it closes itself as soon as it loads.
+            if (f1.dgvTableClash.RowCount <= 0) Load += (s, e) => Close();
+            else if (f1.dgvTableClash.SelectedRows.Count <= 0) Load += (s, e) => Close();
         }
 
         private void btnOk_Click(object sender, System.EventArgs e)
