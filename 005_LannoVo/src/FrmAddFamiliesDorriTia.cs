@@ -339,13 +339,15 @@ namespace LannoVo
             string directoryName = Path.GetDirectoryName(_doc.PathName);
             // The typed name is compared with the file name including the extension,
             // case-sensitively. Any difference saves a copy under the new name in the same folder,
-            // then deletes the old file so only the renamed family remains.
+            // then deletes the old file unless only the letter case differs, so only the renamed
+            // family remains.
             if (fileName != tbxNameFamily.Text + ".rfa")
             {
                 SaveAsOptions options = new SaveAsOptions();
                 options.OverwriteExistingFile = true;
                 _doc.SaveAs(directoryName + "\\" + tbxNameFamily.Text + ".rfa", options);
-                File.Delete(old);
+                if (!string.Equals(fileName, tbxNameFamily.Text + ".rfa", StringComparison.OrdinalIgnoreCase))
+                    File.Delete(old);
             }
             else
             {
