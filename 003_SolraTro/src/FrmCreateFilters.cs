@@ -130,6 +130,9 @@ namespace SolraTro
             // dialog is open.
             timer1.Tick += (sender, e) => HelpForms.timer_MessageAlive(frmModelCheck.doc, this);
             timer1.Start();
+            FormClosed += (sender, e) => timer1.Stop();
+            VisibleChanged += (sender, e) => { if (Visible) timer1.Start(); };
+            Disposed += (sender, e) => timer1.Dispose();
             // The parent form is shown and made visible so it stays usable next to this dialog.
             frmModelCheck.Show();
             frmModelCheck.Visible = true;//иначе она будет недоступна

@@ -99,6 +99,9 @@ namespace MelreRa
             // Fires every 60 000 ms (60 s) for as long as the timer runs.
             timer.Tick += (sender, e) => HelpForms.timer_MessageAlive(doc, this);
             timer.Start();
+            FormClosed += (sender, e) => timer.Stop();
+            VisibleChanged += (sender, e) => { if (Visible) timer.Start(); };
+            Disposed += (sender, e) => timer.Dispose();
 
             //чтение из конфигурационного файла
             GARDELIX.Config config = new GARDELIX.Config();

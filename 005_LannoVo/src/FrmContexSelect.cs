@@ -79,10 +79,13 @@ namespace LannoVo
             Location = HelpForms.Position();
             //Таймер, который будет ждать сколько-то, чтобы закрыть сообщение
             System.Windows.Forms.Timer timerAlive = new System.Windows.Forms.Timer();
-            // Ticks every 10 s for the life of the form, passing the document each time.
+            // Ticks every 10 s while the form is open, passing the document each time.
             timerAlive.Interval = 10000;
             timerAlive.Tick += (sender, e) => HelpForms.timer_MessageAlive(doc, this);
             timerAlive.Start();
+            FormClosed += (sender, e) => timerAlive.Stop();
+            VisibleChanged += (sender, e) => { if (Visible) timerAlive.Start(); };
+            Disposed += (sender, e) => timerAlive.Dispose();
             tvw1.AfterCheck += new TreeViewEventHandler((sender, e) => HelpForms.treeView1_AfterCheck(sender, e));
             btnUpgate.Click += (sender, e) => UpdateDataGrid();
             // Set before the CheckedChanged handlers are attached, so it causes no rebuild. The
