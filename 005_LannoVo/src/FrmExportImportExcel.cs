@@ -397,15 +397,20 @@ namespace LannoVo
                         throw new Exception("Excel не установлен.");
 
                     excelApp = Activator.CreateInstance(excelType);
-                    excelApp = new Microsoft.Office.Interop.Excel.Application();
+                    if (excelApp == null) excelApp = new Microsoft.Office.Interop.Excel.Application();
                     workbooks = excelApp.Workbooks.Open(filePath);
                 }
-                catch { }
+                catch
+                {
+                    if (excelApp != null) excelApp.Quit();
+                    return;
+                }
 
                 // Получаем листы
                 dynamic sheets = excelApp.Sheets;
 
                 // Добавляем в ComboBox
+                cbxSheetsExcel.Items.Clear();
                 for (int i = 1; i <= sheets.Count; i++)
                 {
                     // Excel collections are 1-based, so the loop runs from 1 to Count inclusive.
