@@ -157,7 +157,7 @@ namespace LannoVo
                     Entity schemeEntity = BTP.GetEntity(schem);
                     Field numbField = schem.GetField("StoryPDFSets");
                     string liSchStr = schemeEntity.Get<string>(numbField);
-                    string subStr = "";
+                    string subStr = liSchStr;
                     string[] arrStr = liSchStr.Split('/');
                     foreach (string str in arrStr)
                     {
@@ -282,9 +282,9 @@ namespace LannoVo
         #region Отображение набора спецификаций при выборе
         private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // comboBox1.Text is overwritten here, so the match below uses SelectedItem to get the
-            // chosen name.
-            comboBox1.Text = tbx1.Text;
+            // The chosen name is copied into tbx1 here, and the match below uses SelectedItem to
+            // get the chosen name.
+            tbx1.Text = comboBox1.Text;
             tvw1.CollapseAll();
             // All checks are cleared first, so afterwards only the sets stored in the chosen entry
             // are checked.
@@ -311,7 +311,7 @@ namespace LannoVo
                         {
                             // Everything after the first ';' is the '$'-separated list of
                             // "model%sheet set" pairs.
-                            foreach (string strStr in str.Split(';')[1].Split('$'))
+                            foreach (string strStr in str.Split(';')[1].Split(new[] { '$' }, System.StringSplitOptions.RemoveEmptyEntries))
                             {
                                 string nameModel = strStr.Split('%')[0];
                                 string nameSheetSet = strStr.Split('%')[1];

@@ -223,7 +223,7 @@ namespace LannoVo
         /// </summary>
         public static void SelectSet(ComboBox comboBox1, TextBox tbx1, TreeView tvw1, CheckedListBox chlb1, Document _doc)
         {
-            (comboBox1).Text = (tbx1).Text;
+            (tbx1).Text = (comboBox1).Text;
             tvw1.CollapseAll();
             var list = HelpForms.GetAllNodes(tvw1);
             foreach (TreeNode Node in list)
