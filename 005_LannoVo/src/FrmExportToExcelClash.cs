@@ -468,10 +468,11 @@ namespace LannoVo
                         dynamic excelApp = xlSht.Cells[counter, countColumn];
                         excelApp.Borders.LineStyle = XlLineStyle.xlContinuous;
                         excelApp.Borders.Weight = XlBorderWeight.xlThin;
+                        System.Drawing.Image objImage = null;
                         try
                         {
 
-                            System.Drawing.Image objImage = System.Drawing.Image.FromFile(path);
+                            objImage = System.Drawing.Image.FromFile(path);
                             if (objImage == null)
                             {
                                 counter++;
@@ -507,6 +508,10 @@ namespace LannoVo
                         }
                         catch
                         {
+                        }
+                        finally
+                        {
+                            if (objImage != null) objImage.Dispose();
                         }
                         counter++;
                     }
