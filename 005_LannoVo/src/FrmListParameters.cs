@@ -117,7 +117,9 @@ namespace LannoVo
 										}
 									}
 
-									foreach (Parameter param in linkDoc.GetElement(el2.GetTypeId()).Parameters)
+									Element elType = linkDoc.GetElement(el2.GetTypeId());
+									if (elType != null)
+									foreach (Parameter param in elType.Parameters)
 									{
 										if (!param.IsReadOnly && param.Definition.GetGroupTypeId() != Autodesk.Revit.DB.SpecTypeId.Reference.Image)
 										{
