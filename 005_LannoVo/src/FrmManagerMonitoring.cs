@@ -112,9 +112,13 @@ namespace LannoVo
                             Autodesk.Revit.DB.Element elementI = doc.GetElement(new Autodesk.Revit.DB.ElementId(Convert.ToInt32(rliId)));
                             if(cbxLinkModels.Text != TR.GT("Все связи"))
                             {
-                                // Whenever a specific entry is chosen, rows whose link element
+                                // When a specific link is chosen, rows whose link element
                                 // cannot be found are hidden.
-                                if (elementI == null || elementI.Name != cbxLinkModels.Text)
+                                if (cbxLinkModels.Text == TR.GT("Не найдена связь"))
+                                {
+                                    if (chk != 0) check = false;
+                                }
+                                else if (elementI == null || elementI.Name != cbxLinkModels.Text)
                                 {
                                     check = false;
                                 }
@@ -406,7 +410,7 @@ namespace LannoVo
                         }
                         // The type's parameters are searched as well. A name found on both the
                         // instance and the type is compared twice.
-                        foreach (Autodesk.Revit.DB.Parameter par in Doc.GetElement(docElement.GetTypeId()).Parameters)
+                        foreach (Autodesk.Revit.DB.Parameter par in (Doc.GetElement(docElement.GetTypeId())?.Parameters ?? new Autodesk.Revit.DB.ParameterSet()))
                         {
                             if (par.IsReadOnly == false && !ListNotValidParameters.ListNotValidPar.Contains(par.Definition.Name)
                                 && par.Definition.GetGroupTypeId() != Autodesk.Revit.DB.SpecTypeId.Reference.Image)

@@ -245,7 +245,7 @@ namespace LannoVo
                                         // for among the link type's parameters and written to the
                                         // host element's type.
                                         Element elType = linkDoc.GetElement(elOld.GetTypeId());
-                                        foreach (Parameter pType in elType.Parameters)
+                                        foreach (Parameter pType in (elType?.Parameters ?? new ParameterSet()))
                                         {
                                             if (!pType.IsReadOnly && !bipsNO.Contains(pType.Definition.Name))
                                             {
@@ -494,7 +494,7 @@ namespace LannoVo
                             }
                         }
                         Element elType = linkDoc.GetElement(oldEl.GetTypeId());
-                        foreach (Parameter pType in elType.Parameters)
+                        foreach (Parameter pType in (elType?.Parameters ?? new ParameterSet()))
                         {
                             if (!pType.IsReadOnly && !bipsNotCheck.Contains(pType.Definition.Name))
                             {
