@@ -51,11 +51,11 @@ namespace LannoVo
                 plStatus.BackColor = Color.FromArgb(144, 238, 144);
             }
             tbxNameUser.Text = task.fio;
-            // dcreate and dend are nullable, and .Value throws if either is null.
-            tbxDate.Text = task.dcreate.Value.ToShortDateString();
+            // dcreate and dend are nullable; a missing date is left blank or unchanged.
+            tbxDate.Text = task.dcreate?.ToShortDateString();
             tbxComment.Text = task.comment;
             cbxFIOWorker.Text = task.fioto;
-            tbxDateCompleted.Value = task.dend.Value;
+            if (task.dend != null) tbxDateCompleted.Value = task.dend.Value;
             var hist = PrisaVio.DB.GetHistorys("taskid=" + task.id.ToString());
             tbxStory.Clear();
             foreach (var h in hist)
@@ -96,9 +96,9 @@ namespace LannoVo
                 hs.user = tbxNameUser.Text;
                 PrisaVio.DB.SaveHistory(hs);
             }
-            if (task.dend.Value != tbxDateCompleted.Value)
+            if (task.dend != tbxDateCompleted.Value)
             {
-                string wasDate = task.dend.Value.ToShortDateString();
+                string wasDate = task.dend?.ToShortDateString();
                 task.dend = tbxDateCompleted.Value;
                 PrisaVio.DB.UpdateTaskDate(task.id, tbxDateCompleted.Value);
                 History hs = new History();

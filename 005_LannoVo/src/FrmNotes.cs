@@ -39,6 +39,7 @@ namespace LannoVo
             timer.Interval = 60000;
             timer.Tick += (sender, e) => HelpForms.timer_MessageAlive(doc, this);
             timer.Start();
+            FormClosed += (sender, e) => timer.Dispose();
             
             btnGuide.MouseEnter += HelpForms.btnGuide_MouseEnter;
             btnGuide.MouseLeave += HelpForms.btnGuide_MouseLeave;
@@ -156,10 +157,10 @@ namespace LannoVo
                     dgv2.Rows[i].Cells[0].Value = t.num;
                     dgv2.Rows[i].Cells[1].Value = t.status;
                     dgv2.Rows[i].Cells[2].Value = t.fio;
-                    dgv2.Rows[i].Cells[3].Value = t.dcreate.Value.ToShortDateString();
+                    dgv2.Rows[i].Cells[3].Value = t.dcreate?.ToShortDateString();
                     dgv2.Rows[i].Cells[4].Value = t.comment;
                     dgv2.Rows[i].Cells[5].Value = t.fioto;
-                    dgv2.Rows[i].Cells[6].Value = t.dend!.Value.ToShortDateString();
+                    dgv2.Rows[i].Cells[6].Value = t.dend?.ToShortDateString();
                     if (t.status == TR.GT("Выполнено")) dgv2.Rows[i].DefaultCellStyle.Font = new Font(this.Font, FontStyle.Strikeout);
                     if (!l1.Contains(t.status)) l1.Add(t.status);
                     if (!l2.Contains(t.fioto) && !String.IsNullOrEmpty(t.fioto)) l2.Add(t.fioto);
@@ -280,7 +281,7 @@ namespace LannoVo
                     {
                         for (int j = 0; j < dgv2.RowCount; j++)
                         {
-                            string s = dgv2.Rows[j].Cells[i].Value.ToString();
+                            string s = dgv2.Rows[j].Cells[i].Value?.ToString() ?? "";
                             workSheet.Cells[j + 1, i + 1] = s;
                         }
                     }
