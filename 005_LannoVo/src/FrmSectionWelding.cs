@@ -102,12 +102,12 @@ namespace LannoVo
                     if (newFamIns.GetParameters("R").Count != 0) newFamIns.LookupParameter("R").Set(size / 304.8);
                     if (newFamIns.GetParameters("Angle").Count != 0) newFamIns.LookupParameter("Angle").Set(angle);
 
-                    // AngleTo is unsigned (0 to π), so the back rotation can turn the wrong way. A
-                    // hand that ends up pointing to negative X gets a further 2θ. Levelling first
+                    // The signed angle of the hand from X is turned back, so the hand ends up along
+                    // +X. A hand that ends up pointing to negative X gets a further 2θ. Levelling first
                     // keeps the direction below from adding to earlier edits.
                     var a = newFamIns.HandOrientation;
                     var b = XYZ.BasisX;
-                    var angleToHandOrientation = a.AngleTo(b);
+                    var angleToHandOrientation = Math.Atan2(a.Y, a.X);
                     ElementTransformUtils.RotateElement(doc, newFamIns.Id, axis, -angleToHandOrientation);
                     if (newFamIns.HandOrientation.X < 0)
                         ElementTransformUtils.RotateElement(doc, newFamIns.Id, axis, angleToHandOrientation * 2);
