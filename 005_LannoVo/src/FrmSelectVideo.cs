@@ -30,6 +30,7 @@ namespace LannoVo {
             timer.Interval = 5;
             timer.Tick += new System.EventHandler(this.timer_Tick);
             timer.Start();
+            this.FormClosed += (s, e) => { timer.Stop(); timer.Dispose(); };
         }
 
         private void timer_Tick(object sender, EventArgs e) {
