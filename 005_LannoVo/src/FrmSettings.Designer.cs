@@ -84,12 +84,15 @@ namespace LannoVo
             this.main_panel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.main_panel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.main_panel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            this.main_panel.Controls.Add(this.btnPnl, 1, 1);
+            this.main_panel.Controls.Add(l1, 1, 0);
+            this.main_panel.Controls.Add(this.cbxl1, 1, 1);
+            this.main_panel.Controls.Add(this.btnPnl, 1, 2);
             this.main_panel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.main_panel.Location = new System.Drawing.Point(0, 0);
             this.main_panel.Name = "main_panel";
-            this.main_panel.RowCount = 2;
+            this.main_panel.RowCount = 3;
             this.main_panel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.main_panel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.main_panel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.main_panel.Size = new System.Drawing.Size(418, 264);
             this.main_panel.TabIndex = 6;
