@@ -90,6 +90,7 @@ namespace LannoVo
             dtEnd.ValueChanged += (sender, e) => UpdateStat();
             rbtAll.CheckedChanged += (sender, e) => EnableControls();
             rbtPeriod.CheckedChanged += (sender, e) => EnableControls();
+            chbxAuthWindows.CheckedChanged += (sender, e) => EnableControls();
             // The item order matches codes 1 to 4 in the config. The codes are saved instead of
             // the translated text, so restoring does not depend on the UI language.
             cbxFormatWork.Items.AddRange(new object[]
