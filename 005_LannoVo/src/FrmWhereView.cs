@@ -206,7 +206,8 @@ namespace LannoVo
                         
                     }
                 }
-                t.Commit();
+                if (t.GetStatus() == TransactionStatus.Started)
+                    t.Commit();
 
                 // The form closes after every pick, whether or not a zoom happened.
                 this.Close();
