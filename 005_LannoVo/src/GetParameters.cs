@@ -74,9 +74,9 @@ namespace LannoVo
                 if (counter == 1)
 
                 {
-                    foreach (string p in newParam)
+                    foreach (string p in parameters1.ToList())
                     {
-                        if (parameters1.Contains(p) == false)
+                        if (newParam.Contains(p) == false)
                         {
 
                             parameters1.Remove(p);
