@@ -100,7 +100,9 @@ namespace LannoVo
             Parameter parameter = GetParameter(el, nameParam, doc);
 
             // GetParameter returns null when neither the element nor its type has the name, so
-            // this line then throws.
+            // an empty string is returned then.
+            if (parameter == null)
+                return name;
             switch (parameter.StorageType)
             {
                 case StorageType.String:
@@ -190,6 +192,8 @@ namespace LannoVo
             {
                 foreach (ElemAndParams elemAP in ListBeforeFilter)
                 {
+                    if (!elemAP.elem.IsValidObject)
+                        continue;
                     bool allRule = true;
                     for (int i = 0; i < dgv2.Rows.Count; i++)
                     {
