@@ -175,6 +175,7 @@ namespace LannoVo
                     }
                 }
             }
+            if (type == null) return type;
             using (Transaction trans = new Transaction(doc))
             {
                 trans.Start("LannoVo" + TR.GT(" Загрузка семейства"));
