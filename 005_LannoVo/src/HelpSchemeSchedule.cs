@@ -10,10 +10,10 @@ namespace LannoVo {
 /// </summary>
 public static class HelpSchemeSchedule {
     public static void btnSaveSet_Click(Document _doc, TextBox tbx3, ListBox listBox2, ComboBox comboBox1) {
-        // Any set with the same name is removed first, so saving overwrites instead of adding a
-        // duplicate. This runs in its own transaction, committed before the save transaction
-        // starts.
-        DeleteSet(_doc, tbx3.Text, false, comboBox1);
+        // When schedules are selected, any set with the same name is removed first, so saving
+        // overwrites instead of adding a duplicate. This runs in its own transaction, committed
+        // before the save transaction starts.
+        if(listBox2.Items.Count != 0) DeleteSet(_doc, tbx3.Text, false, comboBox1);
         using(Transaction transaction = new Transaction(_doc)) {
             transaction.Start("LannoVo" + TR.GT(" Запись набора спецификаций"));
             Element BTP = HelpEntity.GetBTP(_doc);
@@ -129,7 +129,7 @@ public static class HelpSchemeSchedule {
             string[] arrayScheds = scheds.Split('/');
             foreach(string item in arrayScheds) {
                 string name = item.Split(';')[0];
-                if(name == comboBox1.Text) {
+                if(!string.IsNullOrEmpty(name) && name == comboBox1.Text) {
                     // The leading comma of the stored list gives an empty first element here.
                     string[] arraySet = item.Split(';')[1].Split(',');
                     foreach(string ss in arraySet) {
