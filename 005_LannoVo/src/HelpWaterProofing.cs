@@ -154,9 +154,14 @@ namespace LannoVo
                     // joint.
                     Line lineComparison = Line.CreateUnbound(p1, directComparison);
                     Line line = Line.CreateUnbound(nPerpMidPoint, direction);
-                    // Parallel lines have no single intersection, so p is null and
-                    // Line.CreateBound throws; the catch below does not cover this line.
+                    // Parallel lines have no single intersection, so p is null and the
+                    // remainder is filled as a plain rectangle instead.
                     XYZ p = FindIntersectionPoint(lineComparison, line);
+                    if (p == null)
+                    {
+                        CreateExtraFilled(doc, waterProofInfo.waterProof, ref nameType);
+                        return;
+                    }
                     CurveLoop cl = new CurveLoop();
                     List<CurveLoop> lcl = new List<CurveLoop> { cl };
                     cl.Append(Line.CreateBound(pnt_end, newPnt_start));
