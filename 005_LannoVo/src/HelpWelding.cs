@@ -246,7 +246,7 @@ namespace LannoVo
         {
             if (doc.ActiveView.ViewType == ViewType.Section || doc.ActiveView.ViewType == ViewType.Elevation)
             {
-                if (Math.Abs(P1.Z - P2.Z) < Math.Abs(P1.X - P2.X))
+                if (Math.Abs(P1.Z - P2.Z) < new XYZ(P1.X - P2.X, P1.Y - P2.Y, 0).GetLength())
                     P2 = new XYZ(P2.X, P2.Y, P1.Z);
                 else
                     P2 = new XYZ(P1.X, P1.Y, P2.Z);
