@@ -330,8 +330,8 @@ namespace LannoVo
         public static FilledRegionType GetFilledRegionTypeStyle(Element el, string nameType)
         {
             // The cached type is reused across calls, and is looked up again only when it is
-            // missing or the document title changes.
-            if (frt == null || activeDoc.Title != el.Document.Title) frt = GetFilledRegionType(el.Document).Where(x => x is FilledRegionType && x.Name == nameType).Select(x => x as FilledRegionType).FirstOrDefault();
+            // missing, invalid or from another document.
+            if (frt == null || !frt.IsValidObject || !activeDoc.IsValidObject || !activeDoc.Equals(el.Document)) frt = GetFilledRegionType(el.Document).Where(x => x is FilledRegionType && x.Name == nameType).Select(x => x as FilledRegionType).FirstOrDefault();
             // The lookup runs again when the requested name differs from the cached type's name.
             if (frt != null && frt.IsValidObject == true && frt.Name != null && frt.Name != nameType) frt = GetFilledRegionType(el.Document).Where(x => x is FilledRegionType && x.Name == nameType).Select(x => x as FilledRegionType).FirstOrDefault();
             if (frt == null || frt.IsValidObject == false)
@@ -373,7 +373,7 @@ namespace LannoVo
                 }
 
             }
-            // This records the document that the cached frt belongs to, for the title check above.
+            // This records the document that the cached frt belongs to, for the document check above.
             activeDoc = el.Document;
             return frt;
 

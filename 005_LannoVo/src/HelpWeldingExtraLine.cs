@@ -14,8 +14,8 @@ namespace LannoVo
     public static class HelpWeldingExtraLine
     {
         /// <summary>
-        /// Cached style reused between calls; it stays valid only while the document title matches
-        /// activeDoc.
+        /// Cached style reused between calls; it stays in use only while it is valid and its
+        /// document is still the open activeDoc.
         /// </summary>
         public static GraphicsStyle gsLine;
         public static Document activeDoc;
@@ -272,7 +272,7 @@ namespace LannoVo
         public static GraphicsStyle GetGraphicsStyle(Element el, string nameType)
         {
             // Если стиль еще не найден или документ сменился, ищем тип линии по имени
-            if (gsLine == null || activeDoc.Title != el.Document.Title)
+            if (gsLine == null || !gsLine.IsValidObject || !activeDoc.IsValidObject || !activeDoc.Equals(el.Document))
                 gsLine = GetLinesTypes(el.Document).Where(x => x is GraphicsStyle && x.Name == nameType)
                                                                                   .Select(x => (GraphicsStyle)x)
                                                                                   .FirstOrDefault();
@@ -293,15 +293,18 @@ namespace LannoVo
                 nameType = "BS_AddLine";
                 Categories cats = el.Document.Settings.Categories;
                 Category LineCat = cats[BuiltInCategory.OST_Lines];
-                // Adding a subcategory whose name already exists fails, so this relies on the
-                // search above finding nothing.
-                Category bsAdd = cats.NewSubcategory(LineCat, nameType);
-                // Установка тощины линии "Тонкая линия"
-                bsAdd.SetLineWeight(1, GraphicsStyleType.Projection);
-                bsAdd.LineColor = new Color(0, 0, 0); //черный цвет
-                // Regeneration is needed before the new subcategory shows up as a selectable line
-                // style.
-                el.Document.Regenerate();
+                // Adding a subcategory whose name already exists fails, so it is created only
+                // when missing.
+                if (!LineCat.SubCategories.Contains(nameType))
+                {
+                    Category bsAdd = cats.NewSubcategory(LineCat, nameType);
+                    // Установка тощины линии "Тонкая линия"
+                    bsAdd.SetLineWeight(1, GraphicsStyleType.Projection);
+                    bsAdd.LineColor = new Color(0, 0, 0); //черный цвет
+                    // Regeneration is needed before the new subcategory shows up as a selectable line
+                    // style.
+                    el.Document.Regenerate();
+                }
                 gsLine = GetLinesTypes(el.Document).Where(x => x is GraphicsStyle &&
                                                                    ((GraphicsStyle)x).Name == nameType)
                                                                 .Select(x => (GraphicsStyle)x)
