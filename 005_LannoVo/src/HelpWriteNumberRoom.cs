@@ -33,12 +33,11 @@ namespace LannoVo
             {
                 List<Element> all_rooms = new List<Element>();
                 all_rooms = new FilteredElementCollector(linkDoc)
-                        .OfCategory(BuiltInCategory.OST_Rooms)
+                        .OfCategory(searchRoom ? BuiltInCategory.OST_Rooms : BuiltInCategory.OST_MEPSpaces)
                         .WhereElementIsNotElementType()
                         .ToElements().ToList();
-                // A document with no rooms is skipped before any transaction is opened. This check
-                // runs even when spaces are searched, so a document that holds only spaces is
-                // never visited.
+                // A document with no rooms, or no spaces when spaces are searched, is skipped
+                // before any transaction is opened.
                 if (all_rooms.Count > 0)
                 {
                     if (link)
@@ -348,7 +347,7 @@ namespace LannoVo
                 if (room != null)
                     break;
                 room = PoiskVnizRoom(room, pointEl1, phace, ArDoc, ref error, el, pointEl, nameView, valueFloor, _doc);
-                if (room != null)
+                if (room != null || error == 1)
                     break;
             }
             return room;
@@ -606,7 +605,7 @@ namespace LannoVo
                 if (room != null)
                     break;
                 room = PoiskVnizSpace(room, pointEl1, phace, ArDoc, ref error, el, pointEl, nameView, valueFloor, _doc);
-                if (room != null)
+                if (room != null || error == 1)
                     break;
             }
             return room;
@@ -814,12 +813,13 @@ namespace LannoVo
             View3D currentView = views.Where(x => x is View3D && !((View3D)x).IsTemplate
             && x.Name == nameView).Select(x => x as View3D).FirstOrDefault();
 
-            // The error flag is set here, but the method still goes on to build the intersector
-            // with the missing view.
+            // Without the view the error flag is set and a zero height is returned, so no
+            // downward step is tried.
             if (currentView == null)
             {
                 MessageBox.Show(TR.GT("На был выбран 3D вид!"));
                 error = 1;
+                return 0;
             }
 
             ReferenceIntersector ri = null;
