@@ -65,10 +65,10 @@ public static class HelperCopySchedules
             // yields an empty category list for the filter.
             var ListCat = elems.Where(x => x.Category != null).Select(x => x.Category).Distinct().ToList();
             var ListIds = ListCat.Where(c => c != null).Select(c => c.Id).ToList();
-            var categoryFilter = new ElementMulticategoryFilter(ListIds);
+            var categoryFilter = ListIds.Count > 0 ? new ElementMulticategoryFilter(ListIds) : null;
             // Collects every instance of those categories in the whole document, not just the
             // schedule rows, so values outside the schedule's own filters are gathered too.
-            var elemsFilter = new FilteredElementCollector(doc)
+            var elemsFilter = categoryFilter == null ? new List<Element>() : new FilteredElementCollector(doc)
                 .WherePasses(categoryFilter).WhereElementIsNotElementType().ToList();
 
             var ListElemAndParams = new List<ElemAndParams>();
