@@ -213,6 +213,12 @@ namespace LannoVo
 
                 }
 
+                if (nameValues.Count == 0)
+                {
+                    DataBase.CloseConnectDB(conn);
+                    return images;
+                }
+
                 names = "(" + names + ")";
 
                 SqlDataAdapter dataAdapter = null;
