@@ -57,7 +57,7 @@ namespace LannoVo
                                 {
                                         if (od.GetParameters("Ширина полки").Count != 0)
                                         {
-                                            if (od is AnnotationSymbol)
+                                            if (od is AnnotationSymbol && od.get_BoundingBox(doc.ActiveView) != null)
                                             {
                                                 List<XYZ> XYZLEad = new List<XYZ>();
                                                 List<XYZ> XYZLEadCenter = new List<XYZ>();
@@ -125,8 +125,7 @@ namespace LannoVo
                                                 if (XYZLEad.Count != 0)
                                                 {
                                                     // Leaders are recreated one for each saved end and
-                                                    // given their old ends back by index; elbows saved
-                                                    // earlier are not restored.
+                                                    // given their old ends and elbows back by index.
                                                     foreach (XYZ pointt in XYZLEad) AS.addLeader();
                                                 }
 
@@ -139,6 +138,7 @@ namespace LannoVo
                                                     Leader Ld = listLeadder2[jppp];
                                                     XYZ xyz = XYZLEad[jppp];
                                                     Ld.End = xyz;
+                                                    Ld.Elbow = XYZLEadCenter[jppp];
 
                                                 }
 
@@ -152,15 +152,15 @@ namespace LannoVo
                                 if (FF == "BS_Галочка")
                                 {
 
-                                    if (od.GetParameters("База спереди").Count != 0)
+                                    if (od.GetParameters("База спереди").Count != 0 && od.get_BoundingBox(doc.ActiveView) != null)
                                     {
 
                                         // The front base is saved and zeroed with the shelf so the
                                         // bounding box measures the bare mark, then restored
                                         // after.
                                         double baseFront = od.GetParameters("База спереди").First().AsDouble();
-                                        od.GetParameters("База спереди").First().Set(0);
-                                        od.GetParameters("Длина полки").First().Set(0);
+                                        od.GetParameters("База спереди").First().Set(0.0);
+                                        od.GetParameters("Длина полки").First().Set(0.0);
 
                                         doc.Regenerate();
                                         XYZ MaxMark = od.get_BoundingBox(doc.ActiveView).Max;
