@@ -53,14 +53,14 @@ namespace LannoVo
                                 if (FF == "BS_Галочка")
                                 {
 
-                                    if (od.GetParameters("База спереди").Count != 0)
+                                    if (od.GetParameters("База спереди").Count != 0 && od.get_BoundingBox(doc.ActiveView) != null)
                                     {
                                       
 
                                         
                                             double parD = od.GetParameters("База спереди").First().AsDouble();
-                                            od.GetParameters("База спереди").First().Set(0);
-                                            od.GetParameters("Длина полки").First().Set(0);
+                                            od.GetParameters("База спереди").First().Set(0.0);
+                                            od.GetParameters("Длина полки").First().Set(0.0);
 
                                             // Regenerate is needed so the bounding box reflects
                                             // the zeroed shelf and base.
