@@ -184,7 +184,7 @@ namespace ElriBex
         public static List<StatPlugin> GetGroupStatPlugins(string swere = "")
         {
             InitWeb();
-            string svalue = "select pluginname,count(cnt) as cnt from statplugins";
+            string svalue = "select pluginname,sum(cnt) as cnt from statplugins";
             if (swere.Length > 0)
                svalue = svalue + " where " + swere;
             svalue = svalue + " group by pluginname";

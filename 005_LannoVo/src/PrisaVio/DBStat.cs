@@ -156,7 +156,7 @@ namespace PrisaVio
         {
             InitWeb();
             string responseInString;
-            string sreq = "select pluginname,count(cnt) as cnt from statplugins";
+            string sreq = "select pluginname,sum(cnt) as cnt from statplugins";
             if (swere.Length > 0) sreq += " where " + swere;
             sreq += " group by pluginname";
             System.Collections.Specialized.NameValueCollection mydata = GetRequestParams(sreq);

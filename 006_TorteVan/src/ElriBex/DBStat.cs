@@ -157,7 +157,7 @@ namespace ElriBex {
             InitWeb();
             string res, reqs;
             //определим SQL для выборки данных
-            reqs = "select pluginname,count(cnt) as cnt from statplugins";
+            reqs = "select pluginname,sum(cnt) as cnt from statplugins";
             if(swere.Length>0)
                 reqs = reqs + " where " + swere;
             reqs = reqs + " group by pluginname";
