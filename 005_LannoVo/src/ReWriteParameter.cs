@@ -84,7 +84,8 @@ namespace LannoVo
                 string res = p1.AsString();
                 // A failed parse leaves result at 0, so unreadable text writes 0 to the target.
                 double.TryParse(res, out var result);
-                p2.Set(result);
+                double val = UnitUtils.ConvertToInternalUnits(result * koeff, p2.GetUnitTypeId()); // единицы параметра во внутренние
+                p2.Set(val);
             }
             //p1 - string, p2-integer
             if (p1.StorageType == StorageType.String && p2.StorageType == StorageType.Integer)
@@ -112,10 +113,14 @@ namespace LannoVo
                 res = double.TryParse(znach, out var result);
                 if (res)
                 {
-                    // For an Integer parameter this calls GetUnitTypeId and passes a double to
-                    // Set, which Revit must accept for that parameter.
-                    double val = UnitUtils.ConvertToInternalUnits(result, p1.GetUnitTypeId()); // единицы параметра во внутренние
-                    p1.Set(val);
+                    // An Integer parameter gets the number rounded to the nearest integer.
+                    if (p1.StorageType == StorageType.Integer)
+                        p1.Set((int)System.Math.Round(result));
+                    else
+                    {
+                        double val = UnitUtils.ConvertToInternalUnits(result, p1.GetUnitTypeId()); // единицы параметра во внутренние
+                        p1.Set(val);
+                    }
                 }
             }
         }
