@@ -182,8 +182,9 @@ namespace LannoVo
                     }
                 }
 
-                // Indexing [0] throws when no element passed the filters, before the name check
-                // below.
+                // Nothing to hide when no element passed the filters; the transaction rolls back.
+                if (ListTargetElemAndParams.Count == 0)
+                    return;
                 Parameter paramType = ListTargetElemAndParams[0].elem.get_Parameter(BuiltInParameter.ALL_MODEL_TYPE_NAME);
                 Parameter paramFam = ListTargetElemAndParams[0].elem.get_Parameter(BuiltInParameter.ALL_MODEL_FAMILY_NAME);
                 IList<FilterRule> ListFilterRules = new List<FilterRule>();
@@ -198,6 +199,11 @@ namespace LannoVo
                 }
 
                 // Create fails if a filter with this name already exists in the document.
+                if (!ParameterFilterElement.IsNameUnique(doc, nameFiler))
+                {
+                    MessageBox.Show(TR.GT("Фильтр с таким именем уже существует"));
+                    return;
+                }
                 ParameterFilterElement filterElement = ParameterFilterElement.Create(doc, nameFiler, ListElementIdCategories);
 
                 List<ElementFilter> ListFtr = new List<ElementFilter>();
