@@ -340,7 +340,7 @@ namespace LannoVo
                                     line = Line.CreateBound(p0, p1);
 
                                     if (elOld.Location is LocationCurve && elOld is not Grid)
-                                        ((LocationCurve)elNew.Location).Curve = line as Curve;
+                                        ((LocationCurve)elNew.Location).Curve = ((LocationCurve)elOld.Location).Curve.CreateTransformed(tr);
                                     // A grid is not given the new line but moved by the vector
                                     // between the two midpoints. For example, a link midpoint of
                                     // (10,0,0) and a host midpoint of (4,0,0) move it by (6,0,0).
