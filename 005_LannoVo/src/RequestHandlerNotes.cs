@@ -229,7 +229,7 @@ namespace LannoVo
 
                             // Uses the first Revision found, or creates one, because a cloud must
                             // belong to a revision.
-                            IList<Element> Rev = new FilteredElementCollector(doc).OfClass(typeof(Revision)).WhereElementIsElementType().ToElements();
+                            IList<Element> Rev = new FilteredElementCollector(doc).OfClass(typeof(Revision)).WhereElementIsNotElementType().ToElements();
                             Revision rev = null;
                             if (Rev.Count == 0)
                             {
