@@ -82,7 +82,7 @@ namespace LannoVo
                 }
                 catch { return Result.Succeeded; }
 
-                // On sections and elevations the snap compares Z with X only; on the other views
+                // On sections and elevations the snap compares Z with the horizontal offset; on the other views
                 // it compares X with Y.
                 if (doc.ActiveView.ViewType == ViewType.Section || doc.ActiveView.ViewType == ViewType.Elevation)
                 {
@@ -90,7 +90,7 @@ namespace LannoVo
                     double scale = doc.ActiveView.Scale;
                     
                     // Наложение на ось
-                    if (Math.Abs(point1.Z - point2.Z) < Math.Abs(point1.X - point2.X))
+                    if (Math.Abs(point1.Z - point2.Z) < new XYZ(point2.X - point1.X, point2.Y - point1.Y, 0).GetLength())
                     {
                         // A mostly horizontal drag keeps point1's height, so the line is level.
                         // Example: (0,0,0) to (10,0,2) becomes (0,0,0) to (10,0,0).
