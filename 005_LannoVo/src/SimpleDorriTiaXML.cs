@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -48,13 +49,13 @@ namespace LannoVo
                 else
                     info.numberNavis = "";
 
-                // TryParse does not throw. Text that does not parse in the current culture leaves
-                // the distance at 0.
+                // A comma is read as the decimal point, so "0.01" and "0,01" both parse in any
+                // culture. Text that does not parse leaves the distance at 0.
                 double dist = 0;
                 try
                 {
                     string text = clash.distance;
-                    double.TryParse(text, out dist);
+                    double.TryParse(text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out dist);
                 }
                 catch { }
                 // Feet are converted to millimetres, e.g. 0.01 becomes 3.048.
