@@ -205,7 +205,7 @@ namespace LannoVo
                 foreach (HtmlNode node in nodesParametrs ?? Enumerable.Empty<HtmlNode>())
                 {
                     HtmlNodeCollection cells = node.SelectNodes(".//td");
-                    if (cells == null || cells.Count == 0) continue;
+                    if (cells == null || cells.Count < 6) continue;
                     if (!cells[5].InnerText.Contains("ID")) continue;
                     // Only 11-cell rows are counted. Their element ids are in cells 7 and 10.
                     if (cells.Count != 11) continue;
