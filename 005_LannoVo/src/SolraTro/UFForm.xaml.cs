@@ -337,10 +337,11 @@ namespace SolraTro
             UIApplication uiApp = sender as UIApplication;
             if (!string.IsNullOrEmpty(pathFamily))
             {
-                Autodesk.Revit.DB.Document family1 = uiApp.Application.OpenDocumentFile(pathFamily);
+                string path1 = pathFamily;
                 // Cleared before the modal dialog so a later Idling call cannot open the same file
                 // again.
                 pathFamily = "";
+                Autodesk.Revit.DB.Document family1 = uiApp.Application.OpenDocumentFile(path1);
                 f1 = new FrmAddFamiliesDorriTia(uiApp.ActiveUIDocument.Document, family1, this.parNames);
                 f1.ShowDialog();
             }
