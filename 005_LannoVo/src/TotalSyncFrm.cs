@@ -34,13 +34,13 @@ namespace LannoVo
             btnGuide.Click += new System.EventHandler((sender, e) => HelpForms.OpenInstruction(namePlug));
             cbxSelctAllDocs.CheckedChanged += new System.EventHandler((sender, e) => HelpForms.cbx1_CheckedChanged(cbxSelctAllDocs, chlbxDocs));
             cbxSelctAllFamilies.CheckedChanged += new System.EventHandler((sender, e) => HelpForms.cbx1_CheckedChanged(cbxSelctAllFamilies, chlbxFamilies));
-            // ItemCheck is raised before the check state changes, so the counts read here are one
-            // click behind. The other handlers call EnableControls again after a change.
-            chlbxDocs.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler((sender, e) => EnableControls());
+            // ItemCheck is raised before the check state changes, so both lists read the
+            // counts once the change is applied. The other handlers call EnableControls again after a change.
+            chlbxDocs.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler((sender, e) => BeginInvoke((MethodInvoker)EnableControls));
             chlbxDocs.SelectedValueChanged += new System.EventHandler((sender, e) => EnableControls());
             cbxSelctAllDocs.CheckedChanged += new System.EventHandler((sender, e) => EnableControls());
 
-            chlbxFamilies.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler((sender, e) => EnableControls());
+            chlbxFamilies.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler((sender, e) => BeginInvoke((MethodInvoker)EnableControls));
             chlbxFamilies.SelectedValueChanged += new System.EventHandler((sender, e) => EnableControls());
             cbxSelctAllFamilies.CheckedChanged += new System.EventHandler((sender, e) => EnableControls());
 
