@@ -103,9 +103,14 @@ namespace MelreRa
             List<InsulationLiningBase> ListPipeIsolate = new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_PipeInsulations).WhereElementIsNotElementType().ToElements().ToList().Where(x => x is InsulationLiningBase).Select(x => (InsulationLiningBase)x).ToList();
 
             double Koeff;
-            // The TryParse result is ignored: text that does not parse leaves Koeff at 0, so every
-            // numeric value is written as zero.
-            double.TryParse(f1.tbxKoeff.Text, out Koeff);
+            // If parsing fails, nothing is changed. Either a comma or a dot is accepted as the
+            // decimal separator, whatever the current culture.
+            string koeffText = (f1.tbxKoeff.Text ?? string.Empty).Trim().Replace(',', '.');
+            if (!double.TryParse(koeffText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Koeff))
+            {
+                System.Windows.Forms.MessageBox.Show(TR.GT("Неверно задан коэффициент!"));
+                return;
+            }
 
 
             using (Transaction tr = new Transaction(doc))

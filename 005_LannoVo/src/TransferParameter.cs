@@ -69,9 +69,14 @@ namespace LannoVo
 
         private void Ok_Click(object sender, EventArgs e)
         {
-            // If parsing fails, the factor is 0. The current culture decides the separator, so
-            // "1,5" parses under a comma-decimal culture but may not under others.
-            double.TryParse(f1.tbxKoeff.Text, out double _koeff);
+            // If parsing fails, nothing is changed. Either a comma or a dot is accepted as the
+            // decimal separator, whatever the current culture.
+            string koeffText = (f1.tbxKoeff.Text ?? string.Empty).Trim().Replace(',', '.');
+            if (!double.TryParse(koeffText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double _koeff))
+            {
+                MessageBox.Show(TR.GT("Неверно задан коэффициент!"));
+                return;
+            }
 
             using (Transaction trans = new Transaction(doc))
             {
