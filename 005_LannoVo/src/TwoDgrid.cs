@@ -60,7 +60,10 @@ namespace LannoVo
 
             f1 = new TwoDgridFrm();
             // The form is modal. The 2D/3D choice is read from rbt1 after it closes.
-            f1.ShowDialog();
+            if (f1.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+            {
+                return Result.Cancelled;
+            }
 
             Autodesk.Revit.UI.Selection.Selection selection = uidoc.Selection;
             ICollection<ElementId> selectedIds = selection.GetElementIds();
