@@ -108,7 +108,7 @@ namespace LannoVo
             TreeView tv = MakeTree();
             // по каждому элементу со скрина проверяем его наличие
             var list = new List<TreeViewItem1>();
-            foreach (TreeViewItem1 tvitem in tv.Items)
+            foreach (TreeViewItem1 tvitem in tv.Items.Cast<TreeViewItem1>().ToList())
                 IterateTreeView(tvitem, list);
             // удаляем из нашего экрана ненужные элементы, которых нет
             for (int i = TV.Items.Count - 1; i >= 0; i--)
@@ -131,7 +131,7 @@ namespace LannoVo
 
             // Children are walked with tvitem still on the path, so each child is matched under
             // the node just matched or inserted for its parent.
-            foreach (TreeViewItem1 tvitem1 in tvitem.Items)
+            foreach (TreeViewItem1 tvitem1 in tvitem.Items.ToList())
                 IterateTreeView(tvitem1, list);
             // удаляем последний элемент
             list.RemoveAt(list.Count - 1);            
@@ -711,12 +711,14 @@ namespace LannoVo
             {
                 try
                 {
-                    // i counts every document in the set, linked ones included. doc2 ends as the
-                    // last document that is not the active one.
+                    // i counts the host documents in the set; linked ones are skipped. doc2 ends as
+                    // the last host document that is not the active one.
                     int i = 0;
                     Autodesk.Revit.DB.Document doc2 = null;
                     foreach (Autodesk.Revit.DB.Document doc in documents)
                     {
+                        if (doc.IsLinked)
+                            continue;
                         i++;
                         stringDoc = Tabs.GetAPIDocumentId(doc).ToString();
                         if (stringDoc != APIDocumentIdActive2)
