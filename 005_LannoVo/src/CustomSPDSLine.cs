@@ -53,6 +53,7 @@ namespace LannoVo
             PointInfoWelding p0 = null;
             HelpWelding.GetPointInfoWelding(ref p0, several, chain,
               ref countCSPDSLine, ortoMode, uidoc, doc);
+            if (countCSPDSLine == 1) { return Result.Cancelled; }
             // выбор типа линии
             List<Autodesk.Revit.DB.ElementType> lcl = new Autodesk.Revit.DB.FilteredElementCollector(doc).OfClass(typeof(Autodesk.Revit.DB.ElementType)).WhereElementIsElementType().ToElements().OfType<Autodesk.Revit.DB.ElementType>().Where(x => x is Autodesk.Revit.DB.ElementType).Select(x => (Autodesk.Revit.DB.ElementType)x).ToList().Where(x => x.get_Parameter(BuiltInParameter.ALL_MODEL_TYPE_COMMENTS) != null).Select(x => x).ToList();
             // The match is by name only, so the first element type whose name equals the combo
