@@ -21,6 +21,12 @@ namespace LannoVo
         //прочитали данные об обсуждении:
         public static WorkSharingInfos GetWorkSharingInfos(string path, ref DateTime lastUpdateJournal)
         {
+            bool readFailed;
+            return GetWorkSharingInfos(path, ref lastUpdateJournal, out readFailed);
+        }
+        private static WorkSharingInfos GetWorkSharingInfos(string path, ref DateTime lastUpdateJournal, out bool readFailed)
+        {
+            readFailed = false;
             // Creates an empty journal when the folder exists but the file does not. The early
             // return below is then reached only when the folder itself is missing.
             CheckJournal(path);
@@ -43,7 +49,7 @@ namespace LannoVo
                     fs.Close();
                 }
             }
-            catch { }
+            catch { readFailed = true; }
             // Also set when deserialization fails, but not when the file is absent (the method has
             // already returned).
             lastUpdateJournal = DateTime.Now;
@@ -110,7 +116,9 @@ namespace LannoVo
             {
                 // The journal is re-read just before the change so entries written by others since
                 // the last load are kept in the rewrite.
-                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal);
+                bool readFailed;
+                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal, out readFailed);
+                if (readFailed) { System.Windows.MessageBox.Show(TR.GT("Произошла ошибка!")); return; }
 
                 WorkSharingInfo workSharingInfo = GetInfoByTwoIds(workSharingInfos, id1, id2);
 
@@ -188,7 +196,9 @@ namespace LannoVo
             if (f1.cbxFormatWork.Text == TR.GT("XML из Navisworks") || f1.cbxFormatWork.Text == TR.GT("HTML из Navisworks") ||
                 f1.cbxFormatWork.Text == TR.GT("DorriTia XML"))
             {
-                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal);
+                bool readFailed;
+                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal, out readFailed);
+                if (readFailed) { System.Windows.MessageBox.Show(TR.GT("Произошла ошибка!")); return; }
                 WorkSharingInfo workSharingInfo = GetInfoByTwoIds(workSharingInfos, id1, id2);
 
                 if (workSharingInfo == null)
@@ -284,7 +294,9 @@ namespace LannoVo
             if (f1.cbxFormatWork.Text == TR.GT("XML из Navisworks") || f1.cbxFormatWork.Text == TR.GT("HTML из Navisworks") ||
                 f1.cbxFormatWork.Text == TR.GT("DorriTia XML"))
             {
-                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal);
+                bool readFailed;
+                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal, out readFailed);
+                if (readFailed) { System.Windows.MessageBox.Show(TR.GT("Произошла ошибка!")); return; }
                 WorkSharingInfo workSharingInfo = GetInfoByTwoIds(workSharingInfos, id1, id2);
 
                 if (workSharingInfo == null)
@@ -376,7 +388,9 @@ namespace LannoVo
             if (f1.cbxFormatWork.Text == TR.GT("XML из Navisworks") || f1.cbxFormatWork.Text == TR.GT("HTML из Navisworks") ||
                 f1.cbxFormatWork.Text == TR.GT("DorriTia XML"))
             {
-                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal);
+                bool readFailed;
+                WorkSharingInfos workSharingInfos = GetWorkSharingInfos(path, ref lastUpdateJournal, out readFailed);
+                if (readFailed) { System.Windows.MessageBox.Show(TR.GT("Произошла ошибка!")); return; }
                 WorkSharingInfo workSharingInfo = GetInfoByTwoIds(workSharingInfos, id1, id2);
 
                 if (workSharingInfo == null)
