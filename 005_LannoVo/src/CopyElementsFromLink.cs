@@ -545,7 +545,7 @@ namespace LannoVo
                             {
                                 try
                                 {
-                                    args.OverrideResult((int) TaskDialogCommonButtons.Close);
+                                    args.OverrideResult((int) TaskDialogResult.Close);
                                 }
                                 catch
                                 {

@@ -31,7 +31,7 @@ public static class WorkerWindows
             {
                 try
                 {
-                    args.OverrideResult((int) TaskDialogCommonButtons.Yes);
+                    args.OverrideResult((int) TaskDialogResult.Yes);
                 }
                 catch
                 {
@@ -43,13 +43,13 @@ public static class WorkerWindows
                     {
                         try
                         {
-                            args.OverrideResult((int) TaskDialogCommonButtons.Close);
+                            args.OverrideResult((int) TaskDialogResult.Close);
                         }
                         catch
                         {
                             try
                             {
-                                args.OverrideResult((int) TaskDialogCommonButtons.Cancel);
+                                args.OverrideResult((int) TaskDialogResult.Cancel);
                             }
                             catch
                             {
