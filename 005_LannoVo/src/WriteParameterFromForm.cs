@@ -113,6 +113,7 @@ namespace LannoVo
                     // The link is chosen by its document title, and the first loaded instance with
                     // that title is used.
                     rli = rlis.Where(x => ((RevitLinkInstance)x).GetLinkDocument() != null && ((RevitLinkInstance)x).GetLinkDocument().Title == f1.cbxLinks.Text).Select(x => (RevitLinkInstance)x).ToList().FirstOrDefault();
+                    if (rli == null) return;
                     linkDoc = rli.GetLinkDocument();
 
                 }                
@@ -296,15 +297,14 @@ namespace LannoVo
             // equality override, so the grouping relies on the same list entries being returned.
             if (infos.Count > 0) info = infos.GroupBy(a => a).OrderByDescending(g => g.Count()).First().Key;
             // For point-based elements, a body found at the insertion point overrides the vote. If
-            // nothing is found there, info has just been overwritten with null, not the vote
-            // result.
+            // nothing is found there, the vote result is kept.
             if (el.Location is LocationPoint)
             {
                 Location loc = el.Location;
                 LocationPoint pnt = loc as LocationPoint;
                 XYZ point = pnt.Point;
-                info = SearchFormByPoint(point, ListFormInfos, trLink);
-                if (info != null) return info;
+                FormInfo pointInfo = SearchFormByPoint(point, ListFormInfos, trLink);
+                if (pointInfo != null) return pointInfo;
             }
             return info;
         }
@@ -327,7 +327,7 @@ namespace LannoVo
                 {
                     Autodesk.Revit.DB.Solid solid = m.solid;
                     SolidCurveIntersection curveSegs = solid.IntersectWithCurve(line, ssIntersectionOptions);
-                    if (curveSegs.SegmentCount > 0)
+                    if (curveSegs.SegmentCount > 0 && curveSegs.GetCurveSegment(0).GetEndPoint(0).IsAlmostEqualTo(point))
                     {
                         info = m;
                         break;
