@@ -50,7 +50,7 @@ namespace LannoVo {
                  FillListBuiltInCategory(doc);
             // If no category has that name, default(BuiltInCategory) is returned. The list is
             // filled only on the first call and reused afterwards.
-            BuiltInCategory tCategory = AllBuiltInCategory.Where( x => Category.GetCategory(doc, x).Name == categoryName).FirstOrDefault();
+            BuiltInCategory tCategory = AllBuiltInCategory.Where( x => Category.GetCategory(doc, x)?.Name == categoryName).FirstOrDefault();
             return tCategory;
         }
     }
