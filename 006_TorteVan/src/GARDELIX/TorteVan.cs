@@ -376,7 +376,7 @@ namespace ProgressBarSample
         public class CustomProgressBar : ProgressBar
         {
           //Property to set to decide whether to print a % or Text
-          [DefaultValue(typeof(ProgressBarDisplayText), "CustomText")]
+          [DefaultValue(typeof(ProgressBarDisplayText), "Percentage")]
 
           public ProgressBarDisplayText DisplayStyle { get; set; }
 
@@ -825,6 +825,8 @@ namespace TorteVan
                 XYZ Point = (endPoint2 + endPoint1) / 2;
                 // Assumes a straight wall. For a curved location, wallLine is null.
                 Line wallLine = locationCurve.Curve as Line;
+                if (wallLine == null)
+                    return;
                 XYZ line = wallLine.Direction.Normalize();
                 double k = 10;
                 // With k = 10, each end is pushed out by 4.5 times the length, so the line is 10
