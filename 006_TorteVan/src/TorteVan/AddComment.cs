@@ -122,7 +122,7 @@ namespace TorteVan
                 if ( FamilySymbol.GetParameters(HoleConstants.nameFilterPar).Count != 0)
                 {
                     string Par = FamilySymbol.GetParameters(HoleConstants.nameFilterPar).FirstOrDefault().AsString();
-                    if (Par.Contains(HoleConstants.filterHole))
+                    if (Par != null && Par.Contains(HoleConstants.filterHole))
                     {
                         string userName = BaseUsers.GetUserName();
                         string currentDateTime = DateTime.Now.ToString();
