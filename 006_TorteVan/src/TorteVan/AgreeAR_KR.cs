@@ -123,9 +123,9 @@ namespace TorteVan
                 if (holeType.GetParameters(HoleConstants.nameFilterPar).Count() != 0)
                 {
                     // The count check above guarantees FirstOrDefault returns a parameter here;
-                    // AsString may still return null, and Contains would then throw.
+                    // AsString may still return null, which is treated as no filter text.
                     string str = holeType.GetParameters(HoleConstants.nameFilterPar).FirstOrDefault().AsString();
-                    if (str.Contains(HoleConstants.filterHole))
+                    if (str != null && str.Contains(HoleConstants.filterHole))
                     {
                         // The task mark records which role performed the double acceptance, while
                         // both agreement flags are set to 1 whatever the role.
