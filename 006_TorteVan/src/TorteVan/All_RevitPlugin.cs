@@ -178,8 +178,9 @@ namespace TorteVan
         }
 
         /// <summary>
-        /// Grows the solid by offset on every side of its axis-aligned box, scaling about the box
-        /// centre, so the centre does not move. For a 1 ft box and offset 0.1, the scale is 1.2.
+        /// Grows the solid by at least offset on every side of its axis-aligned box, scaling it
+        /// evenly by the largest per-axis factor about the box centre, so the centre does not move.
+        /// For a 1 ft box and offset 0.1, the scale is 1.2.
         /// </summary>
         public Solid CreateBigSolid(MEPCurve mEPCurve , double offset)
         {
@@ -200,9 +201,10 @@ namespace TorteVan
 
             Transform scale = Transform.Identity;
 
-            scale.BasisX = new XYZ(scaleX, 0, 0);
-            scale.BasisY = new XYZ(0, scaleY, 0);
-            scale.BasisZ = new XYZ(0, 0, scaleZ);
+            double uniformScale = Math.Max(scaleX, Math.Max(scaleY, scaleZ));
+            scale.BasisX = new XYZ(uniformScale, 0, 0);
+            scale.BasisY = new XYZ(0, uniformScale, 0);
+            scale.BasisZ = new XYZ(0, 0, uniformScale);
 
             Transform moveBack = Transform.CreateTranslation(center);
 
