@@ -65,6 +65,7 @@ namespace TorteVan
             // ShowStory handler below reads CheckedItems.
             chbxSelectAllActions.CheckedChanged += (sender, e) => HelpForms.cbx1_CheckedChanged(chbxSelectAllActions, chlbxActions);
             chlbxActions.SelectedIndexChanged += (sender, e) => ShowStory();
+            chlbxActions.ItemCheck += (sender, e) => BeginInvoke((MethodInvoker)ShowStory);
             chbxSelectAllActions.CheckedChanged += (sender, e) => ShowStory();
 
             var listUsers = holeInfo.ListStories.Select(x => x.user).Distinct().ToList();
@@ -78,6 +79,7 @@ namespace TorteVan
             chbxSelectAllUsers.Checked = true;
             chbxSelectAllUsers.CheckedChanged += (sender, e) => HelpForms.cbx1_CheckedChanged(chbxSelectAllUsers, chlbxUsers);
             chlbxUsers.SelectedIndexChanged += (sender, e) => ShowStory();
+            chlbxUsers.ItemCheck += (sender, e) => BeginInvoke((MethodInvoker)ShowStory);
             chbxSelectAllUsers.CheckedChanged += (sender, e) => ShowStory();
 
             ShowStory();
