@@ -38,7 +38,12 @@ namespace TorteVan
         private void timer_Tick(object sender, EventArgs e)
         {
             // Если курсор НЕ над окном, то закрываем
-            if (!this.Bounds.Contains(Cursor.Position)) this.Close();
+            if (!this.Bounds.Contains(Cursor.Position))
+            {
+                ((Timer)sender).Stop();
+                ((Timer)sender).Dispose();
+                this.Close();
+            }
         }
 
         private void btnYouTube_Click(object sender, EventArgs e)
