@@ -136,7 +136,7 @@ namespace TorteVan
         private void AddNewHolesByLevels()
         {
             FrmAddHolesByLevels f = new FrmAddHolesByLevels(ListAllHoleInfos);
-            f.ShowDialog();
+            if (f.ShowDialog() != DialogResult.OK) return;
             // Checked levels are read after the dialog closes.
             List<string> newLevels = f.chlbxLevels.CheckedItems.Cast<string>().ToList();
             if (newLevels.Count > 0)
