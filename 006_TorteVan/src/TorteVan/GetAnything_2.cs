@@ -51,7 +51,7 @@ namespace TorteVan
             // Returns the first match by display name; with no match FirstOrDefault gives the
             // enum's zero value, not an error.
             BuiltInCategory res = AllBuiltInCategory
-                .Where(x => Category.GetCategory(doc, x).Name == categoryName)
+                .Where(x => Category.GetCategory(doc, x)?.Name == categoryName)
                 .FirstOrDefault();
             return res;
         }
