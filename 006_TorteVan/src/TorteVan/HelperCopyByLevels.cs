@@ -232,7 +232,7 @@ namespace TorteVan
                         {
                             // The offset from the reference level is copied as a raw number, so
                             // every member sits at the same offset from its own level.
-                            holeIt.hole.get_Parameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM).Set(holeInfoClass.hole.get_Parameter(BuiltInParameter.INSTANCE_REFERENCE_LEVEL_PARAM).AsDouble());
+                            holeIt.hole.get_Parameter(BuiltInParameter.INSTANCE_ELEVATION_PARAM).Set(holeInfoClass.hole.get_Parameter(BuiltInParameter.INSTANCE_ELEVATION_PARAM).AsDouble());
                         }
                         catch { }
                         // Regenerated before geometry is recomputed so it reads the values just
