@@ -50,13 +50,12 @@ namespace TorteVan
 
             // Минимальный вырез по высоте (прямая проекция)
             double deltaZ = wallThickness * Math.Abs(pipeDir.Z) / cosAngle;
-            // Diameter scaled by the horizontal share of the direction; with pipeDir.Z 0.6 a
-            // diameter of 100 projects to 80.
-            double pipeProjectedHeight = pipeDiameter * Math.Sqrt(Math.Max(0, 1.0 - pipeDir.Z * pipeDir.Z));
+            // Diameter divided by the horizontal share of the direction; with pipeDir.Z 0.6 a
+            // diameter of 100 projects to 125.
+            double pipeProjectedHeight = pipeDiameter / Math.Sqrt(Math.Max(0, 1.0 - pipeDir.Z * pipeDir.Z));
             double openingHeight = pipeProjectedHeight + deltaZ;
 
-            // Takes the full diameter instead of its projection, so it is never smaller than
-            // OpeningHeight.
+            // Takes the full diameter instead of its projection.
             double openingHeightSafe =  pipeDiameter + deltaZ;
 
             return new PipeWallOpeningResult()
