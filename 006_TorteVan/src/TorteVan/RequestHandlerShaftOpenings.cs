@@ -179,9 +179,10 @@ namespace TorteVan
 
             List<HoleInfoClass> ListFiHoleInfos = fiHoles.Select(x => new HoleInfoClass(x)).ToList();
             
-            // Assumes the shaft list is not empty; with no first entry the property reads below
-            // throw.
-            HoleInfoClass fiFirst = f1.ListAllHoleInfos.FirstOrDefault();
+            // The first shaft member is the reference; an empty shaft takes the first new hole
+            // instead, and with neither there is nothing to add.
+            HoleInfoClass fiFirst = f1.ListAllHoleInfos.FirstOrDefault() ?? ListFiHoleInfos.FirstOrDefault();
+            if (fiFirst == null) return;
 
             typeHoleLocation typeLok = fiFirst.typeHoleLoc;
             typeHoleByForm typeForm = fiFirst.typeHoleForm;
