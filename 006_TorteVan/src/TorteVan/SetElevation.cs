@@ -147,13 +147,13 @@ namespace TorteVan
 
             if (holeInfo.typeHoleLoc == typeHoleLocation.vert)
             {
-                // Dividing by 1000 assumes model values in millimetres and writes metres. Example:
-                // z 2000 plus height 500 gives 2.5.
+                // Model values are in feet; multiplying by 0.3048 writes metres. Example:
+                // z 5 plus height 5 gives 3.048.
                 double z = ((LocationPoint)(holeInfo.hole.Location)).Point.Z - zBTP;
                 // Throws if the family has no such parameter, because FirstOrDefault then returns
                 // null.
                 double height = holeInfo.hole.GetParameters(HoleConstants.holeElevFromLevel).FirstOrDefault().AsDouble();
-                double elevation = (z + height) / 1000;
+                double elevation = (z + height) * 0.3048;
                 holeInfo.hole.LookupParameter(HoleConstants.holeElevFromZero).Set(elevation);
             }
 
@@ -164,7 +164,7 @@ namespace TorteVan
                     // Horizontal openings take the insertion point alone; missing parameters are
                     // skipped silently.
                     double elevation = ((LocationPoint)(holeInfo.hole.Location)).Point.Z - zBTP;
-                    double elevationMetric = elevation / 1000;
+                    double elevationMetric = elevation * 0.3048;
                     holeInfo.hole.LookupParameter(HoleConstants.holeElevFromZero).Set(elevationMetric);
                 }
                 catch { }
