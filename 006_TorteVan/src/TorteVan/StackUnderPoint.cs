@@ -87,18 +87,17 @@ namespace TorteVan
                     continue;
                 }
 
-                // A positive gap is the vertical space below the previous element. Overlapping
-                // elements give a negative gap and are always joined to the stack.
-                double gap = prev.Value.BottomZHost - h.TopZHost;
+                // A positive gap is the vertical space below the lowest bottom of the stack so far.
+                // Overlapping elements give a negative gap and are always joined to the stack.
+                double gap = resBottom - h.TopZHost;
                 // The 1e-9 tolerance absorbs floating-point error when two faces exactly touch.
                 if (gap <= maxGap + 1e-9)
                 {
                     items.Add(h.Item);
                     prev = h;
-                    // resBottom takes the bottom of the last joined element, not the lowest bottom
-                    // in the stack, so overlapping elements could leave it higher than an earlier
-                    // bottom.
-                    resBottom = h.BottomZHost;
+                    // resBottom keeps the lowest bottom in the stack, so an element nested inside a
+                    // thicker one does not raise it.
+                    resBottom = Math.Min(resBottom, h.BottomZHost);
                 }
                 else
                 {
