@@ -107,8 +107,8 @@ namespace TorteVan
                     // that was just applied.
                     doc.Regenerate();
                     double SelectedGorHoleinProject = New_AirTerminaly.FacingOrientation.X;
-                    double SelectedGorHoleinProjectRAD = Math.Round(SelectedGorHoleinProject * Math.PI / 180, 2);
-                    double angleToRad = Math.Round(xTr * Math.PI / 180, 2);
+                    double SelectedGorHoleinProjectRAD = Math.Round(SelectedGorHoleinProject, 2);
+                    double angleToRad = Math.Round(xTr, 2);
                     
                     // Both values are rounded to two decimals before comparing, so only exact
                     // equality after rounding keeps the first rotation.
