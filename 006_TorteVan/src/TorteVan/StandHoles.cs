@@ -220,8 +220,8 @@ namespace TorteVan
 
                             if (listCommuni[i].Category.Id.IntegerValue == (int)BuiltInCategory.OST_CableTray)
                             {
-                                step1 = listCommuni[i].get_Parameter(BuiltInParameter.RBS_CABLETRAY_HEIGHT_PARAM).AsDouble() / 2;
-                                step2 = listCommuni[i].get_Parameter(BuiltInParameter.RBS_CABLETRAY_WIDTH_PARAM).AsDouble() / 2;
+                                step1 = listCommuni[i].get_Parameter(BuiltInParameter.RBS_CABLETRAY_WIDTH_PARAM).AsDouble() / 2;
+                                step2 = listCommuni[i].get_Parameter(BuiltInParameter.RBS_CABLETRAY_HEIGHT_PARAM).AsDouble() / 2;
                             }
                             if (listCommuni[i].Category.Id.IntegerValue == (int)BuiltInCategory.OST_DuctCurves)
                             {
@@ -253,7 +253,7 @@ namespace TorteVan
                                     // thickness. If that calculation throws, the half-diameter
                                     // stays.
                                     PipeWallOpeningResult wallOpeningResult = GeometryUtils.GetMinimalWallOpeningHeight(lineCommunicationWorkZ, step1 * 2, lineWork, wall_width);
-                                    step1 = wallOpeningResult.OpeningHeight / 2;
+                                    step2 = wallOpeningResult.OpeningHeight / 2;
                                 }
                                 catch { }
 
@@ -475,7 +475,7 @@ namespace TorteVan
 
 
                             double widthPar = 0;
-                            widthPar = Math.Ceiling((lengthOfHole + (txtzazor * 2 / 304.8)) / txtOkrug * 304.8) * txtOkrug / 304.8;
+                            widthPar = Math.Ceiling(Math.Max(lengthOfHole + (txtzazor * 2 / 304.8), sizeZHole) / txtOkrug * 304.8) * txtOkrug / 304.8;
                             object1.LookupParameter(HoleConstants.holeDiameterPar).Set(widthPar);
                             double holeValevELev = 0;
 
@@ -490,7 +490,7 @@ namespace TorteVan
                             object1.LookupParameter(HoleConstants.holeGlubinaPar).Set(wall_width + 200 / 304.8);
                             ElementTransformUtils.RotateElement(doc, object1.Id, axisLine, angle);
                             doc.Regenerate();
-                            double angle2 = direction.AngleTo(object1.FacingOrientation) / Math.PI * 360;
+                            double angle2 = Math.Round(direction.AngleTo(object1.FacingOrientation) / Math.PI * 360, 2);
                             if (angle2 == 0 || angle2 == 180)
                             { }
                             else
