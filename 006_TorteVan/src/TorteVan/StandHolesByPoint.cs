@@ -216,7 +216,8 @@ namespace TorteVan
                             // AngleTo is unsigned (0 to π), so the first turn may go the wrong
                             // way. In that case, turning by −2×degree leaves a net turn of
                             // −degree, mirroring the placement.
-                            if (degrees == 0 || degrees == 180) { }
+                            double angTol = (doc.Application.AngleTolerance / Math.PI) * 360;
+                            if (Math.Abs(degrees) < angTol || Math.Abs(degrees - 180) < angTol) { }
                             else
                                 ElementTransformUtils.RotateElement(doc, famInst.Id, line, -degree * 2);
 
@@ -242,7 +243,8 @@ namespace TorteVan
                             doc.Regenerate();
                             double degrees = ((wallDirection.AngleTo(famInst.FacingOrientation)) / Math.PI) * 360;
 
-                            if (degrees == 0 || degrees == 180) { }
+                            double angTol = (doc.Application.AngleTolerance / Math.PI) * 360;
+                            if (Math.Abs(degrees) < angTol || Math.Abs(degrees - 180) < angTol) { }
                             else
                                 ElementTransformUtils.RotateElement(doc, famInst.Id, line, -degree * 2);
 

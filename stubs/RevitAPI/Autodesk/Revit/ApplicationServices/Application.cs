@@ -14,6 +14,8 @@ namespace Autodesk.Revit.ApplicationServices
         public LanguageType Language { get; set; } = LanguageType.Russian;
         public string SharedParametersFilename { get; set; } = "";
         public string ExportIFCCategoryTable { get; set; } = "";
+        // Угол, меньше которого направления считаются совпадающими (0,1°)
+        public double AngleTolerance => Math.PI / 1800;
         public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
         public DocumentSet Documents { get; } = new DocumentSet();
 
