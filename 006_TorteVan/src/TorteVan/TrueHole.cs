@@ -139,7 +139,7 @@ namespace TorteVan
                 if (s.GetParameters(HoleConstants.nameFilterPar).Count != 0)
                 {
                     string nameHole = s.GetParameters(HoleConstants.nameFilterPar).FirstOrDefault().AsString();
-                    if (nameHole.Contains(HoleConstants.filterHole))
+                    if (nameHole != null && nameHole.Contains(HoleConstants.filterHole))
                     {
                         // Exactly one of the three discipline flags is set, chosen by the role
                         // string. A role matching none of them still gets the history line below.
