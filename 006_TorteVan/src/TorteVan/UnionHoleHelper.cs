@@ -134,7 +134,7 @@ namespace TorteVan
                 double angleSpin = vectorY.AngleTo(XYZ.BasisY); // Вычисляем угол между направлением отверстия и вектором BasisY
                 ElementTransformUtils.RotateElement(doc, instance.Id, zAxisLine, angleSpin); //Поворачиваем семейство отверстия вокруг точки вставки, используя угол, полученный выше
                                                                                              // Проверяем ориентацию отверстия после поворота и если отверстие развернуто на 180 градусов, то корректируем угол
-                double angle = Math.Round(vectorY.AngleTo(instance.FacingOrientation) / Math.PI * 360, 2);
+                double angle = Math.Round(vectorY.AngleTo(instance.FacingOrientation) / Math.PI * 180, 2);
                 if (angle == 0 || angle == 180)
                 {
                 }
@@ -245,7 +245,7 @@ namespace TorteVan
                 double angleSpin = vectorY.AngleTo(XYZ.BasisY); // Вычисляем угол между направлением отверстия и вектором BasisY
                 ElementTransformUtils.RotateElement(doc, instance.Id, zAxisLine, angleSpin); //Поворачиваем семейство отверстия вокруг точки вставки, используя угол, полученный выше
                                                                                              // Проверяем ориентацию отверстия после поворота и если отверстие развернуто на 180 градусов, то корректируем угол
-                double angle = Math.Round(vectorY.AngleTo(instance.FacingOrientation) / Math.PI * 360, 2);
+                double angle = Math.Round(vectorY.AngleTo(instance.FacingOrientation) / Math.PI * 180, 2);
                 if (angle == 0 || angle == 180)
                 {
                 }
