@@ -106,6 +106,15 @@ namespace TorteVan
 
                 tr = rli.GetTotalTransform();
 
+                // The filter dialog is shown before the group is ungrouped, so a cancel leaves the
+                // model as it was: the open transaction is rolled back with the inserted link.
+                if (f1.rbtCustomUpdate.Checked)
+                {
+                    f2 = new FrmCustomUpdateGroup(UpdateGroupHelp.GetAllInfoHoleFamilyInfo(linkDoc, tr));
+                    if (f2.ShowDialog() != DialogResult.OK)
+                        return;
+                }
+
                 Autodesk.Revit.DB.Group gr = UpdateGroupHelp.GetGroup(doc, linkDoc.Title);
 
                 pinGroup = false;
@@ -147,8 +156,7 @@ namespace TorteVan
                 }
 
                 // The first transaction is committed so that the ungrouping and the type deletion
-                // are in place before the link holes are read and the optional filter dialog is
-                // shown.
+                // are in place before the link holes are read.
                 doc.Regenerate();
                 tr1.Commit();
 
@@ -161,13 +169,7 @@ namespace TorteVan
                 ListHoleFamilyInfoFromLink = UpdateGroupHelp.GetAllInfoHoleFamilyInfo(linkDoc, tr);
 
                 if (f1.rbtCustomUpdate.Checked)
-                {
-                    f2 = new FrmCustomUpdateGroup(ListHoleFamilyInfoFromLink);
-
-                    f2.ShowDialog();
-
                     CustomUpdate();
-                }
 
                 MainWork();
 
