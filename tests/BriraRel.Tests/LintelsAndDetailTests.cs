@@ -192,6 +192,30 @@ namespace BriraRel.Tests
         }
 
         [Fact]
+        public void FlagSlab_TenthRowWrittenToItsParameter()
+        {
+            doc.ActiveView = new ViewSection(doc, ViewType.Section) { Scale = 50, ViewDirection = XYZ.BasisY };
+            FamilySymbol flag = Symbol(BuiltInCategory.OST_DetailComponents, "BS_Флажок", "Тип 1");
+            string[] rows = Enumerable.Range(1, 10).Select(i => i.ToString("00")).ToArray();
+            foreach (string r in rows) { Par(flag, r + "_текст", StorageType.String, ""); Par(flag, r + "_размер", StorageType.String, ""); }
+            Par(flag, "Количество строк", StorageType.Integer, 0);
+            FlagSlab cmd = Set(Set(new FlagSlab(), "doc", doc), "P1", XYZ.Zero);
+            FrmFlagSlab f1 = new FrmFlagSlab(doc);
+            Set(cmd, "f1", f1);
+            f1.tbxNewNameType.Text = "Перекрытие П10";
+            f1.dgv1.Rows.Clear();
+            foreach (string r in rows) f1.dgv1.Rows.Add("Слой " + r, r);
+            f1.tbx1.Text = "5"; f1.tbx2.Text = "40"; f1.rbt2.Checked = true;
+
+            Ok(cmd);
+
+            FamilySymbol type = flag.Family.GetFamilySymbolIds().Select(doc.GetElement).OfType<FamilySymbol>().Single(x => x.Name == "Перекрытие П10");
+            Assert.Equal("Слой 10", type.LookupParameter("10_текст").AsString());
+            Assert.Equal("10", type.LookupParameter("10_размер").AsString());
+            Assert.Equal(10, type.LookupParameter("Количество строк").AsInteger());
+        }
+
+        [Fact]
         public void CmdScheduleLintels_OneLevelScheduleWithCountColumnAsTotals()
         {
             string[] names = { "Кол-во", "Марка перемычки", "Наименование", "Материал", "Масса", "Длина" };
