@@ -216,6 +216,30 @@ namespace BriraRel.Tests
         }
 
         [Fact]
+        public void FlagSlab_EmptyFlagLengthRightArrowShiftsByTypeLength()
+        {
+            doc.ActiveView = new ViewSection(doc, ViewType.Section) { Scale = 50, ViewDirection = XYZ.BasisY };
+            FamilySymbol flag = Symbol(BuiltInCategory.OST_DetailComponents, "BS_Флажок", "Тип 1");
+            Par(flag, "01_текст", StorageType.String, "");
+            Par(flag, "Длинна флажка", StorageType.Double, 40 * mm);
+            FlagSlab cmd = Set(Set(new FlagSlab(), "doc", doc), "P1", XYZ.Zero);
+            FrmFlagSlab f1 = new FrmFlagSlab(doc);
+            Set(cmd, "f1", f1);
+            f1.tbxNewNameType.Text = "Перекрытие П1";
+            f1.dgv1.Rows.Clear();
+            f1.dgv1.Rows.Add("Стяжка", "50");
+            f1.tbx1.Text = "5"; f1.tbx2.Text = ""; f1.rbt5.Checked = true;
+
+            Ok(cmd);
+
+            FamilyInstance fi = new FilteredElementCollector(doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Single();
+            // вид смотрит на -Y, его правое направление -X: текст слева от стрелки сдвинут на (40 + 5) мм * 50 по +X
+            XYZ p = ((LocationPoint)fi.Location).Point;
+            Assert.Equal(45 * 50 * mm, p.X, 6);
+            Assert.Equal(0, p.Y, 6);
+        }
+
+        [Fact]
         public void CmdScheduleLintels_OneLevelScheduleWithCountColumnAsTotals()
         {
             string[] names = { "Кол-во", "Марка перемычки", "Наименование", "Материал", "Масса", "Длина" };
