@@ -31,6 +31,18 @@ namespace SolraTro.Tests
         }
 
         [Fact]
+        public void CreateWorkSet_CsvWithLfLineEndings_NameOnEachLine()
+        {
+            Document doc = new Document(app) { IsWorkshared = true };
+            string csv = Path.Combine(folder, "ws.csv");
+            File.WriteAllText(csv, "АР\nКР\nОВ\n", Encoding.GetEncoding(1251));
+            FrmCreateWorkSet f1 = new FrmCreateWorkSet();
+            f1.tbx1.Text = csv;
+            H.Call(H.Set(H.Set(new CreateWorkSet(), "doc", doc), "f1", f1), "Ok_Click");
+            Assert.Equal(new[] { "АР", "КР", "ОВ" }, new FilteredWorksetCollector(doc).OfKind(WorksetKind.UserWorkset).Select(x => x.Name).OrderBy(x => x));
+        }
+
+        [Fact]
         public void UpgradeFiles_CheckedModelsSaved_BackupsDeleted()
         {
             foreach (string name in new[] { "a.rvt", "b.rvt", "a.0003.rvt", "c.0020.rvt" })
