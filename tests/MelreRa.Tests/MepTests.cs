@@ -140,6 +140,18 @@ namespace MelreRa.Tests
         }
 
         [Fact]
+        public void AreaDuctFittings_OnlyAreaParametersThatEveryElementHasAreOffered()
+        {
+            foreach (Pipe p in new[] { p1, p2, p3 })
+                new Parameter(p, new InternalDefinition("Площадь", SpecTypeId.Area), StorageType.Double);
+            new Parameter(p1, new InternalDefinition("Площадь изоляции", SpecTypeId.Area), StorageType.Double);
+            AreaDuctFittingsFrm f = new AreaDuctFittingsFrm(doc);
+            f.chbx1.Checked = f.chbx2.Checked = f.chbx3.Checked = f.chbx4.Checked = false;
+            f.chbx4.Checked = true;
+            Assert.Equal(new[] { "Площадь" }, f.cbx1.Items.Cast<string>());
+        }
+
+        [Fact]
         public void OpenCon_OpenEndShownInSectionBoxOf3DViewWithItsPipeSelected()
         {
             View3D view = new View3D(doc);
