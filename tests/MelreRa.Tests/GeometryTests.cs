@@ -198,6 +198,26 @@ namespace MelreRa.Tests
         }
 
         [Fact]
+        public void ElementOnCeiling_ElementHiddenInViewSkippedOthersStillMoved()
+        {
+            FamilyInstance hidden = Instance(new XYZ(5, 0, 2));
+            hidden.BoundingBox = null;
+            FamilyInstance fi = Instance(new XYZ(0, 0, 2));
+            foreach (FamilyInstance x in new[] { hidden, fi })
+                new Parameter(x, BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM, StorageType.Double).Set(2.0);
+            ElementOnCeiling cmd = new ElementOnCeiling();
+            FrmElementOnCeiling f = new FrmElementOnCeiling(doc);
+            f.tbxSmeschenie.Text = "100";
+            f.chbx1.Checked = true;
+            f.rbtCeiling.Checked = true;
+            f.rbt2.Checked = true;
+            H.Set(H.Set(H.Set(cmd, "doc", doc), "f1", f), "ElementsSelection", new List<Element> { hidden, fi });
+            H.Call(cmd, "Ok_Click");
+            Assert.Equal(2.0, hidden.get_Parameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM).AsDouble(), 6);
+            Assert.Equal(2.0 + 7 - 100 * H.mm, fi.get_Parameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM).AsDouble(), 6);
+        }
+
+        [Fact]
         public void CheckMirrosElements_SelectsOnlyMirroredOfCheckedCategories()
         {
             FamilyInstance a = Instance(XYZ.Zero), b = Instance(XYZ.Zero);
