@@ -44,6 +44,12 @@ namespace LannoVo.Tests
         }
 
         [Fact]
+        public void ContexSelect_ValueOfMissingParameterIsEmpty()
+        {
+            Assert.Equal("", HelpContexSelect.GetValueFromParam(fi, "Нет такого", doc));
+        }
+
+        [Fact]
         public void ColorElements_896DistinctColoursThenNoMore()
         {
             ColourGenerator generator = new ColourGenerator();
