@@ -50,6 +50,17 @@ namespace LannoVo.Tests
         }
 
         [Fact]
+        public void GetParameters_OnlyTextParametersOfEveryElement()
+        {
+            ViewSheet a = new ViewSheet(doc), b = new ViewSheet(doc);
+            foreach (ViewSheet sh in new[] { a, b }) new Parameter(sh, "Шифр", StorageType.String);
+            new Parameter(a, "Раздел", StorageType.String);
+            List<string> names = new GetParameters().GetUniqTextParametersSelectCategoriesInstance(doc, new List<BuiltInCategory> { BuiltInCategory.OST_Sheets });
+            Assert.Contains("Шифр", names);
+            Assert.DoesNotContain("Раздел", names);
+        }
+
+        [Fact]
         public void ColorElements_896DistinctColoursThenNoMore()
         {
             ColourGenerator generator = new ColourGenerator();
