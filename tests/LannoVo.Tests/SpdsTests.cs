@@ -47,6 +47,25 @@ namespace LannoVo.Tests
             Assert.True(HelpWelding.AlignPoint(XYZ.Zero, new XYZ(5, 0, 1), doc).IsAlmostEqualTo(new XYZ(5, 0, 0)));
         }
 
+        [Fact]
+        public void SectionWelding_MarkTurnedByHandGoesToChosenSide()
+        {
+            Document doc = new Document();
+            FamilySymbol symbol = Symbol(doc, "BS_Сечение шва", "Тип 1", "R", "Angle");
+            FamilyInstance mark = new FamilyInstance(doc, symbol) { Location = new LocationPoint(XYZ.Zero) };
+            FrmSectionWelding f = new FrmSectionWelding(mark, doc);
+            f.rbtRight.Checked = true;
+            // марку повернули рукой на 10° по часовой, затем выбрана сторона "сверху"
+            using (Transaction t = new Transaction(doc))
+            {
+                t.Start("Поворот");
+                ElementTransformUtils.RotateElement(doc, mark.Id, Line.CreateBound(XYZ.Zero, XYZ.BasisZ), -10 * System.Math.PI / 180);
+                t.Commit();
+            }
+            f.rbtTop.Checked = true;
+            Assert.True(mark.HandOrientation.IsAlmostEqualTo(XYZ.BasisY));
+        }
+
         // Тип последовательности узлов (узел - component) и последовательность, нарисованная на виде рукой
         static ElementType RepeatingDetailType(Document doc, string name, FamilySymbol component)
         {
