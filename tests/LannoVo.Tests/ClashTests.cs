@@ -85,6 +85,16 @@ namespace LannoVo.Tests
         }
 
         [Fact]
+        public void HtmlStat_ToleranceRowWithOneCellIsPassedOver()
+        {
+            string cells = string.Concat(Enumerable.Range(0, 11).Select(i => i == 5 ? "<td>Элемент ID</td>" : i == 7 ? "<td>101</td>" : i == 10 ? "<td>202</td>" : "<td></td>"));
+            File.WriteAllText(Path.Combine(folder, "АР-ОВ.html"), $"<html><body><table><tr class='contentRow'><td>Допуск: 0,010м</td></tr><tr class='contentRow'>{cells}</tr></table></body></html>");
+            var stat = new List<ClashInfoStat>();
+            SimpleHTMLHelper.GetStatInfo(folder, "АР-ОВ.html", ref stat, null);
+            Assert.Equal(1, stat.Single().count);
+        }
+
+        [Fact]
         public void NavisworksXml_IdsNamesPointLevelAndStatus()
         {
             string sep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
