@@ -116,5 +116,27 @@ namespace LannoVo.Tests
 
             Assert.Equal(new[] { "101", "102" }, items.Select(x => x.LookupParameter("Комментарии").AsString()));
         }
+
+        [Fact]
+        public void WriteNumberRoom_SpacesInModelWithoutRooms()
+        {
+            Document doc = new Document();
+            Phase phase = new Phase(doc) { Name = "Новая конструкция" };
+            doc.Phases.Append(phase);
+            Family fam = new Family(doc) { FamilyCategory = Category.GetCategory(doc, BuiltInCategory.OST_GenericModel), Name = "Блок" };
+            FamilySymbol fs = new FamilySymbol(doc, fam) { Name = "Блок" };
+            Autodesk.Revit.DB.Mechanical.Space space = new Autodesk.Revit.DB.Mechanical.Space(doc) { Number = "201", BoundingBox = new BoundingBoxXYZ(new XYZ(0, 0, 0), new XYZ(10, 10, 10)) };
+            new Parameter(space, "Номер", StorageType.String).Set("201");
+            FamilyInstance fi = new FamilyInstance(doc, fs) { Location = new LocationPoint(new XYZ(5, 5, 1)) };
+            new Parameter(fi, "Комментарии", StorageType.String);
+            UIApplication uiapp = new UIApplication(doc.Application);
+
+            // Как обработчик OK с выбранным "Пространства в модели": поиск пространств в документе модели
+            FrmWriteNumberRoom f1 = new FrmWriteNumberRoom(new List<string>(), new List<RevitLinkInstance>(), doc, uiapp, true, new List<Element> { fi });
+            HelpWriteNumberRoom.WriteNumberRoomInElement(new List<Element> { fi }, new List<Document> { doc }, new List<RevitLinkInstance>(), doc,
+                "Новая конструкция", false, false, false, "", 0, 0, f1.dgv2, "Комментарии");
+
+            Assert.Equal("201", fi.LookupParameter("Комментарии").AsString());
+        }
     }
 }
