@@ -37,6 +37,14 @@ namespace LannoVo.Tests
         }
 
         [Fact]
+        public void TransferParameter_NumberTextIntoLengthReadInDisplayUnits()
+        {
+            fi.LookupParameter("Комментарий").Set("2500");
+            ReWriteParameter.FillParameter(fi.LookupParameter("Комментарий"), fi.LookupParameter("Длина"), 2);
+            Assert.Equal(5000 * mm, fi.LookupParameter("Длина").AsDouble(), 9);
+        }
+
+        [Fact]
         public void ContexSelect_ValueFromInstanceThenType()
         {
             Assert.Equal("Бетон", HelpContexSelect.GetValueFromParam(fi, "Материал", doc));
