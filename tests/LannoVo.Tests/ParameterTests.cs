@@ -45,6 +45,15 @@ namespace LannoVo.Tests
         }
 
         [Fact]
+        public void WriteParameterFromForm_PointJustOutsideBodyIsInNone()
+        {
+            List<FormInfo> forms = new List<FormInfo> { new FormInfo(null, new Solid(new BoundingBoxXYZ(new XYZ(0, 0, 0), new XYZ(10, 10, 10)))) };
+            WriteParameterFromForm cmd = new WriteParameterFromForm();
+            Assert.Null(cmd.SearchFormByPoint(new XYZ(-0.5, 5, 5), forms, null));
+            Assert.Same(forms[0], cmd.SearchFormByPoint(new XYZ(0.5, 5, 5), forms, null));
+        }
+
+        [Fact]
         public void ContexSelect_ValueFromInstanceThenType()
         {
             Assert.Equal("Бетон", HelpContexSelect.GetValueFromParam(fi, "Материал", doc));
