@@ -128,6 +128,17 @@ namespace TorteVan.Tests
         }
 
         [Fact]
+        public void SetElevation_FloorHoleElevationFromZeroInMetres()
+        {
+            FamilyInstance fi = Hole(HoleConstants.filterHole + "_" + HoleConstants.filterRect + "_" + HoleConstants.filterGor, new XYZ(0, 0, 3000 * mm), level2);
+
+            InTransaction(doc, () => SetElevation.ProcessHole(new HoleInfoClass(fi), 0));
+
+            // отметка от нуля - в метрах: 3000 мм = 3 м
+            Assert.Equal(3, fi.LookupParameter(HoleConstants.holeElevFromZero).AsDouble(), 6);
+        }
+
+        [Fact]
         public void CopyByLevel_CopiesShaftHoleToNewLevelAndJoinsChain()
         {
             FamilyInstance fi = RectWallHole(new XYZ(1, 1, 0), level1);
