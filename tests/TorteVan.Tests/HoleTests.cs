@@ -139,6 +139,20 @@ namespace TorteVan.Tests
         }
 
         [Fact]
+        public void PipeWallOpening_SlopedPipeTakesDiameterOverCosine()
+        {
+            // труба с уклоном 3:4 поперёк стены толщиной 200 мм
+            Line pipe = Line.CreateBound(XYZ.Zero, new XYZ(800 * mm, 0, 600 * mm));
+            Line wall = Line.CreateBound(new XYZ(400 * mm, -1, 0), new XYZ(400 * mm, 1, 0));
+
+            PipeWallOpeningResult r = GeometryUtils.GetMinimalWallOpeningHeight(pipe, 100 * mm, wall, 200 * mm);
+
+            // сечение 100 / 0,8 = 125 мм и сдвиг по толщине 200 * 0,6 / 0,8 = 150 мм
+            Assert.Equal(125, r.PipeProjectedHeight / mm, 6);
+            Assert.Equal(275, r.OpeningHeight / mm, 6);
+        }
+
+        [Fact]
         public void CopyByLevel_CopiesShaftHoleToNewLevelAndJoinsChain()
         {
             FamilyInstance fi = RectWallHole(new XYZ(1, 1, 0), level1);
