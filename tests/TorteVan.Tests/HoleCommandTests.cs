@@ -118,6 +118,19 @@ namespace TorteVan.Tests
         }
 
         [Fact]
+        public void TrueHole_TypeWithEmptyFilterParameter_LeftAlone()
+        {
+            // у типа параметр-фильтр есть, но значение не задано
+            FamilyInstance blank = t.Hole(null, XYZ.Zero, t.level1);
+
+            User(HoleConstants.architektor);
+            HoleTests.InTransaction(t.doc, () => new TrueHole().AgreeHoles(blank, workuser, DateTime.Now.ToString(), userName));
+
+            Assert.Equal(0, blank.LookupParameter(HoleConstants.holeAgreeAR).AsInteger());
+            Assert.Null(CreateEntity.GetSchema(blank, HoleConstants.holeESname));
+        }
+
+        [Fact]
         public void UnTrueHole_WithdrawsOwnAgreement_MessageWhenNobodyAgreed()
         {
             User(HoleConstants.architektor);
