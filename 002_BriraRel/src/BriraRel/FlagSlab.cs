@@ -223,15 +223,15 @@ namespace BriraRel
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка снизу влево", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка снизу влево", lng)).Set(1);
-                    double hhhh = 0;
+                    double lineSpacing = 0;
                     if (el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).Count != 0)
-                        hhhh += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
-                    double llll = Convert.ToDouble(f1.tbx1.Text) / 304.8;
+                        lineSpacing += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
+                    double offset = Convert.ToDouble(f1.tbx1.Text) / 304.8;
                     // Sideways offsets are applied along X by -ViewDirection.Y and along Y by
                     // ViewDirection.X. For a view facing along X (direction (1,0,0)) the move
                     // goes entirely into Y. The sign follows the way the view faces. The
                     // vertical part uses Z directly.
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-llll * masshtab * vec.Y, llll * masshtab * vec.X, hhhh * masshtab));
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-offset * masshtab * vec.Y, offset * masshtab * vec.X, lineSpacing * masshtab));
                 }
                 if (f1.rbt2.Checked)
                 {
@@ -249,46 +249,46 @@ namespace BriraRel
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка справа вверху", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка справа вверху", lng)).Set(1);
-                    double aaaa = FlagLength(el, lng);
+                    double flagLength = FlagLength(el, lng);
                     // For the right-hand arrows, the tag is also shifted back by the flag length
                     // from tbx2, or by the type's flag length when tbx2 is empty.
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-aaaa * masshtab * -vec.Y, -aaaa * masshtab * vec.X, -Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab));
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-flagLength * masshtab * -vec.Y, -flagLength * masshtab * vec.X, -Convert.ToDouble(f1.tbx1.Text) / 304.8 * masshtab));
                 }
                 if (f1.rbt5.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка справа", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка справа", lng)).Set(1);
-                    double aaa = FlagLength(el, lng);
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((-aaa-Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * -vec.Y, (-aaa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * vec.X, 0));
+                    double flagLength = FlagLength(el, lng);
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((-flagLength-Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * -vec.Y, (-flagLength - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * vec.X, 0));
                 }
                 if (f1.rbt6.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка снизу вправо", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка снизу вправо", lng)).Set(1);
-                    double aa = FlagLength(el, lng);
-                    double bb = 0;
+                    double flagLength = FlagLength(el, lng);
+                    double lineSpacing = 0;
                     if (el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).Count != 0)
-                        bb += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((- aa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * -vec.Y, (-aa - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * vec.X, bb * masshtab));
+                        lineSpacing += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ((- flagLength - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * -vec.Y, (-flagLength - Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab * vec.X, lineSpacing * masshtab));
                 }
                 if (f1.rbt7.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка справа внизу", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка справа внизу", lng)).Set(1);
-                    double bbbb = FlagLength(el, lng);
-                    double bbbc = 0;
+                    double flagLength = FlagLength(el, lng);
+                    double lineSpacing = 0;
                     if (el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).Count != 0)
-                        bbbc += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-bbbb * masshtab * -vec.Y, -bbbb * masshtab * vec.X, (bbbc + Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab));
+                        lineSpacing += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(-flagLength * masshtab * -vec.Y, -flagLength * masshtab * vec.X, (lineSpacing + Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab));
                 }
                 if (f1.rbt8.Checked)
                 {
                     if (fi.GetParameters(LayersLangHelp.GetNamePar("Стрелка слева внизу", lng)).Count != 0)
                         fi.LookupParameter(LayersLangHelp.GetNamePar("Стрелка слева внизу", lng)).Set(1);
-                    double bbbg = 0;
+                    double lineSpacing = 0;
                     if (el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).Count != 0)
-                        bbbg += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
-                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(0, 0, (bbbg + Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab));
+                        lineSpacing += el.GetParameters(LayersLangHelp.GetNamePar("Линия м/у строк", lng)).First().AsDouble();
+                    ElementTransformUtils.MoveElement(doc, fi.Id, new XYZ(0, 0, (lineSpacing + Convert.ToDouble(f1.tbx1.Text) / 304.8) * masshtab));
                 }
 
                 // The document is regenerated after the move so the arrow length below is applied
