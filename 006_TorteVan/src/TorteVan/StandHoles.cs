@@ -551,11 +551,11 @@ namespace TorteVan
                         {
                             if (((MEPCurveType)vent.DuctType).Shape == ConnectorProfileType.Rectangular)
                             {
-                                double dk1 = Math.Round(vent.get_Parameter(BuiltInParameter.RBS_CURVE_WIDTH_PARAM).AsDouble() * 304.8);
+                                double ductWidth = Math.Round(vent.get_Parameter(BuiltInParameter.RBS_CURVE_WIDTH_PARAM).AsDouble() * 304.8);
 
-                                double ddd1 = Math.Abs(Math.Round((dwMinX - dwMaxX) * 304.8));
-                                double ddd2 = Math.Abs(Math.Round((dwMinY - dwmaxY) * 304.8));
-                                if (ddd1 == dk1 || ddd2 == dk1) { }
+                                double sizeX = Math.Abs(Math.Round((dwMinX - dwMaxX) * 304.8));
+                                double sizeY = Math.Abs(Math.Round((dwMinY - dwmaxY) * 304.8));
+                                if (sizeX == ductWidth || sizeY == ductWidth) { }
                                 else
                                 {
                                     isRect = true;
