@@ -156,11 +156,11 @@ namespace SolraTro
                     {
                         // Preview files go to the temp folder. IsInsideFolder rejects image names
                         // that resolve outside it, and such rows keep a null Img.
-                        string ppp = Path.GetTempPath() + fdata.image;
+                        string imagePath = Path.GetTempPath() + fdata.image;
                         //файлы картинок с сервера у нас грузятся в папку temp
-                        if (IsInsideFolder(Path.GetTempPath(), ppp) && DB.DownloadFile(spath_image + fdata.image, ppp, false))
+                        if (IsInsideFolder(Path.GetTempPath(), imagePath) && DB.DownloadFile(spath_image + fdata.image, imagePath, false))
                         {
-                            fdic.Img = new System.Windows.Media.Imaging.BitmapImage(new Uri(ppp));
+                            fdic.Img = new System.Windows.Media.Imaging.BitmapImage(new Uri(imagePath));
                         }
                     }
                 }
