@@ -198,22 +198,22 @@ namespace MelreRa
                 // The symbol is searched again by the combo box text rather than kept from
                 // Execute.
                 var cl = new FilteredElementCollector(doc).OfCategory(markElement).WhereElementIsElementType().ToElements();
-                FamilySymbol xd = null;
+                FamilySymbol markSymbol = null;
                 foreach (Element el in cl)
                     if (el is FamilySymbol)
                     {
                         FamilySymbol fs = el as FamilySymbol;
                         string familyname = fs.Family.Name;
-                        string fff = familyname + ";" + fs.Name;
+                        string familyAndType = familyname + ";" + fs.Name;
                         // The match is exact and ordinal, so a combo text not taken from the list
                         // finds nothing.
-                        if (fff == f1.cbxMarks.Text)
+                        if (familyAndType == f1.cbxMarks.Text)
                         {
-                            xd = el as FamilySymbol;
+                            markSymbol = el as FamilySymbol;
                             break;
                         }
                     }
-                if (xd == null)
+                if (markSymbol == null)
                 {
                     MessageBox.Show(TR.GT("Не была найдена марка в проекте!"));
                     return;
@@ -223,7 +223,7 @@ namespace MelreRa
                 // The tag is created at the head point with a leader, then given a free leader end
                 // so the elbow can be set apart from the element.
                 IndependentTag independentTag = IndependentTag.Create(
-                   doc, xd.Id, doc.ActiveView.Id, new Reference(selel), true, TagOrientation.Horizontal, point);
+                   doc, markSymbol.Id, doc.ActiveView.Id, new Reference(selel), true, TagOrientation.Horizontal, point);
                 independentTag.LeaderEndCondition = LeaderEndCondition.Free;
                 independentTag.TagHeadPosition = point;
                 // The elbow is set with the same element reference used to create the tag.
