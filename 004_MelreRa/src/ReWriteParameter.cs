@@ -90,8 +90,7 @@ namespace MelreRa
                 }
                 else if (conv)
                 {
-                    double aaa = UnitUtils.ConvertToInternalUnits(val1, p1.GetUnitTypeId());
-                    p1.Set(aaa);
+                    p1.Set(UnitUtils.ConvertToInternalUnits(val1, p1.GetUnitTypeId()));
                 }
             }
 

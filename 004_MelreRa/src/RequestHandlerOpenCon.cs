@@ -157,7 +157,6 @@ namespace MelreRa
                 }
                 else if (actView.ViewType == ViewType.FloorPlan)
                 {
-                    var qwe = new XYZ(point.X, point.Y, point.Z);
                     // The transaction is committed before the family is loaded and then started
                     // again, so the load does not run inside it; the final Commit closes the
                     // second start.
@@ -192,7 +191,7 @@ namespace MelreRa
                         symbol.Activate();
                         // The cross is placed at Z = 0 in the active plan view, not at the
                         // connector's elevation.
-                        doc.Create.NewFamilyInstance(new XYZ(qwe.X, qwe.Y ,0), symbol, doc.ActiveView);
+                        doc.Create.NewFamilyInstance(new XYZ(point.X, point.Y ,0), symbol, doc.ActiveView);
 
                         List<ElementId> ids = new List<ElementId>();
                         ids.Add(new ElementId(Convert.ToInt32(this.idEl)));

@@ -709,8 +709,7 @@ namespace MelreRa
                                 List<String> sortedGroups = new List<String>();
                                 foreach (ViewSchedule vsdd in listViewsToAlign)
                                 {
-                                    string ee = "###";
-                                    string s = vsdd.Name.Split(new string[] { ee }, StringSplitOptions.None)[0];
+                                    string s = vsdd.Name.Split(new string[] { "###" }, StringSplitOptions.None)[0];
                                     if (!sortedGroups.Contains(s)) sortedGroups.Add(s);
                                 }
                                 foreach (String mainGroup in sortedGroups)
@@ -727,11 +726,10 @@ namespace MelreRa
                                         }
                                     }
 
-                                    string eeee = "###";
                                     // The number after "###" in the last piece of a group is its
                                     // row index; it becomes the upper bound of the first piece's
                                     // filter, which then covers the whole group on this sheet.
-                                    int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { eeee }, StringSplitOptions.None)[1].Split(new[] { char.Parse("_") }, StringSplitOptions.None)[0]);
+                                    int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { "###" }, StringSplitOptions.None)[1].Split(new[] { char.Parse("_") }, StringSplitOptions.None)[0]);
 
                                     IList<ScheduleFilter> filters = listSchedulesToAlign[0].Definition.GetFilters();
                                     // Filters are added in pairs (<= i, then > i-1), so Count-2 is
@@ -766,8 +764,7 @@ namespace MelreRa
                             List<String> sortedGroups = new List<String>();
                             foreach (ViewSchedule vsdd in listViewsToAlign)
                             {
-                                string ee = "###";
-                                string s = vsdd.Name.Split(new string[] { ee }, StringSplitOptions.None)[0];
+                                string s = vsdd.Name.Split(new string[] { "###" }, StringSplitOptions.None)[0];
                                 if (!sortedGroups.Contains(s)) sortedGroups.Add(s);
                             }
                             foreach (String mainGroup in sortedGroups)
@@ -780,8 +777,7 @@ namespace MelreRa
                                     if (vsdd.Name.Contains(mainGroup)) listSchedulesToAlign.Add(vsdd);
                                 }
 
-                                string eeee = "###";
-                                int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { eeee }, StringSplitOptions.None)[1].Split(new[] { char.Parse("_") }, StringSplitOptions.None)[0]);
+                                int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { "###" }, StringSplitOptions.None)[1].Split(new[] { char.Parse("_") }, StringSplitOptions.None)[0]);
 
                                 IList<ScheduleFilter> filters = listSchedulesToAlign[0].Definition.GetFilters();
                                 filters[filters.Count - 2].SetValue(Convert.ToString(str));
