@@ -142,7 +142,7 @@ namespace MelreRa
                     // this row's values. Codes: 0 select pipes, 1 remove pipe insulation, 2 add
                     // pipe insulation, 3 select ducts, 4 remove duct insulation, 5 add duct
                     // insulation.
-                    handler.Request.Make(0);
+                    handler.Request.Make(RequestHandlerNote.SelectPipe);
                     exEvent.Raise();
 
                 }            
@@ -171,7 +171,7 @@ namespace MelreRa
                         string Material3 = f1.dgvPipes.Rows[idx].Cells[4].Value.ToString();
 
                         handler.InputData(Dtn1, Dtn2, Material1, Material2, Material3, f1);
-                        handler.Request.Make(1);
+                        handler.Request.Make(RequestHandlerNote.DeleteInsPipe);
                         exEvent.Raise();
                     }
                 }
@@ -222,7 +222,7 @@ namespace MelreRa
             string insDim = f2.tbxDimIns.Text;
 
             handler.InputData(Dtn1, Dtn2, Material1, Material2, Material3, f1, insType, insDim);
-            handler.Request.Make(2);
+            handler.Request.Make(RequestHandlerNote.AddInsPipe);
             exEvent.Raise();            
         }
 
@@ -243,7 +243,7 @@ namespace MelreRa
                     string Material3 = f1.dgvDucts.Rows[idx].Cells[4].Value.ToString();
 
                     handler.InputData(Dtn1, Dtn2, Material1, Material2, Material3, f1);
-                    handler.Request.Make(3);
+                    handler.Request.Make(RequestHandlerNote.SelectDuct);
                     exEvent.Raise();
 
                 }
@@ -270,7 +270,7 @@ namespace MelreRa
                         string Material3 = f1.dgvDucts.Rows[idx].Cells[4].Value.ToString();
 
                         handler.InputData(Dtn1, Dtn2, Material1, Material2, Material3, f1);
-                        handler.Request.Make(4);
+                        handler.Request.Make(RequestHandlerNote.DeleteInsDuct);
                         exEvent.Raise();
                     }
                 }
@@ -314,7 +314,7 @@ namespace MelreRa
             string insDim = f2.tbxDimIns.Text;
 
             handler.InputData(Dtn1, Dtn2, Material1, Material2, Material3, f1, insType, insDim);
-            handler.Request.Make(5);
+            handler.Request.Make(RequestHandlerNote.AddInsDuct);
             exEvent.Raise();
         }
 

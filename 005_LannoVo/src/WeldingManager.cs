@@ -115,14 +115,14 @@ namespace LannoVo
             handler.InputData(f1);
             // Request code 0 means weld by line; every weld button shares this handler, and the
             // form data tells which one was pressed.
-            handler.Request.Make(0);
+            handler.Request.Make((int)RequesWelding.CreateByLine);
             exEvent.Raise();
         }
         void UpdateScale(object sender, EventArgs e)
         {
             handler.InputData(f1);
             // Request code 1 means update scale.
-            handler.Request.Make(1);
+            handler.Request.Make((int)RequesWelding.UpdateScale);
             exEvent.Raise();
         }
     }

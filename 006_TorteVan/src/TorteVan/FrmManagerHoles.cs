@@ -422,13 +422,13 @@ namespace TorteVan
                     // InputData must run before Raise so the handler has the data when Revit calls
                     // it.
                     handler.InputData(f);
-                    handler.Request.Make(1);
+                    handler.Request.Make(RequestHandlerHolesId.WriteHistoryInParameter);
                     exEvent.Raise();
                 }
                 else if (f.formatWork == 2)
                 {
                     handler.InputData(f);
-                    handler.Request.Make(5);
+                    handler.Request.Make(RequestHandlerHolesId.WriteLevelsInShaftHoles);
                     exEvent.Raise();
                 }
             }
@@ -439,7 +439,7 @@ namespace TorteVan
         {
             // Clears through request 2 with no input data.
             handler.InputData();
-            handler.Request.Make(2);
+            handler.Request.Make(RequestHandlerHolesId.ClearHistory);
             exEvent.Raise();
         }
 

@@ -96,7 +96,7 @@ namespace TorteVan
                 // Raise only queues the external event, so data and request code must be set
                 // before it.
                 handler.InputData(list, chbxSeeInThreeD.Checked); //передали данные в обработчик события
-                handler.Request.Make(0);
+                handler.Request.Make((int)RequestHandlerShaft.Select);
                 exEvent.Raise();
             }
         }
@@ -112,7 +112,7 @@ namespace TorteVan
                             TR.GT("ВНИМАНИЕ!"), MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     handler.InputData(this);
-                    handler.Request.Make(1);
+                    handler.Request.Make((int)RequestHandlerShaft.DeleteFromShaft);
                     exEvent.Raise();
                 }
             }
@@ -120,7 +120,7 @@ namespace TorteVan
         private void btnAddToShaft_Click(object sender, EventArgs e)
         {
             handler.InputData(this);
-            handler.Request.Make(2);
+            handler.Request.Make((int)RequestHandlerShaft.AddToShaft);
             exEvent.Raise();
         }
         private void btnDeleteShaft_Click(object sender, EventArgs e)
@@ -129,7 +129,7 @@ namespace TorteVan
                            TR.GT("ВНИМАНИЕ!"), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 handler.InputData(this);
-                handler.Request.Make(3);
+                handler.Request.Make((int)RequestHandlerShaft.DeleteShaft);
                 exEvent.Raise();
             }
         }
@@ -143,7 +143,7 @@ namespace TorteVan
             {
                 // The first opening in level-name order serves as the source for the new levels.
                 handler.InputData(newLevels, new List<Element> { ListAllHoleInfos[0].hole }, this);
-                handler.Request.Make(4);
+                handler.Request.Make((int)RequestHandlerShaft.CopyToNewLevel);
                 exEvent.Raise();
             }
         }
