@@ -83,7 +83,7 @@ namespace LannoVo
 			AllViews.AddRange(ss2.ToArray());
 
 			f1=new FrmCopyViews(ViewTemplates);
-			((Control)f1.btnOk).Click+=Ok_Click;
+			f1.btnOk.Click+=Ok_Click;
 			f1.ShowDialog();
 
 

@@ -174,7 +174,7 @@ namespace LannoVo
                     dwgOpts.OrientToView = true;
                     dwgOpts.ThisViewOnly = true;
                     dwgOpts.VisibleLayersOnly = true;
-                    dwgOpts.CustomScale = (double) scale;
+                    dwgOpts.CustomScale = scale;
                     dwgOpts.ColorMode = colorMode;
                     dwgOpts.Placement = placement;
                     dwgOpts.Unit = units;

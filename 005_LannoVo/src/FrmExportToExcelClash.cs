@@ -489,7 +489,7 @@ namespace LannoVo
                             var rangeWidth = imageWidth / 10;
                             using (Bitmap bitmapSource = new Bitmap(rangeWidth , rangeHeight))
                             {
-                                using (Graphics gfx = Graphics.FromImage((Image)bitmapSource))
+                                using (Graphics gfx = Graphics.FromImage(bitmapSource))
                                 {
                                     gfx.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                                     gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;

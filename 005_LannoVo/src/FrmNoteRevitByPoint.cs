@@ -36,17 +36,17 @@ namespace LannoVo
     {
       this._designerSize = new System.Drawing.Size(504, 281);
       this.InitializeComponent();
-      this.KeyDown += (KeyEventHandler)((sender, e) => HelpForms.Form1_KeyDown(e, (BimForm)this));
-      this.btnYouTube.Click += (EventHandler)((sender, e) => HelpForms.btnYouTube_Click(HelpYouTubeVideos.GetLink(this.namePlug, 1)));
-      this.btnYouTube.MouseEnter += (EventHandler)((sender, e) => HelpForms.btnYouTube_MouseEnter(this.namePlug, this.btnYouTube));
+      this.KeyDown += (sender, e) => HelpForms.Form1_KeyDown(e, this);
+      this.btnYouTube.Click += (sender, e) => HelpForms.btnYouTube_Click(HelpYouTubeVideos.GetLink(this.namePlug, 1));
+      this.btnYouTube.MouseEnter += (sender, e) => HelpForms.btnYouTube_MouseEnter(this.namePlug, this.btnYouTube);
       this.btnYouTube.MouseLeave += new System.EventHandler(HelpForms.btnYouTube_MouseLeave);
-      this.btnYouTube.Image = (System.Drawing.Image)new System.Drawing.Bitmap((System.Drawing.Image)LannoVo.Properties.Resources.YouTube_Серый);
+      this.btnYouTube.Image = new System.Drawing.Bitmap(LannoVo.Properties.Resources.YouTube_Серый);
       this.Location = HelpForms.Position();
       this.btnGuide.MouseEnter += new System.EventHandler(HelpForms.btnGuide_MouseEnter);
       this.btnGuide.MouseLeave += new System.EventHandler(HelpForms.btnGuide_MouseLeave);
-      this.btnGuide.Image = (System.Drawing.Image)new System.Drawing.Bitmap((System.Drawing.Image)LannoVo.Properties.Resources.BS_info_grey_24);
-      this.btnGuide.Click += (EventHandler)((sender, e) => HelpForms.OpenInstruction(this.namePlug));
-      TR.TranslateForm((Form)this);
+      this.btnGuide.Image = new System.Drawing.Bitmap(LannoVo.Properties.Resources.BS_info_grey_24);
+      this.btnGuide.Click += (sender, e) => HelpForms.OpenInstruction(this.namePlug);
+      TR.TranslateForm(this);
       this._doc = doc;
       this._point = point;
       this._elId = elId;
@@ -58,7 +58,7 @@ namespace LannoVo
       // notes.
       string str = config.Read(nameof (FrmNoteRevitByPoint) + "T_fio", "");
       this.T_fio.Text = str;
-      this.cbxUsers.Items.AddRange((object[])PrisaVio.DB.GetAllUsers("guid='" + this.guidModel + "'").ToArray());
+      this.cbxUsers.Items.AddRange(PrisaVio.DB.GetAllUsers("guid='" + this.guidModel + "'").ToArray());
     }
 
     /// <summary>
@@ -180,7 +180,7 @@ namespace LannoVo
       this.btnYouTube.FlatAppearance.MouseOverBackColor = System.Drawing.Color.WhiteSmoke;
       this.btnYouTube.FlatStyle = FlatStyle.Flat;
       this.btnYouTube.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
-      this.btnYouTube.Image = (System.Drawing.Image)LannoVo.Properties.Resources.YouTube;
+      this.btnYouTube.Image = LannoVo.Properties.Resources.YouTube;
       this.btnYouTube.Location = new System.Drawing.Point(17, 237);
       this.btnYouTube.Name = "btnYouTube";
       this.btnYouTube.Size = new System.Drawing.Size(40, 32);
@@ -194,7 +194,7 @@ namespace LannoVo
       this.btnGuide.FlatAppearance.MouseOverBackColor = System.Drawing.Color.WhiteSmoke;
       this.btnGuide.FlatStyle = FlatStyle.Flat;
       this.btnGuide.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
-      this.btnGuide.Image = (System.Drawing.Image)LannoVo.Properties.Resources.BS_info_color_24;
+      this.btnGuide.Image = LannoVo.Properties.Resources.BS_info_color_24;
       this.btnGuide.Location = new System.Drawing.Point(63, 237);
       this.btnGuide.Name = "btnGuide";
       this.btnGuide.Size = new System.Drawing.Size(32, 32);
@@ -205,17 +205,17 @@ namespace LannoVo
       this.AutoScroll = false;
       this.BackColor = System.Drawing.Color.WhiteSmoke;
       this.ClientSize = new System.Drawing.Size(504, 281);
-      this.Controls.Add((Control) this.btnGuide);
-      this.Controls.Add((Control) this.btnYouTube);
-      this.Controls.Add((Control) this.label10);
-      this.Controls.Add((Control) this.T_fio);
-      this.Controls.Add((Control) this.T_dend);
-      this.Controls.Add((Control) this.label11);
-      this.Controls.Add((Control) this.cbxUsers);
-      this.Controls.Add((Control) this.btnOk);
-      this.Controls.Add((Control) this.tbxComment);
-      this.Controls.Add((Control) this.label2);
-      this.Controls.Add((Control) this.label3);
+      this.Controls.Add(this.btnGuide);
+      this.Controls.Add(this.btnYouTube);
+      this.Controls.Add(this.label10);
+      this.Controls.Add(this.T_fio);
+      this.Controls.Add(this.T_dend);
+      this.Controls.Add(this.label11);
+      this.Controls.Add(this.cbxUsers);
+      this.Controls.Add(this.btnOk);
+      this.Controls.Add(this.tbxComment);
+      this.Controls.Add(this.label2);
+      this.Controls.Add(this.label3);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.KeyPreview = true;
       this.Name = nameof (FrmNoteRevitByPoint);

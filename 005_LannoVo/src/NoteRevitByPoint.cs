@@ -46,7 +46,7 @@ namespace LannoVo
       if (!HelpCreateNotes.CheckFirstRun())
         return Autodesk.Revit.UI.Result.Succeeded;
       Autodesk.Revit.DB.View activeView = this.doc.ActiveView;
-      SketchPlane sketchPlane = (SketchPlane) null;
+      SketchPlane sketchPlane = null;
       // Sections and elevations get a work plane through the view origin, normal to the view
       // direction, so PickPoint has a plane in that view.
       if (activeView.ViewType == ViewType.Section || activeView.ViewType == ViewType.Elevation)

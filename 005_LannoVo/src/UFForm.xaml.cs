@@ -26,7 +26,7 @@ namespace LannoVo
         /// </summary>
         public void SetupDockablePane(DockablePaneProviderData data)
         {
-            data.FrameworkElement = this as System.Windows.FrameworkElement;
+            data.FrameworkElement = this;
             DockablePaneState state = new DockablePaneState();
             state.DockPosition = DockPosition.Left;
             data.InitialState = state;

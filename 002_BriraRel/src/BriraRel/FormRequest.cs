@@ -20,7 +20,7 @@ namespace BriraRel
 
         public void Make(int request)
         {
-            Interlocked.Exchange(ref m_request, (int)request);
+            Interlocked.Exchange(ref m_request, request);
         }
     }
 }

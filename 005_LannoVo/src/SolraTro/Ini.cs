@@ -39,7 +39,7 @@ namespace SolraTro
     {
       try
       {
-        string fprogram = (string)Assembly.GetExecutingAssembly().Location;
+        string fprogram = Assembly.GetExecutingAssembly().Location;
         string sname = Path.GetDirectoryName(fprogram) + "\\" + Ini.FIniName;
         using (System.IO.StreamWriter sf = new System.IO.StreamWriter(sname))
         {

@@ -25,7 +25,7 @@ namespace TorteVan
         public void Make(int request)
         {
             // A newer request overwrites one that has not yet been taken.
-            Interlocked.Exchange(ref m_request, (int)request);
+            Interlocked.Exchange(ref m_request, request);
         }
 
     }

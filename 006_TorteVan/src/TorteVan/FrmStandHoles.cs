@@ -116,7 +116,7 @@ namespace TorteVan
             bool res1 = double.TryParse(tbxMinZazor.Text, out res);
             if (!res1)
             {
-                errorProvider.SetError((Control)tbxMinZazor, errMessage);
+                errorProvider.SetError(tbxMinZazor, errMessage);
                 e.Cancel = true;
             }
         }
