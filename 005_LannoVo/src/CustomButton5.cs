@@ -34,11 +34,11 @@ namespace LannoVo
             }
 
 
-            ElriBex.StatPlugin sss = new ElriBex.StatPlugin();
-            sss.dat = DateTime.Now.Date;
-            sss.cnt = 1;
-            sss.pluginname = "1.Общие: СПДС.Пользовательская кнопка";
-            ElriBex.DBStat.SaveStatPlugin(sss);
+            ElriBex.StatPlugin stat = new ElriBex.StatPlugin();
+            stat.dat = DateTime.Now.Date;
+            stat.cnt = 1;
+            stat.pluginname = "1.Общие: СПДС.Пользовательская кнопка";
+            ElriBex.DBStat.SaveStatPlugin(stat);
             GARDELIX.Config GARDELIXEconfig = new GARDELIX.Config("");
             string tbFamilyName = GARDELIXEconfig.Read("FrmSettingsCustomButtonscbxFam5", "");
             string tbTypoSizeName = GARDELIXEconfig.Read("FrmSettingsCustomButtonscbxType5", "");
