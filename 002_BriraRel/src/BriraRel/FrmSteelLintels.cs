@@ -382,7 +382,6 @@ namespace BriraRel
                 StructuralType stType = StructuralType.NonStructural;
                 FamilyInstance newLintel = _doc.Create.NewFamilyInstance(locationPoint, LintelType, level, stType);
                 ElementTransformUtils.RotateElement(_doc, newLintel.Id, axis, rotation);
-                string sss = LintelLangHelp.GetNamePar("Проем_Ширина", lang);
                 newLintel.LookupParameter(LintelLangHelp.GetNamePar("Проем_Ширина", lang)).Set(width);
                 newLintel.LookupParameter(LintelLangHelp.GetNamePar("Отметка от этажа", lang)).Set(height);
                 newLintel.LookupParameter(LintelLangHelp.GetNamePar("Ширина", lang)).Set(bottomOffset);
