@@ -1004,12 +1004,12 @@ namespace MelreRa
                 using (Transaction td = new Transaction(docf))
                 {
                     td.Start("MelreRa" + TR.GT(" Назначение нужного типа"));
-                    FamilyManager aa = docf.FamilyManager;
-                    FamilyTypeSet fff = aa.Types;
-                    foreach (FamilyType ft in fff)
+                    FamilyManager familyManager = docf.FamilyManager;
+                    FamilyTypeSet familyTypes = familyManager.Types;
+                    foreach (FamilyType ft in familyTypes)
                     {
                         if (ft.Name == fs.Name)
-                            aa.CurrentType = ft;
+                            familyManager.CurrentType = ft;
                     }
 
                     IList<Element> referenceLines = new FilteredElementCollector(docf).OfCategory(BuiltInCategory.OST_CLines).WhereElementIsNotElementType().ToElements();
