@@ -207,7 +207,6 @@ namespace LannoVo
                         {
                             string data = AV.GetCellText(SectionType.Header, i, j);
                             table.Cell(countRow, j + 1).Range.Text = data;
-                            var yyy = table.Cell(countRow, j + 1).Width;
                             // Revit keeps column widths in feet. Multiplying by 304.8 gives
                             // millimetres, truncated to whole millimetres; dividing by 10 gives
                             // centimetres for Word. For example, 0.1 ft gives 30.48, which becomes
@@ -289,7 +288,6 @@ namespace LannoVo
                                 scheduleField.GetStyle().GetCellStyleOverrideOptions();
                         string data = AV.GetCellText(SectionType.Body, row, column);
                         table.Cell(countRow, column + 1).Range.Text = data;
-                        var yyy = table.Cell(countRow, column + 1).Width;
                         // The width comes from the field's sheet column width gathered above, not
                         // from the body section. It uses the same
                         // feet-to-millimetres-to-centimetres conversion and 11-point minimum as
