@@ -13,6 +13,10 @@ namespace BIMInstall
         {
             // Get the cmd arguments
             Global.Args = args;
+            // Стили и отрисовка текста задаются до создания первого окна: после него
+            // SetCompatibleTextRenderingDefault бросает InvalidOperationException.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
             // Win7 is created before the branch because both paths show it first, as a modal
             // dialog.
             Win7 w7 = new Win7();
@@ -24,8 +28,6 @@ namespace BIMInstall
                 // message loop start. Отмена (Abort) ends the installer here.
                 if (w7.ShowDialog() == DialogResult.Abort) return;
 
-                Application.EnableVisualStyles();
-                Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new Win5());
             }
             else
@@ -50,8 +52,6 @@ namespace BIMInstall
             // Первым показываем окно согласия с лицензионным соглашением и соглашением на обработку ПД
             if (w7.ShowDialog() == DialogResult.Abort) return;
 
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(win1);
         }
         }
