@@ -51,6 +51,7 @@ namespace SolraTro
                 Torrefen.FActivateN fa = new Torrefen.FActivateN(plName);
                 fa.ShowDialog();
                 fa.Dispose();
+                uiapp.DialogBoxShowing -= MyDialogBoxShowingEventHandler;
                 return Result.Failed;
             }
             ElriBex.StatPlugin sp = new ElriBex.StatPlugin();
@@ -75,7 +76,7 @@ namespace SolraTro
                 f2.ShowDialog();
             }
 
-
+            uiapp.DialogBoxShowing -= MyDialogBoxShowingEventHandler;
 
             return Result.Succeeded;
         }
