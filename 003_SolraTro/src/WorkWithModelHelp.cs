@@ -92,7 +92,8 @@ namespace SolraTro
                     }
                     catch
                     {
-
+                        // Наборы остались закрытыми: модель не готова, ошибку получает вызывающий
+                        throw;
                     }
                    
                     t.Commit();
@@ -170,8 +171,8 @@ namespace SolraTro
                     if (NotContainsAny(workset.Name, ListWorksetsForClose))
                     {
                         // First throws when the model has no cable tray type or no level. The
-                        // exception reaches the catch around OpenSeveralWorksets in OpenDoc, so
-                        // the remaining worksets are skipped.
+                        // exception passes through OpenDoc to its caller, so the remaining
+                        // worksets are skipped and the model is not used.
                         ElementId categid = new FilteredElementCollector(doc).WhereElementIsElementType().OfClass(typeof(CableTrayType)).ToElementIds().First();
                         var lvl = new FilteredElementCollector(doc).OfClass(typeof(Level)).ToElementIds().First();
                         // A temporary tray is created at the origin so it can be placed on the
