@@ -210,7 +210,17 @@ namespace SolraTro
                     return;
                 }
                 //Открываем книгу
-                dWB = dApp.Workbooks.Open(tbx1.Text);
+                try
+                {
+                    dWB = dApp.Workbooks.Open(tbx1.Text);
+                }
+                catch
+                {
+                    // Книга не открылась: Excel закрывается, список листов пуст
+                    dApp.Quit();
+                    MessageBox.Show(TR.GT("Не удалось открыть документ Excel!"));
+                    return;
+                }
                 //>>---------<<
                 dynamic dWSheet = dWB.Sheets;
                 // Excel collections are 1-based, so the loop runs from 1 to Count inclusive.
