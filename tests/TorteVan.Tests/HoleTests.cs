@@ -128,6 +128,18 @@ namespace TorteVan.Tests
         }
 
         [Fact]
+        public void SetElevation_RoundWallHoleElevationFromZeroByAxis()
+        {
+            FamilyInstance fi = Hole(HoleConstants.filterHole + "_" + HoleConstants.filterRound + "_" + HoleConstants.filterVert, XYZ.Zero, level1);
+            fi.LookupParameter(HoleConstants.holeOtmAxis).Set(1200 * mm);
+
+            InTransaction(doc, () => SetElevation.ProcessHole(new HoleInfoClass(fi), 0));
+
+            // отметка оси 1200 мм = 1,2 м (не отметка от уровня 1000)
+            Assert.Equal(1.2, fi.LookupParameter(HoleConstants.holeElevFromZero).AsDouble(), 6);
+        }
+
+        [Fact]
         public void SetElevation_FloorHoleElevationFromZeroInMetres()
         {
             FamilyInstance fi = Hole(HoleConstants.filterHole + "_" + HoleConstants.filterRect + "_" + HoleConstants.filterGor, new XYZ(0, 0, 3000 * mm), level2);

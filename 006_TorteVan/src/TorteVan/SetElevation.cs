@@ -150,9 +150,9 @@ namespace TorteVan
                 // Model values are in feet; multiplying by 0.3048 writes metres. Example:
                 // z 5 plus height 5 gives 3.048.
                 double z = ((LocationPoint)(holeInfo.hole.Location)).Point.Z - zBTP;
-                // Throws if the family has no such parameter, because FirstOrDefault then returns
-                // null.
-                double height = holeInfo.hole.GetParameters(HoleConstants.holeElevFromLevel).FirstOrDefault().AsDouble();
+                // The elevation is read from the parameter chosen above for the shape. Throws if
+                // the family has no such parameter, because FirstOrDefault then returns null.
+                double height = holeInfo.hole.GetParameters(holeInfo.typeHoleForm == typeHoleByForm.rect ? HoleConstants.holeElevFromLevel : HoleConstants.holeOtmAxis).FirstOrDefault().AsDouble();
                 double elevation = (z + height) * 0.3048;
                 holeInfo.hole.LookupParameter(HoleConstants.holeElevFromZero).Set(elevation);
             }
