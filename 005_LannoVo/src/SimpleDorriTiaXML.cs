@@ -61,13 +61,15 @@ namespace LannoVo
                 // Feet are converted to millimetres, e.g. 0.01 becomes 3.048.
                 info.distance = dist * 304.8;
 
+                // The tolerance is read and converted as the distance above.
                 double tolerance = 0;
                 try
                 {
                     string text = clash.tolerance;
-                    double.TryParse(text, out tolerance);
+                    double.TryParse(text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out tolerance);
                 }
                 catch { }
+                info.tolerance = tolerance * 304.8;
 
                 if (!string.IsNullOrEmpty(clash.imagePath))
                     info.pathImage = clash.imagePath;

@@ -71,6 +71,17 @@ namespace LannoVo.Tests
         }
 
         [Fact]
+        public void DorriTiaXml_ToleranceInMillimetresAsDistance()
+        {
+            DorriTiaXMlClash clash = Clash("11", "12", "АР-ОВ", 0);
+            clash.tolerance = "0.01";
+            var list = new List<ClashInfo>();
+            int error = 0;
+            SimpleDorriTiaXML.GetAllInfo(ref list, doc, ref error, new DorriTiaXML(new List<DorriTiaXMlClash> { clash }), new List<string> { "АР-ОВ" });
+            Assert.Equal(3.048, list.Single().tolerance, 6);
+        }
+
+        [Fact]
         public void Stat_CountsClashesOfEachCheckLeavingOutAcceptable()
         {
             WriteDorriTia(Clash("11", "12", "АР-ОВ", 0), Clash("13", "14", "АР-ОВ", 0), Clash("15", "16", "АР-ВК", 0));
