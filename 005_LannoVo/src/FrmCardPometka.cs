@@ -9,6 +9,8 @@ namespace LannoVo
 {
     public partial class FrmCardPometka : BimForm
     {
+        // Имя редактирующего для истории, как его пишут пометки (FrmNotes, FrmNoteRevitByPoint)
+        private string fio;
         public FrmCardPometka(string _guidModel, string _nomer)
         {
             _designerSize = new Size(372, 619);
@@ -19,6 +21,7 @@ namespace LannoVo
             guidModel = _guidModel;
             nomer = _nomer;
             GARDELIX.Config cf = new GARDELIX.Config("");
+            fio = cf.Read("FrmNoteRevitByPointT_fio", "");
             // Only users matching this model's guid are offered as assignees.
             cbxFIOWorker.Items.AddRange(PrisaVio.DB.GetAllUsers("guid='" + Sql(guidModel) + "'").ToArray());
             UpdateAll();
@@ -76,10 +79,10 @@ namespace LannoVo
                 task.comment = tbxComment.Text;
                 PrisaVio.DB.UpdateTaskComment(task.id, tbxComment.Text);
                 History hs = new History();
-                hs.comment = DateTime.Now.Date.ToString("dd.MM.yyyy") + "/" + tbxNameUser.Text + TR.GT(" изменил комментарий на ") + tbxComment.Text;
+                hs.comment = DateTime.Now.Date.ToString("dd.MM.yyyy") + "/" + fio + TR.GT(" изменил комментарий на ") + tbxComment.Text;
                 hs.dcreate = DateTime.Now.Date;
                 hs.taskid = task.id;
-                hs.user = tbxNameUser.Text;
+                hs.user = fio;
                 PrisaVio.DB.SaveHistory(hs);
             }
             if (task.fioto != cbxFIOWorker.Text)
@@ -90,10 +93,10 @@ namespace LannoVo
                 task.fioto = cbxFIOWorker.Text;
                 PrisaVio.DB.UpdateTaskWhom(task.id, cbxFIOWorker.Text);
                 History hs = new History();
-                hs.comment = DateTime.Now.Date.ToString("dd.MM.yyyy") + "/" + tbxNameUser.Text + TR.GT(" изменил исполнителя с ") + wasFIO + TR.GT(" на ") + cbxFIOWorker.Text;
+                hs.comment = DateTime.Now.Date.ToString("dd.MM.yyyy") + "/" + fio + TR.GT(" изменил исполнителя с ") + wasFIO + TR.GT(" на ") + cbxFIOWorker.Text;
                 hs.dcreate = DateTime.Now.Date;
                 hs.taskid = task.id;
-                hs.user = tbxNameUser.Text;
+                hs.user = fio;
                 PrisaVio.DB.SaveHistory(hs);
             }
             if (task.dend != tbxDateCompleted.Value)
@@ -102,10 +105,10 @@ namespace LannoVo
                 task.dend = tbxDateCompleted.Value;
                 PrisaVio.DB.UpdateTaskDate(task.id, tbxDateCompleted.Value);
                 History hs = new History();
-                hs.comment = DateTime.Now.Date.ToString("dd.MM.yyyy") + "/" + tbxNameUser.Text + TR.GT(" изменил дату выполнения с ") + wasDate + TR.GT(" на ") + tbxDateCompleted.Value.ToShortDateString();
+                hs.comment = DateTime.Now.Date.ToString("dd.MM.yyyy") + "/" + fio + TR.GT(" изменил дату выполнения с ") + wasDate + TR.GT(" на ") + tbxDateCompleted.Value.ToShortDateString();
                 hs.dcreate = DateTime.Now.Date;
                 hs.taskid = task.id;
-                hs.user = tbxNameUser.Text;
+                hs.user = fio;
                 PrisaVio.DB.SaveHistory(hs);
             }
             // Reloads the card so the history box shows the entries just saved.
