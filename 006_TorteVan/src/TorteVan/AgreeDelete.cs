@@ -67,10 +67,9 @@ namespace TorteVan
                             {
                                 HoleInfoClass holeInfo = new HoleInfoClass(hole);
                                 AgreeDeleteMain(hole, userName, workuser, out error);
-                                // Returning inside the using block without Commit disposes the
-                                // open transaction, which rolls back every change made earlier in
-                                // this run, including holes already processed.
-                                if (error == 1) return Result.Succeeded;
+                                // A hole the engineer has not yet removed stops the run; what was
+                                // done for the holes before it is committed.
+                                if (error == 1) { t.Commit(); return Result.Succeeded; }
                                 if (holeInfo.isElementInChain)
                                 {
                                     if (MessageBox.Show(TR.GT("Обрабатываемое отверстие входит в шахту, согласовать удаление остальных?"), TR.GT("ВНИМАНИЕ!"), MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -78,7 +77,7 @@ namespace TorteVan
                                         foreach (FamilyInstance e in holeInfo.ListElemsChain)
                                         {
                                             AgreeDeleteMain(e, userName, workuser, out error);
-                                            if (error == 1) return Result.Succeeded;
+                                            if (error == 1) { t.Commit(); return Result.Succeeded; }
                                             CheckHoles.Add(e.Id);
                                         }
 
