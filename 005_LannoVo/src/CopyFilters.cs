@@ -116,9 +116,9 @@ namespace LannoVo
                 .Contains(doc.GetElement(x).Name)).Select(x => x).ToList();
                 foreach (var el in Filters)
                 {
-                    // The try wraps the whole switch. An exception on one target view skips the
-                    // remaining selected views for this filter, and the loop goes on with the next
-                    // filter.
+                    // The try wraps the whole switch. A target view that refuses the filter stops
+                    // the copy: the error is shown and the transaction is left uncommitted, so no
+                    // view is changed.
                     try
                     {
                         switch (formatWork)
@@ -134,9 +134,10 @@ namespace LannoVo
                                 break;
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show(TR.GT("Фильтры не скопированы: ") + ex.Message);
+                        return;
                     }
                 }
                 MessageBox.Show(TR.GT("Фильтры скопированы!"));
