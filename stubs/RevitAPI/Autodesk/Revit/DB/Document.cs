@@ -195,6 +195,8 @@ namespace Autodesk.Revit.DB
         public Family LoadFamily(Document targetDocument) => LoadFamily(targetDocument, null);
         public Family LoadFamily(Document targetDocument, IFamilyLoadOptions familyLoadOptions)
         {
+            // Revit не загружает семейство, пока в документе семейства или в целевом документе открыта транзакция
+            if (openTransaction != null || targetDocument.openTransaction != null) throw new Autodesk.Revit.Exceptions.InvalidOperationException("The document is modifiable: close the transaction before LoadFamily.");
             Family family = targetDocument.elements.Values.OfType<Family>().FirstOrDefault(f => f.Name == Title);
             if (family == null)
             {
@@ -202,10 +204,13 @@ namespace Autodesk.Revit.DB
                 foreach (FamilyType t in FamilyManager.Types) new FamilySymbol(targetDocument, family) { Name = t.Name };
             }
             family.document = this;
+            // перезагруженное семейство дает размещённым экземплярам свои новые параметры экземпляра
+            foreach (FamilyInstance fi in targetDocument.elements.Values.OfType<FamilyInstance>().Where(x => x.Symbol?.Family == family).ToList()) family.GiveInstanceParameters(fi);
             return family;
         }
         public Document EditFamily(Family loadedFamily)
         {
+            if (openTransaction != null) throw new Autodesk.Revit.Exceptions.InvalidOperationException("The document is modifiable: close the transaction before EditFamily.");
             Document d = new Document(Application, "", true) { Title = loadedFamily.Name, OwnerFamily = loadedFamily };
             foreach (FamilySymbol s in loadedFamily.GetFamilySymbolIds().Select(GetElement).OfType<FamilySymbol>()) d.FamilyManager.NewType(s.Name);
             // элементы документа, из которого семейство загружено (линии, опорные плоскости...)

@@ -15,13 +15,13 @@ namespace Autodesk.Revit.DB
         // Документ семейства, загруженный в проект: его параметры со значениями по типам и его элементы
         internal Document document;
 
-        // Новый экземпляр получает параметры экземпляра семейства со значениями его типа (или текущего типа семейства)
+        // Экземпляр получает недостающие параметры экземпляра семейства со значениями его типа (или текущего типа семейства)
         internal void GiveInstanceParameters(FamilyInstance instance)
         {
             if (document == null) return;
             FamilyManager manager = document.FamilyManager;
             FamilyType type = manager.Types.Cast<FamilyType>().FirstOrDefault(t => t.Name == instance.Symbol.Name) ?? manager.CurrentType;
-            foreach (FamilyParameter p in manager.GetParameters().Where(p => p.IsInstance))
+            foreach (FamilyParameter p in manager.GetParameters().Where(p => p.IsInstance && instance.LookupParameter(p.Definition.Name) == null))
                 new Parameter(instance, p.Definition, p.StorageType, p.GUID) { value = type != null && type.values.TryGetValue(p.Id, out object v) ? v : null };
         }
 
