@@ -113,9 +113,9 @@ namespace LannoVo
 
                             AddParamTofamily(doc, editDoc, "#Спец.Число");
                             AddParamTofamily(doc, editDoc, "#Id");
+                            tr.Commit();
                             editDoc.LoadFamily(doc, new FamilyLoadOptions());
 
-                            tr.Commit();
                             editDoc.Close(false);
 
 
