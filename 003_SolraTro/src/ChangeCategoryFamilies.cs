@@ -137,6 +137,7 @@ namespace SolraTro
                                         tr.Start(pluginName + TR.GT(" Изменение категории"));
 
                                         fdoc.OwnerFamily.FamilyCategory = Category.GetCategory(fdoc, bic);
+                                        tr.Commit();
 
                                         // Loading back into the project replaces the family
                                         // definition there; FamilyLoadOptions decides how an
@@ -144,7 +145,6 @@ namespace SolraTro
                                         // overwritten.
                                         fdoc.LoadFamily(doc, new FamilyLoadOptions());
 
-                                        tr.Commit();
                                         // Closed without saving: the change reaches the project
                                         // only through LoadFamily above, never through the family
                                         // file on disk.
