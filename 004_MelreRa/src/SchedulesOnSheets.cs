@@ -335,8 +335,8 @@ namespace MelreRa
                                     AddParamTofamily(doc, fdoc, a1);
                                     AddParamTofamily(doc, fdoc, a2);
                                     AddParamTofamily(doc, fdoc, fieldName);
-                                    fdoc.LoadFamily(doc, new FamilyLoadOptions());
                                     tmd.Commit();
+                                    fdoc.LoadFamily(doc, new FamilyLoadOptions());
                                     fdoc.Close(false);
                                 }
                             }
