@@ -411,15 +411,15 @@ namespace MelreRa
 
                                     ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
 
-                                    // The factor 360/π gives twice the angle in degrees. For
-                                    // example, a 90 degree gap gives 180. The check below
-                                    // therefore accepts a facing that is parallel or perpendicular
-                                    // to the run. In any other case the hanger is turned back by
+                                    // FacingOrientation is the family's Y axis, so the hanger
+                                    // is right when its facing is at 90 degrees to the run. This
+                                    // holds after the turn above for runs that point toward
+                                    // positive Y. In any other case the hanger is turned back by
                                     // twice the angle, which flips the rotation sign for runs that
                                     // point toward negative Y.
-                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
+                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
 
-                                    if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                                    if (Math.Round(angleR) == 90)
                                     {
 
                                     }
@@ -472,8 +472,8 @@ namespace MelreRa
                                     FamilyInstance familySuspension = doc.Create.NewFamilyInstance(p, fsSuspensionRectang, doc.GetElement(levelId), sT);
 
                                     ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                                    if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                                    if (Math.Round(angleR) == 90)
                                     {
 
                                     }
@@ -548,8 +548,8 @@ namespace MelreRa
                                 FamilyInstance familySuspension = doc.Create.NewFamilyInstance(p, fsSuspensionPipe, doc.GetElement(levelId), sT);
 
                                 ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                                double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                                if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                                double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                                if (Math.Round(angleR) == 90)
                                 {
 
                                 }
@@ -598,8 +598,8 @@ namespace MelreRa
                             FamilyInstance familySuspension = doc.Create.NewFamilyInstance(p, fsSuspensionRectang, doc.GetElement(levelId), sT);
 
                             ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                            double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                            if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                            double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                            if (Math.Round(angleR) == 90)
                             {
 
                             }
@@ -888,8 +888,8 @@ namespace MelreRa
                                     Autodesk.Revit.DB.Line l1 = Autodesk.Revit.DB.Line.CreateBound(p, pt1);
                                     FamilyInstance familySuspension = doc.Create.NewFamilyInstance(p, fsSuspensionRound, doc.GetElement(levelId1), sT);
                                     ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                                    if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                                    if (Math.Round(angleR) == 90)
                                     {
 
                                     }
@@ -919,8 +919,8 @@ namespace MelreRa
                                     Autodesk.Revit.DB.Line l1 = Autodesk.Revit.DB.Line.CreateBound(p, pt1);
                                     FamilyInstance familySuspension = doc.Create.NewFamilyInstance(p, fsSuspensionRectang, doc.GetElement(levelId1), sT);
                                     ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                                    if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                                    double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                                    if (Math.Round(angleR) == 90)
                                     {
 
                                     }
@@ -967,8 +967,8 @@ namespace MelreRa
                                 Autodesk.Revit.DB.Line l1 = Autodesk.Revit.DB.Line.CreateBound(p, pt1);
                                 FamilyInstance familySuspension = doc.Create.NewFamilyInstance(p, fsSuspensionPipe, doc.GetElement(levelId1), sT);
                                 ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                                double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                                if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                                double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                                if (Math.Round(angleR) == 90)
                                 {
 
                                 }
@@ -1007,8 +1007,8 @@ namespace MelreRa
                                 Autodesk.Revit.DB.Line l1 = Autodesk.Revit.DB.Line.CreateBound(p, pt1);
                                 FamilyInstance familySuspension = doc.Create.NewFamilyInstance(p, fsSuspensionRectang, doc.GetElement(levelId1), sT);
                                 ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                                double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                                if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                                double angleR = p3.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                                if (Math.Round(angleR) == 90)
                                 {
 
                                 }
@@ -1179,8 +1179,8 @@ namespace MelreRa
                         FamilyInstance familySuspension = doc.Create.NewFamilyInstance(in1, fsSuspensionRectang, doc.GetElement(listLev[0]), sT);
 
                         ElementTransformUtils.RotateElement(doc, familySuspension.Id, l1, angle);
-                        double angleR = lstT[0].Direction.AngleTo(familySuspension.FacingOrientation) / Math.PI * 360;
-                        if (Math.Round(angleR) == 0 || Math.Round(angleR) == 180)
+                        double angleR = lstT[0].Direction.AngleTo(familySuspension.FacingOrientation) / Math.PI * 180;
+                        if (Math.Round(angleR) == 90)
                         {
 
                         }
