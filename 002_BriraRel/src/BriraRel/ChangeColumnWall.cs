@@ -516,8 +516,8 @@ namespace BriraRel
 											doc.Regenerate();
 
 											//Проверим (угол между положением стены и направлением фасада)
-											double angleFacing = direction.AngleTo(f.FacingOrientation)/Math.PI*360;
-											if (angleFacing == 0 || angleFacing == 180)
+											double angleFacing = direction.AngleTo(f.FacingOrientation)/Math.PI*180;
+											if (Math.Round(angleFacing) == 90)
 											{
 											}
 											else
