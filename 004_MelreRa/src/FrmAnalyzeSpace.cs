@@ -375,6 +375,9 @@ namespace MelreRa
                                     if (sc != null)
                                     {
                                         Entity ent = NewSpace.GetEntity(sc);//Получение информации из пространства
+                                        // A space the plugin did not create holds no entity, so
+                                        // there is nothing to compare.
+                                        if (!ent.IsValid()) continue;
                                         Field fn = sc.GetField("RoomName");
                                         Field fb = sc.GetField("RoomNumber");
                                         Field fb2 = sc.GetField("RoomArea");

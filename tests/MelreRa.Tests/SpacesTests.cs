@@ -61,6 +61,23 @@ namespace MelreRa.Tests
         }
 
         [Fact]
+        public void AnalyzeSpaces_SpaceWithoutStoredRoomDataSkipped()
+        {
+            Create();
+            room.LookupParameter("Имя").Set("Склад");
+            Room other = new Room(ar) { Location = new LocationPoint(new XYZ(15, 5, 0)), LevelId = room.LevelId };
+            new Parameter(other, "Номер", StorageType.String).Set("102");
+            new Parameter(other, "Имя", StorageType.String).Set("Коридор");
+            new Parameter(other, BuiltInParameter.ROOM_AREA, StorageType.Double).Set(20 / 0.3048 / 0.3048);
+            new Parameter(other, BuiltInParameter.ROOM_PHASE, StorageType.ElementId).Set(room.get_Parameter(BuiltInParameter.ROOM_PHASE).AsElementId());
+            // пространство, поставленное не плагином: данных помещения на нём нет
+            H.Box(doc.Create.NewSpace(level, phase, new UV(115, 5)), new XYZ(110, 0, 0), new XYZ(120, 10, 10));
+            FrmAnalyzeSpace f = new FrmAnalyzeSpace(doc, new List<string> { ar.Title });
+            H.Get<System.Windows.Forms.ComboBox>(f, "cbxLinks").Text = ar.Title;
+            Assert.Equal("Кабинет", Assert.Single(f.ListInfoLinkSpase).roomName);
+        }
+
+        [Fact]
         public void CreateSpaces_LevelMappingRememberedPerLinkInBasePoint()
         {
             new BasePoint(doc) { Category = Category.GetCategory(doc, BuiltInCategory.OST_ProjectBasePoint) };
