@@ -463,7 +463,7 @@ namespace MelreRa
                     int nums = 1;
                     while (nums <= countRowsForSchedule)
                     {
-                        numList.Add(Convert.ToString(nums));
+                        numList.Add(nums.ToString("D6"));
                         nums = nums + 1;
                     }
                     List<int> countBlockHeader = new List<int>();
@@ -474,8 +474,9 @@ namespace MelreRa
                         {
                             if (el4.GetParameters(fieldName).Count == 0)
                                 el = CreateParameter(fieldName);
-                            // Every element of group m gets the text m+1, so the hidden field
-                            // filters one group row per piece.
+                            // Every element of group m gets the text m+1, padded to six
+                            // digits so that the text filters order it as a number; the hidden
+                            // field filters one group row per piece.
                             el4.LookupParameter(fieldName).Set(numList[m]);
                         }
 
@@ -535,8 +536,8 @@ namespace MelreRa
                         }
 
                         // Each copy shows groups in the range (i-1, i], which is exactly group i.
-                        vsSecond.Definition.AddFilter(new ScheduleFilter(scheduleField3.FieldId, ScheduleFilterType.LessThanOrEqual, Convert.ToString(i)));
-                        vsSecond.Definition.AddFilter(new ScheduleFilter(scheduleField3.FieldId, ScheduleFilterType.GreaterThan, Convert.ToString(i - 1)));
+                        vsSecond.Definition.AddFilter(new ScheduleFilter(scheduleField3.FieldId, ScheduleFilterType.LessThanOrEqual, i.ToString("D6")));
+                        vsSecond.Definition.AddFilter(new ScheduleFilter(scheduleField3.FieldId, ScheduleFilterType.GreaterThan, (i - 1).ToString("D6")));
 
                         ElementId viewId3 = vsSecond.Duplicate(ViewDuplicateOption.Duplicate);
                         ViewSchedule res3 = doc.GetElement(viewId3) as ViewSchedule;
@@ -734,7 +735,7 @@ namespace MelreRa
                                     IList<ScheduleFilter> filters = listSchedulesToAlign[0].Definition.GetFilters();
                                     // Filters are added in pairs (<= i, then > i-1), so Count-2 is
                                     // the "<=" bound.
-                                    filters[filters.Count - 2].SetValue(Convert.ToString(str));
+                                    filters[filters.Count - 2].SetValue(str.ToString("D6"));
                                     listSchedulesToAlign[0].Definition.SetFilter(filters.Count - 2, filters[filters.Count - 2]);
 
 
@@ -780,7 +781,7 @@ namespace MelreRa
                                 int str = Convert.ToInt32(listSchedulesToAlign[listSchedulesToAlign.Count - 1].Name.Split(new string[] { "###" }, StringSplitOptions.None)[1].Split(new[] { char.Parse("_") }, StringSplitOptions.None)[0]);
 
                                 IList<ScheduleFilter> filters = listSchedulesToAlign[0].Definition.GetFilters();
-                                filters[filters.Count - 2].SetValue(Convert.ToString(str));
+                                filters[filters.Count - 2].SetValue(str.ToString("D6"));
                                 listSchedulesToAlign[0].Definition.SetFilter(filters.Count - 2, filters[filters.Count - 2]);
 
                                 foreach (ViewSchedule viewr in listSchedulesToAlign)
