@@ -158,6 +158,7 @@ namespace LannoVo
             if (f1.formatWork == 10)
             {
                 FamilySymbol section = SPDSHelper.GetTypeFamily(doc, "BS_Сварка разрез");
+                if (section == null) exit = 1;
                 while (exit == 0)
                 {
                     XYZ pick1 = null;
@@ -186,6 +187,7 @@ namespace LannoVo
             if (f1.formatWork == 11)
             {
                 FamilySymbol section = SPDSHelper.GetTypeFamily(doc, "BS_Сварка разрез");
+                if (section == null) exit = 1;
                 while (exit == 0)
                 {
                    

@@ -56,6 +56,9 @@ namespace LannoVo
                 }
             }
 
+            // семейство не загрузилось или в нём нет типов
+            if (symbol == null) return null;
+
             using (Transaction t = new Transaction(doc))
             {
                 t.Start("LannoVo" + TR.GT(" Загрузка семейства"));
@@ -86,6 +89,9 @@ namespace LannoVo
                     }
                 }
             }
+
+            // семейство не загрузилось или в нём нет типов
+            if (symbol == null) return null;
 
             using (Transaction t = new Transaction(doc))
             {

@@ -66,6 +66,22 @@ namespace LannoVo.Tests
             Assert.True(mark.HandOrientation.IsAlmostEqualTo(XYZ.BasisY));
         }
 
+        [Fact]
+        public void SectionWelding_FamilyWithoutTypes_NoMarkAndNoError()
+        {
+            Document doc = new Document();
+            doc.ActiveView = new ViewPlan(doc, ViewType.FloorPlan, null) { Scale = 50 };
+            new ViewFamilyType(doc, ViewFamily.Drafting);
+            new Family(doc) { Name = "BS_Сварка разрез" };
+            Assert.Null(SPDSHelper.GetTypeFamily(doc, "BS_Сварка разрез"));
+            Assert.Null(SPDSHelper.GetFamily(doc, "BS_Сварка разрез"));
+            // кнопка сечения шва окна сварки: типа нет - точка не запрашивается, марка не ставится
+            Autodesk.Revit.UI.UIDocument uidoc = new Autodesk.Revit.UI.UIDocument(doc);
+            uidoc.Selection.PickAnswers.Enqueue(XYZ.Zero);
+            RequestWelding(new FrmWelding(doc) { formatWork = 10 }, 0, uidoc);
+            Assert.Single(uidoc.Selection.PickAnswers);
+        }
+
         // Тип последовательности узлов (узел - component) и последовательность, нарисованная на виде рукой
         static ElementType RepeatingDetailType(Document doc, string name, FamilySymbol component)
         {
