@@ -95,9 +95,15 @@ namespace LannoVo
                 int c = 0;
                 while(c< f1.dgv1.Columns.Count)
                 {
-                    // Row 0 holds one width in millimetres for each schedule column. An empty cell
-                    // gives 0, and non-numeric text throws.
-                    double width = Convert.ToDouble(f1.dgv1.Rows[0].Cells[c].Value);
+                    // Row 0 holds one width in millimetres for each schedule column. Either a comma
+                    // or a dot is accepted as the decimal separator; if a width fails to parse, the
+                    // transaction is not committed and nothing is changed.
+                    string widthText = Convert.ToString(f1.dgv1.Rows[0].Cells[c].Value, System.Globalization.CultureInfo.InvariantCulture).Replace(',', '.');
+                    if (!double.TryParse(widthText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double width))
+                    {
+                        MessageBox.Show(TR.GT("Неверно задана ширина столбца!"));
+                        return;
+                    }
                     // Revit takes feet here, so 25 mm / 304.8 ≈ 0.082 ft.
                     hb.SetColumnWidth(c, width/304.8);
                     c++;
