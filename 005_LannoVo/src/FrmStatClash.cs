@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -113,7 +115,11 @@ namespace LannoVo
             tbxNameServer.Text = config.Read("FrmStatClashtbxNameServer", "");
             tbxPort.Text = config.Read("FrmStatClashtbxPort", "1433");
             tbxUserName.Text = config.Read("FrmStatClashtbxUserName", "");
+            // The password is stored encrypted for the current Windows user. A value that does not
+            // decrypt, such as a plain password saved by an earlier version, is used as it is.
             tbxPassword.Text = config.Read("FrmStatClashtbxPassword", "");
+            try { tbxPassword.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(tbxPassword.Text), null, DataProtectionScope.CurrentUser)); }
+            catch { }
             // Any value other than "Да" leaves the box unchecked.
             if (config.Read("FrmStatClashhbxAuthWindows", "Нет") == "Да")
                 chbxAuthWindows.Checked = true;
@@ -152,7 +158,7 @@ namespace LannoVo
             config.Write("FrmStatClashtbxNameServer", tbxNameServer.Text);
             config.Write("FrmStatClashtbxPort", tbxPort.Text);
             config.Write("FrmStatClashtbxUserName", tbxUserName.Text);
-            config.Write("FrmStatClashtbxPassword", tbxPassword.Text);
+            config.Write("FrmStatClashtbxPassword", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(tbxPassword.Text), null, DataProtectionScope.CurrentUser)));
             if (chbxAuthWindows.Checked)
                 config.Write("FrmStatClashhbxAuthWindows", "Да");
             else
