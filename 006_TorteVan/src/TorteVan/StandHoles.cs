@@ -444,11 +444,11 @@ namespace TorteVan
                             object1.LookupParameter(HoleConstants.holeMarkaRazdela).Set(putProject);
                             ElementTransformUtils.RotateElement(doc, object1.Id, axisLine, angle);
                             doc.Regenerate();
-                            // After regeneration, if the family's facing is not parallel to the
-                            // wall, the first rotation went the wrong way. Rotating by -2*angle
-                            // mirrors it to the other side.
-                            double angle2 = Math.Round(direction.AngleTo(object1.FacingOrientation) / Math.PI * 360, 2);
-                            if (angle2 == 0 || angle2 == 180)
+                            // After regeneration, if the family's facing (its Y axis) is not
+                            // across the wall, the first rotation went the wrong way. Rotating by
+                            // -2*angle mirrors it to the other side.
+                            double angle2 = Math.Round(direction.AngleTo(object1.FacingOrientation) / Math.PI * 180, 2);
+                            if (angle2 == 90)
                             { }
                             else
                                 ElementTransformUtils.RotateElement(doc, object1.Id, axisLine, -angle * 2);
@@ -490,8 +490,8 @@ namespace TorteVan
                             object1.LookupParameter(HoleConstants.holeGlubinaPar).Set(wall_width + 200 / 304.8);
                             ElementTransformUtils.RotateElement(doc, object1.Id, axisLine, angle);
                             doc.Regenerate();
-                            double angle2 = Math.Round(direction.AngleTo(object1.FacingOrientation) / Math.PI * 360, 2);
-                            if (angle2 == 0 || angle2 == 180)
+                            double angle2 = Math.Round(direction.AngleTo(object1.FacingOrientation) / Math.PI * 180, 2);
+                            if (angle2 == 90)
                             { }
                             else
                                 ElementTransformUtils.RotateElement(doc, object1.Id, axisLine, -angle * 2);
