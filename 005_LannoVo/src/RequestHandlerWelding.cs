@@ -121,6 +121,7 @@ namespace LannoVo
                     fam = new DownloadFamilyFromServer().GetOrDownloadFamily(doc, "BS_Сварка стыковая заводская", "Common\\Annotation", null);
                 int typeFamily = f1.formatWork;
 
+                if (fam == null) return;
                 HelpWelding.GetTypeWelding(doc, fam, typeFamily, parameters, allParameters, ref nameWelding, ref elementType, scaleView, gap);
 
                 using (Transaction tr = new Transaction(doc))
