@@ -36,7 +36,8 @@ namespace LannoVo
         /// <summary>
         /// Loads the annotation family if needed, then takes whichever type id the family's set
         /// yields first. The type is activated inside its own transaction so that it can be placed,
-        /// which means this must run outside an open transaction.
+        /// which means this must run outside an open transaction. Gives null when the family could
+        /// not be had or has no type.
         /// </summary>
         public static Autodesk.Revit.DB.FamilySymbol GetTypeFamily(Document doc, string nameFamily)
         {
